@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Giay1Lv4 : MonoBehaviour
+{
+    private Level4Manager level4Manager;
+    void Start()
+    {
+        level4Manager = FindObjectOfType<Level4Manager>();
+    }
+    void OnMouseDown()
+    {
+        // Set before ThayGiay starts, so the coroutine sees index 1 from its first step.
+        level4Manager.countGiay = 1;
+        StartCoroutine(level4Manager.ThayGiay());
+    }
+}

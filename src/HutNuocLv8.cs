@@ -1,0 +1,81 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Suction tool; holding it in the "vungnuoc" area drains the water and plays a looping sound.
+/// </summary>
+public class HutNuocLv8 : MonoBehaviour
+{
+    public bool check,check1;
+    public GameObject effect;
+    float time;
+    Level8Manager level8Manager;
+    void Start()
+    {
+        level8Manager = FindObjectOfType<Level8Manager>();
+    }
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if(other.tag =="vungnuoc")
+        {
+            // check1 false keeps the sound loop running; exit or finishing sets it true to stop
+            // the loop.
+            check1 = false;
+            
+            StartCoroutine(HutNuoc());
+        }    
+    }
+    IEnumerator HutNuoc()
+    {
+        // The sound repeats every 0.5 s; a new loop starts on each entry, so re-entering within
+        // 0.5 s can overlap two loops.
+        while(check1==false)
+        {
+            SoundManager.Sound.actionSound.UongNuoc();
+            yield return new WaitForSeconds(0.5f);
+            if (check1 == true)
+            {
+                break;
+            }    
+        }    
+    }    
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        if(other.tag =="vungnuoc")
+        {
+            // time is never reset, so time spent inside the area adds up across separate entries.
+            time += Time.deltaTime;
+
+            level8Manager.muitenhuongdan.SetActive(false);
+            effect.SetActive(true);
+            level8Manager.voihut.GetComponent<BoxCollider2D>().enabled=false;
+            // Alpha drops by deltaTime/2 per frame, so about 2 s of contact removes 1.0 of alpha,
+            // matching the time > 2 finish.
+            level8Manager.nuocmieng.GetComponent<SpriteRenderer>().color-= new Color(0, 0, 0,Time.deltaTime/2);
+            if (time>2)
+            {
+                check1 = true;
+                check = true;
+                effect.SetActive(false);
+                
+                // Disabling this collider stops further stay callbacks, so the manager's HutNuoc
+                // starts only once.
+                gameObject.GetComponent<BoxCollider2D>().enabled = false;
+                StartCoroutine(level8Manager.HutNuoc());
+
+            }
+        }    
+    }
+    private void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.tag == "vungnuoc")
+        {
+            check1 = true;
+           
+            effect.SetActive(false);
+            level8Manager.muitenhuongdan.SetActive(true);
+        }
+    }
+}

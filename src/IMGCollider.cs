@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no fields or methods of its own.
+/// </summary>
+public class IMGCollider : MonoBehaviour {
+	public IMGCollider()
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using SoundManager;
+public class Keongotles2 : MonoBehaviour {
+	public GameObject clickEffec;
+	public Lesson1 lesson1;
+
+	void OnMouseDown()
+	{
+		// Am thanh
+		SoundManager.Sound.actionSound.NoiSai();
+		// Hieu ung click
+		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity)as GameObject;
+		Destroy(effect,0.5f);
+
+
+		// Wrong pick shows tick[3]; banhmy hides it when the right item is picked.
+		lesson1.tick[3].SetActive(true);
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class KhuyenTai2Lv9 : MonoBehaviour
+{
+    Level9Manager level9Manager;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        level9Manager = FindObjectOfType<Level9Manager>();
+    }
+
+    /// <summary>
+    /// Index 2 is assigned first, so it is already set when the coroutine starts.
+    /// </summary>
+    private void OnMouseDown()
+    {
+        level9Manager.countKhuyenTai = 2;
+        StartCoroutine(level9Manager.ThayKhuyenTai());
+    }
+}

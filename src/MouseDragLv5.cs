@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class MouseDragLv5 : MonoBehaviour
+{
+    private void OnMouseDrag()
+    {
+        // z is the distance in front of Camera.main, so the object follows the pointer 20 units
+        // from the camera.
+        Vector3 a = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
+        Vector3 position = Camera.main.ScreenToWorldPoint(a);
+        transform.position = position;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NextUILv6 : MonoBehaviour
+{
+    void OnMouseDown()
+    {
+        // Slides the carousel panel 1.5 world units right over 0.3 s.
+        ScollManager.Scroll.NextScroll();
+    }
+}

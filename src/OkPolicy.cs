@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class OkPolicy : MonoBehaviour {
+
+    public PolycyStart poliStart;
+    
+    void OnMouseDown()
+    {
+        // Ok runs on this object, so it stops if this object is deactivated.
+        StartCoroutine(poliStart.Ok());
+    }
+}

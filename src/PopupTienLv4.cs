@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PopupTienLv4 : MonoBehaviour
+{
+    private Level4Manager level4Manager;
+    void Start()
+    {
+        level4Manager = FindObjectOfType<Level4Manager>();
+    }
+
+    void OnMouseDown()
+    {
+        // This coroutine belongs to the popup and stops if it is deactivated or destroyed.
+        StartCoroutine(level4Manager.ClickPopupTien());
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ThayKhuyenTaiLv9 : MonoBehaviour {
+    Level9Manager level9Manager;
+
+    // Start is called before the first frame update
+    void Start() {
+        level9Manager = FindObjectOfType<Level9Manager>();
+    }
+
+    /// <summary>
+    /// Starts IconKhuyenTai on this behaviour; it stops if this object is deactivated.
+    /// </summary>
+    private void OnMouseDown() {
+        StartCoroutine(level9Manager.IconKhuyenTai());
+    }
+}

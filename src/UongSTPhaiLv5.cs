@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class UongSTPhaiLv5 : MonoBehaviour
+{
+    private Level5Manager level5Manager;
+    private bool check = false;
+    void Start()
+    {
+        level5Manager = FindObjectOfType<Level5Manager>();
+    }
+    void OnMouseDrag()
+    {
+        // After the cup touches vetban1 or vetban2, it stops following the pointer and is no
+        // longer moved back.
+        if (check == false)
+        {
+            // A z of 20 is the distance from the camera at which the screen point is placed in the
+            // world.
+            Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
+            Vector3 mousePos2D = Camera.main.ScreenToWorldPoint(mousePos);
+            transform.position = mousePos2D;
+        }
+    }
+    void OnMouseDown()
+    {
+        level5Manager.countLy = 0;
+        StartCoroutine(level5Manager.UongST());
+    }
+    void OnMouseUp()
+    {
+        if (check == false)
+        {
+            StartCoroutine(level5Manager.MoveBackSTPhai());
+        }
+    }
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "vetban1")
+        {
+            check = true;
+            level5Manager.checkPhai = 1;
+            StartCoroutine(level5Manager.UongSTPhaiCol());
+        }
+        if (other.tag == "vetban2")
+        {
+            check = true;
+            level5Manager.checkPhai = 2;
+            StartCoroutine(level5Manager.UongSTPhaiCol());
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class VuongMien1Lv4 : MonoBehaviour
+{
+    private Level4Manager level4Manager;
+    void Start()
+    {
+        level4Manager = FindObjectOfType<Level4Manager>();
+    }
+    void OnMouseDown()
+    {
+        // Set before ThayVuongMien starts, so the coroutine sees index 1 from the start.
+        level4Manager.countVuongMien = 1;
+        StartCoroutine(level4Manager.ThayVuongMien());
+    }
+}

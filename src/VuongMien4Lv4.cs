@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class VuongMien4Lv4 : MonoBehaviour
+{
+    private Level4Manager level4Manager;
+    void Start()
+    {
+        level4Manager = FindObjectOfType<Level4Manager>();
+    }
+    void OnMouseDown()
+    {
+        // Set before ThayVuongMien starts, so the coroutine sees index 4 from the start.
+        level4Manager.countVuongMien = 4;
+        StartCoroutine(level4Manager.ThayVuongMien());
+    }
+}
