@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using FinishLevel;
+using static FinishLevel;
 using UnityEngine;
 using Object = System.Object;
 

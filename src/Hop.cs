@@ -1,6 +1,6 @@
 using System.Collections;
-using CheckList;
-using FinishLevel;
+using static CheckList;
+using static FinishLevel;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SoundManager;
+using static SoundManager;
 
 public class Kemles3 : MonoBehaviour {
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SoundManager;
+using static SoundManager;
 public class Keongotles2 : MonoBehaviour {
 	public GameObject clickEffec;
 	public Lesson1 lesson1;

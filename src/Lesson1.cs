@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using SoundManager;
+using static SoundManager;
 
 /// <summary>
 /// Question popup. The right picks switch chondung in order 0, 1, 2; luachon are the answer

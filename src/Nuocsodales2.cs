@@ -1,5 +1,5 @@
 using UnityEngine;
-using SoundManager;
+using static SoundManager;
 
 public class Nuocsodales2 : MonoBehaviour {
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using SoundManager;
+using static SoundManager;
 
 public class banhmy : MonoBehaviour {
 	public GameObject effect1;

@@ -1,0 +1,14 @@
+using Xunit;
+
+public class PolicyTests : PlayTest
+{
+	[Fact]
+	public void TappingOkLoadsStartThreeSecondsLater()
+	{
+		player.Load("Policy");
+		string first = Play("tap PolycyStart.ok\nwait 2.8");
+		Assert.DoesNotContain("scene Start", first);
+		Assert.Contains("sound PolycyStart", first);
+		Assert.Contains("scene Start", Play("wait 0.3"));
+	}
+}
