@@ -10,6 +10,16 @@ public static partial class SceneTables
 			.Child("SoundManager", "ActionSound", "ActionSound.actionSource", "ActionSound.effectSource");
 	}
 
+	// A level's settings button (SettingLv1 on the manager's `setting`) with its panel, which holds the two sound icons,
+	// each carrying the sound on/off tap script.
+	public static Scene WithSettings(this Scene s, string manager)
+	{
+		string on = manager + ".soundOn", off = manager + ".soundOff", panel = manager + ".setting.display";
+		foreach (string icon in new[] { on, off })
+			s.Add(typeof(SoundOnOff), icon).Slot(icon + ".soundOn", on).Slot(icon + ".soundOff", off);
+		return s.Add(typeof(SettingLv1), manager + ".setting").Child(panel, on, off);
+	}
+
 	public static Scene Policy()
 	{
 		return new Scene("Policy", typeof(PolycyStart), typeof(MyAdsManager))
