@@ -9,19 +9,18 @@ public class CheckList : MonoBehaviour {
 	private static CheckList stickList = null;
 	public static CheckList StickList{
 		get{
+			// Each level scene has its own; looked up again once the last one is gone.
 			if (stickList == null)
 			{
 				stickList = FindObjectOfType<CheckList>();
-				// Only the first read of StickList marks the found object to survive scene loads.
-				DontDestroyOnLoad(stickList.gameObject);
 			}
 			return stickList;
 		}
 	}
 
 	/// <summary>
-	/// Shows the checklist and pops this level's sticker onto it. Ends after 3 s, before the
-	/// FinishDone the callers start 4 s later.
+	/// Shows the checklist and pops this level's sticker onto it. The callers start FinishDone
+	/// 4 s later.
 	/// </summary>
 	public IEnumerator Stick()
 	{
@@ -33,9 +32,5 @@ public class CheckList : MonoBehaviour {
 		stick.transform.localScale = Vector3.zero;
 		iTween.ScaleTo(stick, new Vector3(1, 1, 1), 0.5f);
 		SoundManager.Sound.actionSound.SuccessAction();
-		yield return new WaitForSeconds(2.5f);
-		// The checklist travels with this object into the next scenes, so it is hidden again.
-		stick.SetActive(false);
-		checkList.SetActive(false);
 	}
 }

@@ -9,11 +9,10 @@ public class FinishLevel : MonoBehaviour {
 	private static FinishLevel finishLevel = null;
 	public static FinishLevel Finish{
 		get{
+			// Each level scene has its own; looked up again once the last one is gone.
 			if (finishLevel == null)
 			{
 				finishLevel = FindObjectOfType<FinishLevel>();
-				// Only the first read of Finish marks the found object to survive scene loads.
-				DontDestroyOnLoad(finishLevel.gameObject);
 			}
 			return finishLevel;
 		}
@@ -30,8 +29,6 @@ public class FinishLevel : MonoBehaviour {
 		iTween.ScaleTo(finish, new Vector3(1, 1, 1), 1f);
 		SoundManager.Sound.actionSound.KhenLamDung();
 		yield return new WaitForSeconds(3f);
-		// The panel travels with this object into the next scenes, so it is hidden as the scene changes.
-		finish.SetActive(false);
 		Application.LoadLevel("LoadLevel");
 	}
 }

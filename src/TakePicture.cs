@@ -7,11 +7,10 @@ public class TakePicture : MonoBehaviour {
 	private static TakePicture take = null;
 	public static TakePicture Take{
 		get{
+			// Each level scene has its own; looked up again once the last one is gone.
 			if (take == null)
 			{
 				take = FindObjectOfType<TakePicture>();
-				// Only the first read of Take marks the found object to survive scene loads.
-				DontDestroyOnLoad(take.gameObject);
 			}
 			return take;
 		}
