@@ -323,8 +323,8 @@ public class Level10Manager : MonoBehaviour
 	
 	/// <summary>
 	/// Drag start on hoa[countHoa]. The +5 sorting order draws it above the other pieces, and
-	/// GhepHoa subtracts the same 5. Only the matching hoaKhay target is enabled, so the piece can
-	/// land only there.
+	/// GhepHoa or MoveBackHoa subtracts the same 5. Only the matching hoaKhay target is enabled, so
+	/// the piece can land only there.
 	/// </summary>
 	public void GhepHoaDrag()
 	{
@@ -351,7 +351,7 @@ public class Level10Manager : MonoBehaviour
 		hoaKhay[countHoa].GetComponent<BoxCollider2D>().enabled = false;
 		iTween.MoveTo(hoa[countHoa].gameObject, iTween.Hash("position", hoaPos[countHoa].position, "time", 0.3f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (0.3f);
-		hoa [countHoa].GetComponent<SpriteRenderer> ().sortingOrder -= 3;
+		hoa [countHoa].GetComponent<SpriteRenderer> ().sortingOrder -= 5;
 		// The y test is one-sided. A piece below its slot, or less than 0.2 above it, gets its
 		// collider back. Example: slot y = -3, piece y = -2.9 gives 0.1 < 0.2, so the collider is
 		// enabled.
@@ -457,8 +457,8 @@ public class Level10Manager : MonoBehaviour
 	
 	/// <summary>
 	/// Drag start on mu[countMu]. Unlike the flowers, every muKhay target is enabled, so any target
-	/// can receive the piece. The +3 sorting order is taken back by the -3 in the drop and
-	/// move-back methods.
+	/// still shown can receive the piece; a filled target is hidden by the drop. The +3 sorting
+	/// order is taken back by the -3 in the drop and move-back methods.
 	/// </summary>
 	public void GhepMuDrag()
 	{
@@ -518,10 +518,10 @@ public class Level10Manager : MonoBehaviour
 		mu[countMu].GetComponent<BoxCollider2D>().enabled = false;
 		mu[countMu].transform.rotation = Quaternion.Euler(Vector3.zero);
 		mu[countMu].transform.position = manhmuPos[countMu].position;
-		GameObject eff = (GameObject)GameObject.Instantiate (effect, hoa[countMu].transform.position, Quaternion.identity);
+		GameObject eff = (GameObject)GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity);
 		Destroy (eff, 3f);
 		if (countMuDone < 5) {
-			hoaKhay [countHoa].SetActive (false);
+			muKhay [countMu].SetActive (false);
 		}
 		if(countMuDone == 5)
 		{
@@ -619,10 +619,10 @@ public class Level10Manager : MonoBehaviour
 		mu[countMu].transform.rotation = Quaternion.Euler(Vector3.zero);
 		// A fixed slot here, not countMu.
 		mu[countMu].transform.position = manhmuPos[3].position;
-		GameObject eff = (GameObject)GameObject.Instantiate (effect, hoa[countMu].transform.position, Quaternion.identity);
+		GameObject eff = (GameObject)GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity);
 		Destroy (eff, 3f);
 		if (countMuDone < 5) {
-			hoaKhay [countHoa].SetActive (false);
+			muKhay [3].SetActive (false);
 		}
 		if(countMuDone == 5)
 		{
@@ -712,10 +712,10 @@ public class Level10Manager : MonoBehaviour
 		mu[countMu].GetComponent<BoxCollider2D>().enabled = false;
 		mu[countMu].transform.rotation = Quaternion.Euler(Vector3.zero);
 		mu[countMu].transform.position = manhmuPos[4].position;
-		GameObject eff = (GameObject)GameObject.Instantiate (effect, hoa[countMu].transform.position, Quaternion.identity);
+		GameObject eff = (GameObject)GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity);
 		Destroy (eff, 3f);
 		if (countMuDone < 5) {
-			hoaKhay [countHoa].SetActive (false);
+			muKhay [4].SetActive (false);
 		}
 		if(countMuDone == 5)
 		{

@@ -265,7 +265,7 @@ public class Level9Manager : MonoBehaviour {
 
 				iTween.MoveTo (uibot.gameObject, iTween.Hash ("position", uiBotPos [0].position, "time", 0.5f, "easetype", iTween.EaseType.linear));
 				iTween.MoveTo (congchua.gameObject, iTween.Hash ("position", congchuaPos [0].position, "time", 1f, "easetype", iTween.EaseType.linear));
-				iTween.MoveTo (congchua.gameObject, iTween.Hash ("scale", new Vector3 (0.68f, 0.68f, 0.68f), "time", 1f, "easetype", iTween.EaseType.linear));
+				iTween.ScaleTo (congchua.gameObject, iTween.Hash ("scale", new Vector3 (0.68f, 0.68f, 0.68f), "time", 1f, "easetype", iTween.EaseType.linear));
 
 				yield return new WaitForSeconds (0.5f);
 
