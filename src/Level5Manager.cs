@@ -1149,7 +1149,7 @@ public class Level5Manager : MonoBehaviour {
 			iTween.ScaleTo(lysinhto[0].gameObject, Vector3.zero, 0.1f);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
 			SoundManager.Sound.actionSound.KhenLamDung();
-			GameObject stdone = (GameObject) Instantiate(effect, mieng[countLy].transform.position, Quaternion.identity);
+			GameObject stdone = (GameObject) Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(3f);
 			Destroy(stdone);
 			ducvua.GetComponent<Animator>().SetInteger("state", 0);
