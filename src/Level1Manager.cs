@@ -102,21 +102,28 @@ public class Level1Manager : MonoBehaviour
 				setting.SetActive (true);
 				next.SetActive (true);
 				background.SetActive (false);
-				// The tray slides to x 1.71, its shown place. QuanAo and PhaThuoc park it at the
-				// origin.
-				iTween.MoveTo (objMove [1].gameObject, iTween.Hash ("position", new Vector3 (1.71f, 0),
-					"time", 0.3f, "easetype", iTween.EaseType.linear));
-				SoundManager.Sound.actionSound.ItemMove ();
-				yield return new WaitForSeconds (1.0f);
-
-				// The comb step: its own hand, the comb (action[0]) and the first hair tuft take
-				// taps, and the comb in the tray animates.
-				tayhuongdanchaidau.SetActive (true);
-				action [0].GetComponent<BoxCollider2D> ().enabled = true;
-				tocroi [0].GetComponent<BoxCollider2D> ().enabled = true;
-				khay [0].GetComponent<Animator> ().enabled = true;
+				yield return StartCoroutine (ComeChaiToc ());
 			}
 		}
+	}
+
+	/// <summary>
+	/// The end of both Intro and Skip: the tray slides in, and 1 s later the comb step is live.
+	/// </summary>
+	IEnumerator ComeChaiToc()
+	{
+		// The tray slides to x 1.71, its shown place. QuanAo and PhaThuoc park it at the origin.
+		iTween.MoveTo (objMove [1].gameObject, iTween.Hash ("position", new Vector3 (1.71f, 0),
+			"time", 0.3f, "easetype", iTween.EaseType.linear));
+		SoundManager.Sound.actionSound.ItemMove ();
+		yield return new WaitForSeconds (1.0f);
+
+		// The comb step: its own hand, the comb (action[0]) and the first hair tuft take taps,
+		// and the comb in the tray animates.
+		tayhuongdanchaidau.SetActive (true);
+		action [0].GetComponent<BoxCollider2D> ().enabled = true;
+		tocroi [0].GetComponent<BoxCollider2D> ().enabled = true;
+		khay [0].GetComponent<Animator> ().enabled = true;
 	}
 
 	public void Skip()
@@ -125,8 +132,7 @@ public class Level1Manager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The steps after the narration mirror Intro's last block, so positions and timing must be
-	/// changed in both. The comb takes taps after 1 s.
+	/// Cuts the narration and ends as Intro does. The comb takes taps after 1 s.
 	/// </summary>
 	IEnumerator SkipCLick()
 	{
@@ -138,16 +144,7 @@ public class Level1Manager : MonoBehaviour
 		SoundManager.Sound.actionSound.Click ();
 		checkSkip = true;
 		background.SetActive (false);
-
-		iTween.MoveTo (objMove [1].gameObject, iTween.Hash ("position", new Vector3 (1.71f, 0),
-			"time", 0.3f, "easetype", iTween.EaseType.linear));
-		SoundManager.Sound.actionSound.ItemMove ();
-		yield return new WaitForSeconds (1.0f);
-
-		tayhuongdanchaidau.SetActive (true);
-		action [0].GetComponent<BoxCollider2D> ().enabled = true;
-		tocroi [0].GetComponent<BoxCollider2D> ().enabled = true;
-		khay [0].GetComponent<Animator> ().enabled = true;
+		yield return StartCoroutine (ComeChaiToc ());
 	}
 	
 	/// <summary>
