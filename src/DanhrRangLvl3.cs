@@ -44,9 +44,9 @@ public class DanhrRangLvl3 : MonoBehaviour {
         SoundManager.Sound.actionSound.ItemMove();
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
 
-        // After release the object returns to posMove[4] and is draggable again only while count
-        // is below 10. From 10 on, its collider stays off after release.
-        if (count < 10)
+        // After release the object returns to posMove[4] and is draggable again until the 20th
+        // stroke, which sends it off in DanhRang.
+        if (count < 20)
         {
             level3Manager.tayhuongdantrai.SetActive(false);
             iTween.MoveTo(gameObject, iTween.Hash(
