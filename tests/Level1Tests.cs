@@ -32,7 +32,7 @@ public class Level1Tests : PlayTest
 		Assert.True(player.Find("CheckList.sticker[0]").activeSelf);
 		said = Play("wait 7");
 		Assert.Contains("scene LoadLevel", said);
-		Assert.Contains("Level2", Play("wait 2.1"));
+		Assert.Contains("scene Level2", Play("wait 2.1"));
 	}
 
 	[Fact]

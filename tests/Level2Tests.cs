@@ -51,16 +51,17 @@ public class Level2Tests : PlayTest
 	public void SoundIconsSilenceAndRestoreAllSound()
 	{
 		player.Load("Level2");
-		Play("tap Level2Manager.soundOn");
+		Assert.Contains("miss Level2Manager.soundOn", Play("tap Level2Manager.soundOn"));
+		Play(Skip + "tap Level2Manager.soundOn");
 		Assert.True(SoundManager.Sound.checkSoundOff);
 		Assert.True(Shown("Level2Manager.soundOff") && !Shown("Level2Manager.soundOn"));
-		Assert.DoesNotContain("sound ", Play(Skip + "wait 10"));
+		Assert.DoesNotContain("sound ", Play("wait 10"));
 		player.Load("Level2");
 		Assert.True(Shown("Level2Manager.soundOff") && !Shown("Level2Manager.soundOn"));
-		Play("tap Level2Manager.soundOff");
+		Play(Skip + "tap Level2Manager.soundOff");
 		Assert.False(SoundManager.Sound.checkSoundOff);
 		Assert.True(Shown("Level2Manager.soundOn") && !Shown("Level2Manager.soundOff"));
-		Assert.Contains("sound ActionSound.click", Play(Skip));
+		Assert.Contains("sound ", Play("wait 10"));
 	}
 
 	[Fact]

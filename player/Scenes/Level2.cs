@@ -12,8 +12,7 @@ public static partial class SceneTables
 		Scene s = new Scene("Level2", typeof(Level2Manager), typeof(BgSoundManager), typeof(FinishLevel), typeof(CheckList),
 				typeof(HomeLevel2), typeof(NextLevel2), typeof(SkipLevel2), typeof(Lesson1), typeof(Lesson2), typeof(Lesson3))
 			.WithSound().WithSettings("Level2Manager")
-			// The finish panel and the checklist go along with their holders into the next scenes.
-			.Child("FinishLevel", "FinishLevel.finish").Child("CheckList", "CheckList.checkList")
+			// The finish panel and the checklist show at the end; the stickers sit on the checklist.
 			.Off("FinishLevel.finish", "CheckList.checkList")
 			.Slot("Level2Manager.objMove[2]", "NextLevel2").Slot("Level2Manager.objMove[3]", "Lesson2")
 			.Slot("Level2Manager.objMove[4]", "Lesson3").Slot("Level2Manager.objMove[5]", "Lesson1")

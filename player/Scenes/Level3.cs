@@ -9,8 +9,7 @@ public static partial class SceneTables
 				typeof(HomeLvl3), typeof(NextLvl3), typeof(SkipLevel3), typeof(BoikemLvl3), typeof(DanhrRangLvl3), typeof(CocNuoc),
 				typeof(MoVan), typeof(KhanLvl3), typeof(ChiNhaKhoa), typeof(NuocSucMieng))
 			.WithSound().WithSettings("Level3Manager")
-			// The finish panel and the checklist go along with their holders into the next scenes.
-			.Child("FinishLevel", "FinishLevel.finish").Child("CheckList", "CheckList.checkList")
+			// The finish panel and the checklist show at the end; the stickers sit on the checklist.
 			.Off("FinishLevel.finish", "CheckList.checkList")
 			.Slot("Level3Manager.objMove[1]", "NextLvl3").Slot("Level3Manager.objMove[2]", "BoikemLvl3")
 			.Slot("Level3Manager.objMove[4]", "CocNuoc").Slot("Level3Manager.objMove[6]", "SkipLevel3")

@@ -11,13 +11,13 @@ public static partial class SceneTables
 	}
 
 	// A level's settings button (SettingLv1 on the manager's `setting`) with its panel, which holds the two sound icons,
-	// each carrying the sound on/off tap script.
+	// each carrying the sound on/off tap script; all of it hides while the manager hides `setting`.
 	public static Scene WithSettings(this Scene s, string manager)
 	{
 		string on = manager + ".soundOn", off = manager + ".soundOff", panel = manager + ".setting.display";
 		foreach (string icon in new[] { on, off })
 			s.Add(typeof(SoundOnOff), icon).Slot(icon + ".soundOn", on).Slot(icon + ".soundOff", off);
-		return s.Add(typeof(SettingLv1), manager + ".setting").Child(panel, on, off);
+		return s.Add(typeof(SettingLv1), manager + ".setting").Child(panel, on, off).Child(manager + ".setting", panel);
 	}
 
 	public static Scene Policy()
