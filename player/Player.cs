@@ -46,9 +46,10 @@ public class Player
 			path.pathName = p.Key;
 			path.nodes = p.Value;
 		}
+		// Placed before parenting, so each object starts where the table puts it.
+		foreach (var p in table.Places) Get(p.Key, true).transform.position = p.Value;
 		foreach (var c in table.Parents) Get(c.Key, true).transform.parent = Get(c.Value, true).transform;
 		foreach (var t in table.Tags) Get(t.Key, true).tag = t.Value;
-		foreach (var p in table.Places) Get(p.Key, true).transform.position = p.Value;
 		foreach (string o in table.NoCollider) Get(o, true).GetComponent<BoxCollider2D>().enabled = false;
 		foreach (string o in table.Inactive) Get(o, true).SetActive(false);
 		SceneName = name;

@@ -34,7 +34,7 @@ public class Scene
 
 	public Scene Tag(string tag, params string[] objs) { foreach (string o in objs) Tags[o] = tag; return this; }
 
-	// The children show and hide with the parent.
+	// The children show, hide and move with the parent.
 	public Scene Child(string parent, params string[] children) { foreach (string c in children) Parents[c] = parent; return this; }
 
 	public Scene Off(params string[] objs) { Inactive.UnionWith(objs); return this; }

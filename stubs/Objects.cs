@@ -178,13 +178,29 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
+		Vector3 position_;
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		Transform parent_;
 		internal readonly List<Transform> children = new List<Transform>();
 
-		// Only the active state follows the parent here; positions stay in world space.
+		// World position; the children move along with it (rotation and scale do not carry over here).
+		public Vector3 position
+		{
+			get { return position_; }
+			set
+			{
+				float dx = value.x - position_.x, dy = value.y - position_.y, dz = value.z - position_.z;
+				position_ = value;
+				foreach (Transform child in children)
+				{
+					Vector3 p = child.position;
+					child.position = new Vector3(p.x + dx, p.y + dy, p.z + dz);
+				}
+			}
+		}
+
+		// The active state and the position follow the parent.
 		public Transform parent
 		{
 			get { return parent_; }
@@ -200,10 +216,19 @@ namespace UnityEngine
 	// Every object's transform is one of these, so GetComponent<RectTransform>() works on UI items too.
 	public class RectTransform : Transform
 	{
+		// Relative to the parent, as an item sits in its panel (the world position for a root object).
 		public Vector2 anchoredPosition
 		{
-			get { return new Vector2(position.x, position.y); }
-			set { position = new Vector3(value.x, value.y, position.z); }
+			get
+			{
+				Vector3 o = parent == null ? Vector3.zero : parent.position;
+				return new Vector2(position.x - o.x, position.y - o.y);
+			}
+			set
+			{
+				Vector3 o = parent == null ? Vector3.zero : parent.position;
+				position = new Vector3(o.x + value.x, o.y + value.y, position.z);
+			}
 		}
 	}
 
