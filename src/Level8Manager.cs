@@ -438,7 +438,7 @@ public class Level8Manager : MonoBehaviour
         checkGhepRang = true;
         iTween.ScaleTo(manhgheptrai[countManh].gameObject, new Vector3(1, 1, 1), 0.3f);
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, choi.transform.position, Quaternion.identity);
+        GameObject click = (GameObject)Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity);
         Destroy(click, 2f);
     }
     public IEnumerator MoveBackRang()
