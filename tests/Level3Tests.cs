@@ -24,8 +24,7 @@ public class Level3Tests : PlayTest
 		Assert.Equal(level3 == 3 ? 4 : 0, PlayerPrefs.GetInt("level4"));
 		string end = Play("wait 10.1");
 		Assert.Contains("scene LoadLevel", end);
-		// "scene Level4", or "no scene Level4" while Level 4 has no table yet.
-		Assert.Contains("scene Level4", end + Play("wait 2.1"));
+		Assert.Contains("\nscene Level4", end + Play("wait 2.1"));
 	}
 
 	[Fact]

@@ -34,7 +34,7 @@ public class Level5Tests : PlayTest
 		Assert.Contains("prefs level6=6", Play("wait 9\ndrag " + M + "rang[0] thung3\nwait 9.6"));
 		Assert.Contains("scene LoadLevel", Play("wait 3.1"));
 		// The Level6 scene is another table; here only that it is the one asked for.
-		Assert.Contains("Level6", Play("wait 2.1"));
+		Assert.Contains("scene Level6", Play("wait 2.1"));
 	}
 
 	[Fact]

@@ -22,7 +22,7 @@ public class Level7Tests : PlayTest
 		Assert.Contains("prefs level8=8", said);
 		Assert.DoesNotContain("scene", said);
 		Assert.Contains("scene LoadLevel", Play("wait 7.1"));
-		Assert.Contains("Level8", Play("wait 2.1"));
+		Assert.Contains("scene Level8", Play("wait 2.1"));
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class Level8Tests : PlayTest
 		Assert.Contains("prefs level9=9", said);
 		Assert.DoesNotContain("scene", said);
 		Assert.Contains("scene LoadLevel", Play("wait 0.4"));
-		Assert.Contains("Level9", Play("wait 2.1"));
+		Assert.Contains("scene Level9", Play("wait 2.1"));
 	}
 
 	[Fact]
