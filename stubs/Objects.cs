@@ -134,7 +134,8 @@ namespace UnityEngine
 				if (c is Transform || c.destroyed || c is iTween) continue;
 				Component copy = (Component)Activator.CreateInstance(c.GetType());
 				foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
-					if (f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(Object) && f.Name != "coroutines" && f.Name != "awoken" && f.Name != "started")
+					// The engine's own bookkeeping (readonly collections, life-cycle flags) starts afresh in the clone.
+					if (f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(Object) && !f.IsInitOnly && f.Name != "awoken" && f.Name != "started")
 						f.SetValue(copy, f.GetValue(c));
 				clone.Attach(copy);
 			}
