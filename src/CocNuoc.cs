@@ -25,6 +25,9 @@ public class CocNuoc : MonoBehaviour
     
     private void OnMouseDrag()
     {
+        // Between the two stages, and after the second, the scripted moves own the cup even while
+        // the pointer is still held.
+        if (check && !checksucmieng) return;
         // The z of 20 is the depth in front of the camera that ScreenToWorldPoint projects the
         // pointer to.
         Vector3 newPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);

@@ -15,6 +15,9 @@ public class DanhrRangLvl3 : MonoBehaviour {
     public bool check;
     int count;
     void OnMouseDrag() {
+        // From the 20th stroke on, DanhRang moves the brush away even while the pointer is still
+        // held.
+        if (count >= 20) return;
         Vector3 newPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
         Vector3 objPos = Camera.main.ScreenToWorldPoint(newPos);
 
