@@ -91,6 +91,8 @@ public class BanchaiLes2 : MonoBehaviour
 	}
 	IEnumerator CatDo()
 	{
+		// Read now: a piece dropped during the waits below adds to countStar too.
+		int count = lesson2.countStar;
 		SoundManager.Sound.actionSound.SuccessAction();
 
 		gameObject.GetComponent<BoxCollider2D>().enabled=false;
@@ -110,11 +112,11 @@ public class BanchaiLes2 : MonoBehaviour
 		Destroy(effect);
 		// countStar counts all bins. Items before the ninth are hidden; the ninth stays active at
 		// scale zero and runs the finish.
-		if(lesson2.countStar<9)
+		if(count<9)
 		{
 			gameObject.SetActive(false);
 		}
-		if(lesson2.countStar==9)
+		if(count==9)
 		{
 			yield return new WaitForSeconds(1);
 			GameObject effect1=Instantiate(this.effect,lesson2.level2Manager.congchua.transform.position,Quaternion.identity)as GameObject;

@@ -90,6 +90,8 @@ public class BanhKemLes2 : MonoBehaviour
 	}
 	IEnumerator CatDo()
 	{
+		// Read now: a piece dropped during the waits below adds to countStar too.
+		int count = lesson2.countStar;
 		SoundManager.Sound.actionSound.SuccessAction();
 
 		gameObject.GetComponent<BoxCollider2D>().enabled=false;
@@ -109,11 +111,11 @@ public class BanhKemLes2 : MonoBehaviour
 		Destroy(effect);
 		// countStar totals all three bins; on the ninth item this one stays active at scale zero
 		// and runs the finish.
-		if(lesson2.countStar<9)
+		if(count<9)
 		{
 			gameObject.SetActive(false);
 		}
-		if(lesson2.countStar==9)
+		if(count==9)
 		{
 			yield return new WaitForSeconds(1);
 			GameObject effect1=Instantiate(this.effect,lesson2.level2Manager.congchua.transform.position,Quaternion.identity)as GameObject;

@@ -93,6 +93,8 @@ public class ChuoiLes2 : MonoBehaviour
 	}
 	IEnumerator CatDo()
 	{
+		// Read now: a piece dropped during the waits below adds to countStar too.
+		int count = lesson2.countStar;
 		SoundManager.Sound.actionSound.SuccessAction();
 
 		gameObject.GetComponent<BoxCollider2D>().enabled=false;
@@ -112,11 +114,11 @@ public class ChuoiLes2 : MonoBehaviour
 		Destroy(effect);
 		// countStar totals all bins; the ninth item stays active at scale zero and runs the
 		// finish.
-		if(lesson2.countStar<9)
+		if(count<9)
 		{
 			gameObject.SetActive(false);
 		}
-		if(lesson2.countStar==9)
+		if(count==9)
 		{
 			yield return new WaitForSeconds(1);
 			// All items, this one included, are locked before the finish plays.

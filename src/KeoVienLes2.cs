@@ -84,6 +84,8 @@ public class KeoVienLes2 : MonoBehaviour
     }
     IEnumerator CatDo()
     {
+        // Read now: a piece dropped during the waits below adds to countStar too.
+        int count = lesson2.countStar;
         SoundManager.Sound.actionSound.SuccessAction();
         this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
         iTween.ScaleTo(this.gameObject, Vector3.zero, 0.5f);
@@ -104,11 +106,11 @@ public class KeoVienLes2 : MonoBehaviour
         Destroy(destroy);
         // Deactivating the object would stop this coroutine, so the ninth item stays active,
         // scaled to zero, to run the celebration below.
-        if (lesson2.countStar < 9)
+        if (count < 9)
         {
             this.gameObject.SetActive(false);
         }
-        if (lesson2.countStar == 9)
+        if (count == 9)
         {
             yield return new WaitForSeconds(1);
             GameObject destroyEf1 = Instantiate(effect, lesson2.level2Manager.congchua.transform.position, Quaternion.identity) as GameObject;

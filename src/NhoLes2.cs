@@ -84,6 +84,8 @@ public class NhoLes2 : MonoBehaviour
 
     IEnumerator CatDo()
     {
+        // Read now: a piece dropped during the waits below adds to countStar too.
+        int count = lesson2.countStar;
         SoundManager.Sound.actionSound.SuccessAction();
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         iTween.ScaleTo(gameObject, Vector3.zero, 0.5f);
@@ -99,9 +101,9 @@ public class NhoLes2 : MonoBehaviour
         Destroy(destroy);
         // Deactivating an object stops its coroutines. Only the piece that brings countStar to 9
         // stays active, at zero scale, so it can run the ending.
-        if (lesson2.countStar < 9) gameObject.SetActive(false);
+        if (count < 9) gameObject.SetActive(false);
 
-        if (lesson2.countStar == 9)
+        if (count == 9)
         {
             yield return new WaitForSeconds(1f);
             var des = Instantiate(effect, lesson2.level2Manager.congchua.transform.position, Quaternion.identity);

@@ -76,6 +76,8 @@ public class Rang0 : MonoBehaviour
 
     IEnumerator CatRang()
     {
+        // Read now: a tooth dropped during the waits below adds to countStar too.
+        int count = lesson3.countStar;
         effectRang.SetActive(false);
         SoundManager.Sound.actionSound.SuccessAction();
         // This runs before the first yield, so the trigger can't count the same tooth twice.
@@ -92,9 +94,9 @@ public class Rang0 : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         Destroy(destroy);
         // Only the third tooth stays active, because deactivating would stop this coroutine.
-        if (lesson3.countStar < 3) gameObject.SetActive(false);
+        if (count < 3) gameObject.SetActive(false);
 
-        if (lesson3.countStar == 3)
+        if (count == 3)
         {
             yield return new WaitForSeconds(1f);
             SoundManager.Sound.actionSound.ZoonIn();

@@ -79,6 +79,8 @@ public class Rang1 : MonoBehaviour
 
     IEnumerator CatRang()
     {
+        // Read now: a tooth dropped during the waits below adds to countStar too.
+        int count = lesson3.countStar;
         effectRang.SetActive(false);
         SoundManager.Sound.actionSound.SuccessAction();
         // Disabling the collider before the first yield stops a repeated trigger from adding a
@@ -97,9 +99,9 @@ public class Rang1 : MonoBehaviour
         Destroy(destroy);
         // A deactivated object's coroutines stop, so the tooth that reaches 3 stays active to run
         // the ending.
-        if (lesson3.countStar < 3) gameObject.SetActive(false);
+        if (count < 3) gameObject.SetActive(false);
 
-        if (lesson3.countStar == 3)
+        if (count == 3)
         {
             yield return new WaitForSeconds(1f);
             SoundManager.Sound.actionSound.ZoonIn();

@@ -87,6 +87,8 @@ public class Rang2 : MonoBehaviour
 
 	IEnumerator CatRang()
 	{
+		// Read now: a tooth dropped during the waits below adds to countStar too.
+		int count = lesson3.countStar;
 		effectRang.SetActive (false);
 		SoundManager.Sound.actionSound.SuccessAction ();
 		gameObject.GetComponent<BoxCollider2D> ().enabled = false;
@@ -108,11 +110,11 @@ public class Rang2 : MonoBehaviour
 		Destroy (destroy);
 		// Below three stars the tooth is deactivated. At three it must stay active, because
 		// deactivating it would stop this coroutine before the finish sequence.
-		if (lesson3.countStar < 3)
+		if (count < 3)
 		{
 			gameObject.SetActive (false);
 		}
-		if( lesson3.countStar == 3)
+		if( count == 3)
 		{
 			yield return new WaitForSeconds (1.0f);
 			SoundManager.Sound.actionSound.ZoonIn ();

@@ -79,6 +79,8 @@ public class TaoLes2 : MonoBehaviour
 
     IEnumerator CatDo()
     {
+        // Read now: a piece dropped during the waits below adds to countStar too.
+        int count = lesson2.countStar;
         SoundManager.Sound.actionSound.SuccessAction();
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         iTween.ScaleTo(gameObject, Vector3.zero, 0.5f);
@@ -95,9 +97,9 @@ public class TaoLes2 : MonoBehaviour
         Destroy(destroy);
         // Pieces below the ninth are deactivated. The ninth stays active because SetActive(false)
         // would halt this coroutine before the finish runs.
-        if (lesson2.countStar < 9) gameObject.SetActive(false);
+        if (count < 9) gameObject.SetActive(false);
 
-        if (lesson2.countStar == 9)
+        if (count == 9)
         {
             yield return new WaitForSeconds(1f);
             var des = Instantiate(effect, lesson2.level2Manager.congchua.transform.position, Quaternion.identity);
