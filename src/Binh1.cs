@@ -39,8 +39,8 @@ public class binh1 : MonoBehaviour {
             SoundManager.Sound.actionSound.Click();
 
             SpriteRenderer sp= gameObject.GetComponent<SpriteRenderer>();
-            // Raises the held bottle one layer so it draws above the rest; MoveBack lowers it
-            // again.
+            // Raises the held bottle one layer so it draws above the rest; MoveBack, or the pour
+            // once the bottle heads home, lowers it again.
             sp.sortingOrder = sp.sortingOrder + 1;
 
             // The guide points at pos[3] only when index 0 appears in one of the three recipe
@@ -161,6 +161,9 @@ public class binh1 : MonoBehaviour {
         yield return new WaitForSeconds(0.1f);
         // Goes to this component's own pos, not the home point pos[6] used by MoveBack.
         iTween.MoveTo(gameObject, iTween.Hash("position", pos.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        // A pour sets check before the release, so MoveBack skips its lowering; it is done here.
+        SpriteRenderer sp = gameObject.GetComponent<SpriteRenderer>();
+        sp.sortingOrder = sp.sortingOrder - 1;
         
 
         // Fades the matching listLuaChon entry, e.g. alpha 1 to 0.5.

@@ -19,6 +19,8 @@ public class TreoThuoc : MonoBehaviour {
 	void OnMouseDown()
 	{
 		SoundManager.Sound.actionSound.Click();
+		// Off at once so a second tap cannot start the sequence again.
+		this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
 		level1Manager.next.SetActive(true);
 		level1Manager.setting.SetActive(true);
 		level1Manager.background.SetActive(false);
@@ -46,8 +48,7 @@ public class TreoThuoc : MonoBehaviour {
 		effect.SetActive(false);
 		level1Manager.khay[5].GetComponent<BoxCollider2D>().enabled = false;
 		level1Manager.khay[5].GetComponent<Animator>().enabled = false;
-		// This disables the remedy's own collider, so a second tap cannot restart the sequence
-		// while it runs.
+		// The remedy's own collider stays off (the tap turned it off), so the sequence runs once.
 		this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
 		iTween.MoveTo(this.gameObject, iTween.Hash("position", level1Manager.posHuongDan[9].position, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.5f);

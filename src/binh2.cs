@@ -34,7 +34,8 @@ public class binh2 : MonoBehaviour {
             SoundManager.Sound.actionSound.Click();
 
             SpriteRenderer sp = gameObject.GetComponent<SpriteRenderer>();
-			// Draws the held bottle above the others; MoveBack subtracts the same 1.
+			// Draws the held bottle above the others; MoveBack, or the pour once the bottle heads
+			// home, subtracts the same 1.
 			sp.sortingOrder = sp.sortingOrder + 1;
 
             // The guide to pos[3] appears only if index 1 is part of the recipe.
@@ -150,6 +151,9 @@ public class binh2 : MonoBehaviour {
         yield return new WaitForSeconds(0.1f);
         // Returns to this bottle's own pos rather than pos[7].
         iTween.MoveTo(gameObject, iTween.Hash("position", pos.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        // A pour sets check before the release, so MoveBack skips its lowering; it is done here.
+        SpriteRenderer sp = gameObject.GetComponent<SpriteRenderer>();
+        sp.sortingOrder = sp.sortingOrder - 1;
 
         // Halves the alpha of listLuaChon[1], e.g. 1 to 0.5. check limits this to one run.
         phathuoc.listLuaChon[1].GetComponent<SpriteRenderer>().color -= new Color(0, 0, 0, 0.5f);

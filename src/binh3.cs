@@ -35,7 +35,8 @@ public class binh3 : MonoBehaviour {
             SoundManager.Sound.actionSound.Click();
 
             SpriteRenderer sp = gameObject.GetComponent<SpriteRenderer>();
-			// One layer up while held; MoveBack takes it back down.
+			// One layer up while held; MoveBack, or the pour once the bottle heads home, takes it
+			// back down.
 			sp.sortingOrder = sp.sortingOrder + 1;
 
             // pos[3] is pointed at only when index 2 is in the recipe.
@@ -151,6 +152,9 @@ public class binh3 : MonoBehaviour {
         yield return new WaitForSeconds(0.1f);
         // Moves to this component's pos, not the pos[8] home point.
         iTween.MoveTo(gameObject, iTween.Hash("position", pos.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        // A pour sets check before the release, so MoveBack skips its lowering; it is done here.
+        SpriteRenderer sp = gameObject.GetComponent<SpriteRenderer>();
+        sp.sortingOrder = sp.sortingOrder - 1;
 
         // listLuaChon[2] alpha drops by 0.5, e.g. 1 to 0.5.
         phathuoc.listLuaChon[2].GetComponent<SpriteRenderer>().color -= new Color(0, 0, 0, 0.5f);

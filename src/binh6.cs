@@ -32,8 +32,8 @@ public class binh6 : MonoBehaviour {
         {
             SoundManager.Sound.actionSound.Click();
             SpriteRenderer _sprite = gameObject.GetComponent<SpriteRenderer>();
-            // Raised one layer so the held bottle draws over the others. MoveBack lowers it again,
-            // so the two steps must stay paired.
+            // Raised one layer so the held bottle draws over the others. MoveBack, or the pour once
+            // the bottle heads home, lowers it again, so the steps must stay paired.
             _sprite.sortingOrder = _sprite.sortingOrder + 1;
             if (phathuoc.slot1 == 5 || phathuoc.slot2 == 5 || phathuoc.slot3 == 5)
             {
@@ -164,6 +164,9 @@ public class binh6 : MonoBehaviour {
         yield return new WaitForSeconds(0.1f);
 
         iTween.MoveTo(gameObject, iTween.Hash("position", pos.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        // A pour sets check before the release, so MoveBack skips its lowering; it is done here.
+        SpriteRenderer _sprite = gameObject.GetComponent<SpriteRenderer>();
+        _sprite.sortingOrder = _sprite.sortingOrder - 1;
         // Alpha falls by 0.5 per pour, e.g. 1.0 to 0.5.
         phathuoc.listLuaChon[5].GetComponent<SpriteRenderer>().color -= new Color(0, 0, 0, 0.5f);
 

@@ -37,8 +37,8 @@ public class binh8 : MonoBehaviour
         {
             SoundManager.Sound.actionSound.Click();
             SpriteRenderer sr = this.gameObject.GetComponent<SpriteRenderer>();
-            // This lifts the bottle above the others while it is held. MoveBack lowers it by one
-            // again.
+            // This lifts the bottle above the others while it is held. MoveBack, or the pour once
+            // the bottle heads home, lowers it by one again.
             sr.sortingOrder = sr.sortingOrder + 1;
             // Only a recipe bottle shows the hand at pos[3], hinting where to drop it.
             if (phathuoc.slot1 == 7 || phathuoc.slot2 == 7
@@ -171,6 +171,9 @@ public class binh8 : MonoBehaviour
         this.gameObject.GetComponent<Animator>().enabled = false;
         yield return new WaitForSeconds(0.1f);
         iTween.MoveTo(this.gameObject, iTween.Hash("position", pos.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        // A pour sets check before the release, so MoveBack skips its lowering; it is done here.
+        SpriteRenderer sr = this.gameObject.GetComponent<SpriteRenderer>();
+        sr.sortingOrder = sr.sortingOrder - 1;
         // This greys the choice card by taking 0.5 off its alpha. It runs once, because check
         // stays true after a pour.
         phathuoc.listLuaChon[7].GetComponent<SpriteRenderer>().color -= new Color(0, 0, 0, 0.5f);
