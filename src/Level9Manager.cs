@@ -957,9 +957,9 @@ public class Level9Manager : MonoBehaviour {
 
 	public IEnumerator SavePic(){
 
-		// While any category is unfinished, this closes the frame, restores the UI and calls
-		// TakePicture.Take.save(). When all five are done, the branch below runs the finish
-		// sequence and does not call save.
+		// Both branches call TakePicture.Take.save(). While any category is unfinished, this
+		// closes the frame and restores the UI. When all five are done, the branch below runs the
+		// finish sequence.
 		if (!checkKhuyenTai || !checkNiengRang || !checkLens || !checkSon || !checkPhan) {
 			SoundManager.Sound.actionSound.SuccessAction ();
 
@@ -990,6 +990,8 @@ public class Level9Manager : MonoBehaviour {
 			background.SetActive (true);
 
 			iTween.ScaleTo (khunghinh.gameObject, Vector3.zero, 1f);
+
+			TakePicture.Take.save ();
 
 			StartCoroutine(CheckList.StickList.Stick());
 			yield return new WaitForSeconds(4f);

@@ -40,4 +40,14 @@ public class Level9Tests : PlayTest
 		Assert.Single(Directory.GetFiles(Pictures, "*.png"));
 		Assert.False(player.Find(M + "savePic").GetComponent<BoxCollider2D>().enabled);
 	}
+
+	[Fact]
+	public void SaveAfterTheLastCategoryWritesAPngAndFinishes()
+	{
+		player.Load("Level9");
+		Play(Skip + "\n" + Pick(0, "khuyentai[0]") + "\n" + Pick(1, "niengrang[0]") + "\n" + Pick(2, "phan[0]") + "\n"
+			+ Pick(3, "son[0]") + "\n" + Pick(4, "lens[0]") + "\ntap " + M + "takePic\nwait 1.3");
+		Assert.Contains("scene LoadLevel", Play("tap " + M + "savePic\nwait 7.5"));
+		Assert.Single(Directory.GetFiles(Pictures, "*.png"));
+	}
 }
