@@ -30,6 +30,14 @@ public class Level9Tests : PlayTest
 	}
 
 	[Fact]
+	public void TheIntroWithoutSkipShrinksThePrincessAsSkipDoes()
+	{
+		player.Load("Level9");
+		Play("wait 14");
+		Assert.Equal(0.68f, player.Find(M + "congchua").transform.localScale.x, 3);
+	}
+
+	[Fact]
 	public void PhotoExitClosesWithoutSavingAndSaveWritesAPng()
 	{
 		player.Load("Level9");
