@@ -16,7 +16,7 @@ public class Hoa8Lv10 : MonoBehaviour
 
     private void OnMouseDown()
     {
-        level10Manager.countHoa = 7;
+        level10Manager.countHoa = 8;
         level10Manager.GhepHoaDrag();
     }
 
