@@ -98,11 +98,13 @@ public class MyAdsManager : MonoBehaviour {
 		// Shows only an already loaded ad; otherwise nothing happens and no new load starts.
 		if (numAdsShow < 4 && interstitial.IsLoaded()) {
             interstitial.Show();
+			numAdsShow++;
 		}
 		
      }
 	 public void HandleInterstitialClosed(object sender, EventArgs args)
     {
+         interstitial.Destroy();
          interstitial = new InterstitialAd(INTERSTITITALID);
         interstitial.OnAdClosed += HandleInterstitialClosed;
         AdRequest interstitialRequest = new AdRequest.Builder().Build();

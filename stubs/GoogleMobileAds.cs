@@ -35,5 +35,6 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { }
 		public bool IsLoaded() { return false; }
 		public void Show() { }
+		public void Destroy() { }
 	}
 }
