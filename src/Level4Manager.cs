@@ -524,7 +524,7 @@ public class Level4Manager : MonoBehaviour {
             }
         }
         yield return new WaitForSeconds(0.3f);
-        for (int i = 0; i < vayMove.Length; i++)
+        for (int i = 0; i < giayMove.Length; i++)
         {
             countKhay = 3;
             checkMoveRight = true;
@@ -706,7 +706,7 @@ public class Level4Manager : MonoBehaviour {
         // Unlike the other categories, the bag effect is turned on at once as well as after the
         // reset.
         effectTui.SetActive(true);
-        for (int i = 0; i < giayThay.Length; i++)
+        for (int i = 0; i < tuiThay.Length; i++)
         {
             tuiThay[countTui].SetActive(true);
             if (i != countTui)
