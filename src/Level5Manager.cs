@@ -499,7 +499,7 @@ public class Level5Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click();
 		if (checkLyPhai == false && checkLyTrai == false)
 		{
-			tayhuongdan.transform.position = sinhtoPos[Random.Range(3,4)].position;
+			tayhuongdan.transform.position = sinhtoPos[Random.Range(3,5)].position;
 			lysinhto[0].GetComponent<BoxCollider2D>().enabled = true;
 			lysinhto[1].GetComponent<BoxCollider2D>().enabled = true;
 		}
@@ -875,7 +875,7 @@ public class Level5Manager : MonoBehaviour {
 			if (checkMiengCongChua == false && checkMiengVua == false)
 			{
 				tayhuongdan.SetActive(true);
-				tayhuongdan.transform.position = mieng[Random.Range(0,1)].transform.position;
+				tayhuongdan.transform.position = mieng[Random.Range(0,2)].transform.position;
 				mieng[0].GetComponent<BoxCollider2D>().enabled = true;
 				mieng[1].GetComponent<BoxCollider2D>().enabled = true;
 			}
