@@ -177,14 +177,14 @@ public class Level6Manager : MonoBehaviour {
 					//Dan tu che bai truoc
 					if(checkChange == true)
 					{
-						// A picker list is still open, so close it and bring the dress trays back
-						// before pointing at one.
+						// A picker list is still open, so close it and bring the dress trays back;
+						// the hand points at the slot each tray returns to.
 						StartCoroutine (OKClick ());
 					}
-					// Same overwrite rule for the dress trays: the hand ends on KhayMove[4] if the
-					// outfit is unpicked, else [5], else [6].
+					// Same overwrite rule for the dress trays: the hand ends on KhayMove[4]'s slot if
+					// the outfit is unpicked, else [5]'s, else [6]'s.
 					tayhuongdan.SetActive (true);
-					tayhuongdan.transform.position = KhayMove [6].transform.position;
+					tayhuongdan.transform.position = KhayPos [3].position;
 				}
 				//Soi tat than
 				if (checkGiay == false) {
@@ -194,7 +194,7 @@ public class Level6Manager : MonoBehaviour {
 						StartCoroutine (OKClick ());
 					}
 					tayhuongdan.SetActive (true);
-					tayhuongdan.transform.position = KhayMove [5].transform.position;
+					tayhuongdan.transform.position = KhayPos [2].position;
 				}
 				//Soi cai ao
 				if (checkQuan == false) {
@@ -204,7 +204,7 @@ public class Level6Manager : MonoBehaviour {
 						StartCoroutine (OKClick ());
 					}
 					tayhuongdan.SetActive (true);
-					tayhuongdan.transform.position = KhayMove [4].transform.position;
+					tayhuongdan.transform.position = KhayPos [1].position;
 				} 
 				else if(checkNo==true && checkGiay==true && checkQuan==true)
 				{

@@ -51,4 +51,16 @@ public class Level6Tests : PlayTest
 		Assert.Contains("sound ActionSound.khenDep", Play("tap Level6Manager.quanao[0]"));
 		Assert.True(player.Find("Level6Manager.quanaoThay[0]").activeSelf);
 	}
+
+	[Fact]
+	public void NextWithAPickerOpenPointsTheHandAtTheFirstUnpickedTrayInItsSlot()
+	{
+		player.Load("Level6");
+		Play(Clean + "\ntap Level6Manager.KhayMove[4]\nwait 0.5\ntap Level6Manager.next\nwait 2");
+		Level6Manager manager = Object.FindObjectOfType<Level6Manager>();
+		Vector3 hand = manager.tayhuongdan.transform.position, tray = manager.KhayMove[4].transform.position;
+		Assert.True(manager.tayhuongdan.activeSelf);
+		Assert.Equal(tray.x, hand.x, 3);
+		Assert.Equal(tray.y, hand.y, 3);
+	}
 }
