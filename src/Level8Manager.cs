@@ -467,6 +467,12 @@ public class Level8Manager : MonoBehaviour
         // Only the arrow's sprite is hidden, so it can be moved to the magnifier without showing a
         // jump. It is shown again once the magnifier is back in place.
         muitenhuongdan.GetComponentInChildren<SpriteRenderer>().enabled = false;
+        // Leaving before any grab ends the hint loop, which GhepRang runs on the magnifier's
+        // sensor; reopening the puzzle starts it again.
+        if (checkGhepRang == false)
+        {
+            kinhsoilv8.StopAllCoroutines();
+        }
         for (int i = 0; i < manhgheptrai.Length; i++)
         {
             manhgheptrai[i].SetActive(false);

@@ -48,4 +48,20 @@ public class Level8Tests : PlayTest
 		Play(Place(0) + "wait 3.5");
 		Assert.False(manager.gheprang.activeSelf);
 	}
+
+	[Fact]
+	public void LeavingThePuzzleBeforeAGrabEndsItsHintsUntilItIsReopened()
+	{
+		player.Load("Level8");
+		Play(ToPuzzle + "tap Level8Manager.exitGhepRang\nwait 3.5");
+		Level8Manager manager = Object.FindObjectOfType<Level8Manager>();
+		Vector3 arrow = manager.muitenhuongdan.transform.position, home = manager.kinhlup.transform.position;
+		Assert.Equal(home.x, arrow.x, 3);
+		Assert.Equal(home.y, arrow.y, 3);
+		// The magnifier's time is kept, so touching the mouth again reopens the puzzle and its hints.
+		Play("drag Level8Manager.kinhlup mieng\nwait 7.5");
+		arrow = manager.muitenhuongdan.transform.position;
+		Assert.True(manager.muitenhuongdan.activeSelf);
+		Assert.Equal(-10, arrow.y, 3);
+	}
 }
