@@ -267,7 +267,7 @@ public class Level8Manager : MonoBehaviour
         {
             vetban[i].GetComponent<BoxCollider2D>().enabled = true;
         }
-        choi.GetComponent<BoxCollider2D>().enabled = true;
+        choi.GetComponent<BoxCollider2D>().enabled = !checkChoi;
     }
     public IEnumerator ChaiRang()
     {
