@@ -22,6 +22,8 @@ public class ChaiRangLv6 : MonoBehaviour {
 	public bool check;
 	public bool check1;
 	public bool check2;
+	// True while a sound loop runs, so touching a stain again before it ends starts no second one.
+	private bool loop, loop1, loop2;
 	private Level6Manager level6Manager;
 	public ChaiRangLv6()
 	{
@@ -35,17 +37,26 @@ public class ChaiRangLv6 : MonoBehaviour {
 		if(other.tag == "vetban1")
 		{
 			check = false;
-			StartCoroutine(DanhRang());
+			if(!loop)
+			{
+				StartCoroutine(DanhRang());
+			}
 		}
 		if(other.tag == "vetban2")
 		{
 			check1 = false;
-			StartCoroutine(DanhRang1());
+			if(!loop1)
+			{
+				StartCoroutine(DanhRang1());
+			}
 		}
 		if(other.tag == "vetban3")
 		{
 			check2 = false;
-			StartCoroutine(DanhRang2());
+			if(!loop2)
+			{
+				StartCoroutine(DanhRang2());
+			}
 		}
 	}
 	/// <summary>
@@ -53,6 +64,7 @@ public class ChaiRangLv6 : MonoBehaviour {
 	/// </summary>
 	IEnumerator DanhRang()
 	{
+		loop = true;
 		while(!check)
 		{
 			SoundManager.Sound.actionSound.DanhRang();
@@ -62,9 +74,11 @@ public class ChaiRangLv6 : MonoBehaviour {
 				break;
 			}
 		}
+		loop = false;
 	}
 	IEnumerator DanhRang1()
 	{
+		loop1 = true;
 		while(!check1)
 		{
 			SoundManager.Sound.actionSound.DanhRang();
@@ -74,9 +88,11 @@ public class ChaiRangLv6 : MonoBehaviour {
 				break;
 			}
 		}
+		loop1 = false;
 	}
 	IEnumerator DanhRang2()
 	{
+		loop2 = true;
 		while(!check2)
 		{
 			SoundManager.Sound.actionSound.DanhRang();
@@ -86,6 +102,7 @@ public class ChaiRangLv6 : MonoBehaviour {
 				break;
 			}
 		}
+		loop2 = false;
 	}
 	void OnTriggerStay2D(Collider2D other)
 	{

@@ -13,6 +13,8 @@ public class ChoiLauLv8 : MonoBehaviour
 	public bool check;
 	public bool check1;
 	public bool check2;
+	// True while a sound loop runs, so touching a stain again before it ends starts no second one.
+	private bool loop1, loop2;
 	
 	private Level8Manager level8Manager;
 	
@@ -26,18 +28,25 @@ public class ChoiLauLv8 : MonoBehaviour
 		if (other.tag == "vetban1")
 		{
 			check1 = false;
-			StartCoroutine(MaiRang());
+			if (!loop1)
+			{
+				StartCoroutine(MaiRang());
+			}
 		}
 		if (other.tag == "vetban2")
 		{
 			check2 = false;
-			StartCoroutine(MaiRang1());
+			if (!loop2)
+			{
+				StartCoroutine(MaiRang1());
+			}
 		}
 	}
 	IEnumerator MaiRang()
 	{
 		// The sound repeats each second and stops within a second after check1 goes true, whether
 		// from exit, release or clearing.
+		loop1 = true;
 		while (!check1)
 		{
 			SoundManager.Sound.actionSound.MaiRang();
@@ -47,9 +56,11 @@ public class ChoiLauLv8 : MonoBehaviour
 				break;
 			}
 		}
+		loop1 = false;
 	}
 	IEnumerator MaiRang1()
 	{
+		loop2 = true;
 		while (!check2)
 		{
 			SoundManager.Sound.actionSound.MaiRang();
@@ -59,6 +70,7 @@ public class ChoiLauLv8 : MonoBehaviour
 				break;
 			}
 		}
+		loop2 = false;
 	}
 	void OnTriggerStay2D(Collider2D other)
 	{

@@ -21,6 +21,8 @@ public class DoKeoLv6 : MonoBehaviour {
 	public bool check;
 	public bool check2;
 	public bool check3;
+	// True while a sound loop runs, so touching a stain again before it ends starts no second one.
+	private bool loop, loop2, loop3;
 	private Level6Manager level6Manager;
 
 	void Start () {
@@ -32,17 +34,26 @@ public class DoKeoLv6 : MonoBehaviour {
 		if(other.tag == "vetban1")
 		{
 			check = false;
-			StartCoroutine (XitKeo());
+			if(!loop)
+			{
+				StartCoroutine (XitKeo());
+			}
 		}
 		if(other.tag == "vetban2")
 		{
 			check2 = false;
-			StartCoroutine (XitKeo2());
+			if(!loop2)
+			{
+				StartCoroutine (XitKeo2());
+			}
 		}
 		if(other.tag == "vetban3")
 		{
 			check3 = false;
-			StartCoroutine(XitKeo3());
+			if(!loop3)
+			{
+				StartCoroutine(XitKeo3());
+			}
 		}
 	}
 	/// <summary>
@@ -50,6 +61,7 @@ public class DoKeoLv6 : MonoBehaviour {
 	/// </summary>
 	IEnumerator XitKeo()
 	{
+		loop = true;
 		while(!check)
 		{
 			SoundManager.Sound.actionSound.XitKeo();
@@ -59,9 +71,11 @@ public class DoKeoLv6 : MonoBehaviour {
 				break;
 			}
 		}
+		loop = false;
 	}
 	IEnumerator XitKeo2()
 	{
+		loop2 = true;
 		while(!check2)
 		{
 			SoundManager.Sound.actionSound.XitKeo();
@@ -71,9 +85,11 @@ public class DoKeoLv6 : MonoBehaviour {
 				break;
 			}
 		}
+		loop2 = false;
 	}
 	IEnumerator XitKeo3()
 	{
+		loop3 = true;
 		while(!check3)
 		{
 			SoundManager.Sound.actionSound.XitKeo();
@@ -83,6 +99,7 @@ public class DoKeoLv6 : MonoBehaviour {
 				break;
 			}
 		}
+		loop3 = false;
 	}
 	void OnTriggerStay2D(Collider2D other)
 	{

@@ -9,6 +9,8 @@ using UnityEngine.UI;
 public class HutNuocLv8 : MonoBehaviour
 {
     public bool check,check1;
+    // True while the sound loop runs, so re-entering before it has seen check1 starts no second loop.
+    bool loop;
     public GameObject effect;
     float time;
     Level8Manager level8Manager;
@@ -24,13 +26,16 @@ public class HutNuocLv8 : MonoBehaviour
             // the loop.
             check1 = false;
             
-            StartCoroutine(HutNuoc());
+            if (!loop)
+            {
+                StartCoroutine(HutNuoc());
+            }
         }    
     }
     IEnumerator HutNuoc()
     {
-        // The sound repeats every 0.5 s; a new loop starts on each entry, so re-entering within
-        // 0.5 s can overlap two loops.
+        // The sound repeats every 0.5 s; re-entering within 0.5 s keeps the running loop.
+        loop = true;
         while(check1==false)
         {
             SoundManager.Sound.actionSound.UongNuoc();
@@ -40,6 +45,7 @@ public class HutNuocLv8 : MonoBehaviour
                 break;
             }    
         }    
+        loop = false;
     }    
     private void OnTriggerStay2D(Collider2D other)
     {
