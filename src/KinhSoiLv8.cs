@@ -27,8 +27,8 @@ public class KinhSoiLv8 : MonoBehaviour
                 time1 += Time.deltaTime;
                 if (time1 > 2)
                 {
-                    // check stops the magnifier drag, but this branch keeps running on later stay
-                    // frames while count stays 0, so GhepRang can be started more than once.
+                    // check stops the magnifier drag; GhepRang turns the mouth's collider off before
+                    // its first wait, which ends the contact, so it starts once per hover.
                     check = true;
                     StartCoroutine(level8Manager.GhepRang());
                 }
