@@ -14,7 +14,7 @@ public class ActionSound : MonoBehaviour {
 	public AudioClip itemMove;
 	public AudioClip click;
 	public AudioClip successAction;
-	public AudioClip zoonIn;
+	public AudioClip zoomIn;
 	public AudioClip khenLamDung;
 	public AudioClip giotNuoc;
 	public AudioClip zoomOut;
@@ -55,9 +55,9 @@ public class ActionSound : MonoBehaviour {
 		effectSource.PlayOneShot(successAction);
 	}
 
-	public void ZoonIn ()
+	public void ZoomIn ()
 	{
-		effectSource.PlayOneShot(zoonIn);
+		effectSource.PlayOneShot(zoomIn);
 	}
 
 	public void KhenLamDung ()

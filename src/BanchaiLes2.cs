@@ -129,7 +129,7 @@ public class BanchaiLes2 : MonoBehaviour
 			// Popup shrinks over 0.3 s but is deactivated only at the end of this sequence.
 			iTween.ScaleTo(lesson2.popup2.gameObject,Vector3.zero,0.3f);
 
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			lesson2.level2Manager.tienrang.GetComponent<Animator>().SetInteger("state",3);
 			SoundManager.Sound.actionSound.KhenLamDung();
 			yield return new WaitForSeconds(4);

@@ -126,7 +126,7 @@ public class BanhKemLes2 : MonoBehaviour
 			lesson2.level2Manager.setting.SetActive(true);
 			lesson2.level2Manager.next.SetActive(true);
 			
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			// Popup shrinks over 0.3 s and is deactivated 4.1 s later at the end.
 			iTween.ScaleTo(lesson2.popup2.gameObject,Vector3.zero,0.3f);
 			lesson2.level2Manager.tienrang.GetComponent<Animator>().SetInteger("state",3);

@@ -115,7 +115,7 @@ public class Kemles2 : MonoBehaviour
             lesson2.level2Manager.background.SetActive(false);
             lesson2.level2Manager.setting.SetActive(true);
             lesson2.level2Manager.next.SetActive(true);
-            SoundManager.Sound.actionSound.ZoonIn();
+            SoundManager.Sound.actionSound.ZoomIn();
             iTween.ScaleTo(lesson2.popup2.gameObject, Vector3.zero, 0.3f);
             lesson2.level2Manager.tienrang.GetComponent<Animator>().SetInteger("state", 3);
             SoundManager.Sound.actionSound.KhenLamDung();

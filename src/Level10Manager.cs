@@ -393,7 +393,7 @@ public class Level10Manager : MonoBehaviour
 			GameObject xh1 = (GameObject)GameObject.Instantiate (effect, bohoa[0].transform.position, Quaternion.identity);
 			Destroy (xh1, 3f);
 			yield return new WaitForSeconds (1.0f);
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			iTween.ScaleTo (popupGhephoa[0].gameObject, Vector3.zero, 0.1f);
 			background.SetActive (false);
 			setting.SetActive (true);
@@ -534,7 +534,7 @@ public class Level10Manager : MonoBehaviour
 			{
 				vuongmienThay[i].SetActive(false);
 			}
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			iTween.ScaleTo(popupGhepmu.gameObject, Vector3.zero, 0.5f);
 			yield return new WaitForSeconds(0.5f);
 			vuongmien1.SetActive(true);
@@ -579,7 +579,7 @@ public class Level10Manager : MonoBehaviour
 					congchuanoi.GetComponent<Animator>().enabled = false;
 					popupPrincess.GetComponent<BoxCollider2D>().enabled = false;
 					iTween.ScaleTo(popupPrincess.gameObject, Vector3.zero, 1.0f);
-					SoundManager.Sound.actionSound.ZoonIn();
+					SoundManager.Sound.actionSound.ZoomIn();
 					yield return new WaitForSeconds(1.0f);
 					popupTien.SetActive(true);
 					iTween.ScaleTo(popupTien.gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1.0f);
@@ -597,7 +597,7 @@ public class Level10Manager : MonoBehaviour
 							tiennoi.GetComponent<Animator>().enabled = false;
 							popupTien.GetComponent<BoxCollider2D>().enabled = false;
 							iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 1.0f);
-							SoundManager.Sound.actionSound.ZoonIn();
+							SoundManager.Sound.actionSound.ZoomIn();
 							yield return new WaitForSeconds(2.0f);
 							StartCoroutine(FinishLevel.Finish.FinishDone());
 						}
@@ -633,7 +633,7 @@ public class Level10Manager : MonoBehaviour
 			{
 				vuongmienThay[i].SetActive(false);
 			}
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			iTween.ScaleTo(popupGhepmu.gameObject, Vector3.zero, 0.5f);
 			yield return new WaitForSeconds(0.5f);
 			vuongmien1.SetActive(true);
@@ -673,7 +673,7 @@ public class Level10Manager : MonoBehaviour
 					congchuanoi.GetComponent<Animator>().enabled = false;
 					popupPrincess.GetComponent<BoxCollider2D>().enabled = false;
 					iTween.ScaleTo(popupPrincess.gameObject, Vector3.zero, 1.0f);
-					SoundManager.Sound.actionSound.ZoonIn();
+					SoundManager.Sound.actionSound.ZoomIn();
 					yield return new WaitForSeconds(1.0f);
 					popupTien.SetActive(true);
 					iTween.ScaleTo(popupTien.gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1.0f);
@@ -691,7 +691,7 @@ public class Level10Manager : MonoBehaviour
 							tiennoi.GetComponent<Animator>().enabled = false;
 							popupTien.GetComponent<BoxCollider2D>().enabled = false;
 							iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 1.0f);
-							SoundManager.Sound.actionSound.ZoonIn();
+							SoundManager.Sound.actionSound.ZoomIn();
 							yield return new WaitForSeconds(2.0f);
 							StartCoroutine(FinishLevel.Finish.FinishDone());
 						}
@@ -726,7 +726,7 @@ public class Level10Manager : MonoBehaviour
 			{
 				vuongmienThay[i].SetActive(false);
 			}
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			iTween.ScaleTo(popupGhepmu.gameObject, Vector3.zero, 0.5f);
 			yield return new WaitForSeconds(0.5f);
 			vuongmien1.SetActive(true);
@@ -766,7 +766,7 @@ public class Level10Manager : MonoBehaviour
 					congchuanoi.GetComponent<Animator>().enabled = false;
 					popupPrincess.GetComponent<BoxCollider2D>().enabled = false;
 					iTween.ScaleTo(popupPrincess.gameObject, Vector3.zero, 1.0f);
-					SoundManager.Sound.actionSound.ZoonIn();
+					SoundManager.Sound.actionSound.ZoomIn();
 					yield return new WaitForSeconds(1.0f);
 					popupTien.SetActive(true);
 					iTween.ScaleTo(popupTien.gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1.0f);
@@ -784,7 +784,7 @@ public class Level10Manager : MonoBehaviour
 							tiennoi.GetComponent<Animator>().enabled = false;
 							popupTien.GetComponent<BoxCollider2D>().enabled = false;
 							iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 1.0f);
-							SoundManager.Sound.actionSound.ZoonIn();
+							SoundManager.Sound.actionSound.ZoomIn();
 							yield return new WaitForSeconds(2.0f);
 							StartCoroutine(FinishLevel.Finish.FinishDone());
 						}
@@ -806,7 +806,7 @@ public class Level10Manager : MonoBehaviour
 		congchuanoi.GetComponent<Animator>().enabled = false;
 		popupPrincess.GetComponent<BoxCollider2D>().enabled = false;
 		iTween.ScaleTo(popupPrincess.gameObject, Vector3.zero, 1.0f);
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		yield return new WaitForSeconds(1.0f);
 		popupTien.SetActive(true);
 		iTween.ScaleTo(popupTien.gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1.0f);
@@ -826,7 +826,7 @@ public class Level10Manager : MonoBehaviour
 				tiennoi.GetComponent<Animator>().enabled = false;
 				popupTien.GetComponent<BoxCollider2D>().enabled = false;
 				iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 1.0f);
-				SoundManager.Sound.actionSound.ZoonIn();
+				SoundManager.Sound.actionSound.ZoomIn();
 				yield return new WaitForSeconds(2.0f);
 				StartCoroutine(FinishLevel.Finish.FinishDone());
 			}
@@ -844,7 +844,7 @@ public class Level10Manager : MonoBehaviour
 		tiennoi.GetComponent<Animator>().enabled = false;
 		popupTien.GetComponent<BoxCollider2D>().enabled = false;
 		iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 1.0f);
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		yield return new WaitForSeconds(2.0f);
 		StartCoroutine(FinishLevel.Finish.FinishDone());
 	}

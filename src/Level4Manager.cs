@@ -1047,7 +1047,7 @@ public class Level4Manager : MonoBehaviour {
                     popupCongChua.GetComponent<BoxCollider2D>().enabled = false;
                     congchuanoi.GetComponent<Animator>().enabled = false;
                     iTween.ScaleTo(popupCongChua.gameObject, Vector3.zero, 0.5f);
-                    SoundManager.Sound.actionSound.ZoonIn();
+                    SoundManager.Sound.actionSound.ZoomIn();
                     yield return new WaitForSeconds(1f);
                     popupTien.SetActive(true);
                     iTween.ScaleTo(popupTien.gameObject, new Vector3(2f, 2f, 2f), 1);
@@ -1064,7 +1064,7 @@ public class Level4Manager : MonoBehaviour {
                         popupTien.GetComponent<BoxCollider2D>().enabled = false;
                         tiennoi.GetComponent<Animator>().enabled = false;
                         iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 0.5f);
-                        SoundManager.Sound.actionSound.ZoonIn();
+                        SoundManager.Sound.actionSound.ZoomIn();
                         next.GetComponent<BoxCollider2D>().enabled = false;
                         checkNext = true;
                         binhthuoc.SetActive(true);
@@ -1101,7 +1101,7 @@ public class Level4Manager : MonoBehaviour {
                 popupCongChua.GetComponent<BoxCollider2D>().enabled = false;
                 congchuanoi.GetComponent<Animator>().enabled = false;
                 iTween.ScaleTo(popupCongChua.gameObject, Vector3.zero, 0.5f);
-                SoundManager.Sound.actionSound.ZoonIn();
+                SoundManager.Sound.actionSound.ZoomIn();
                 yield return new WaitForSeconds(1f);
                 popupTien.SetActive(true);
                 iTween.ScaleTo(popupTien.gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1);
@@ -1120,7 +1120,7 @@ public class Level4Manager : MonoBehaviour {
                         popupTien.GetComponent<BoxCollider2D>().enabled = false;
                         tiennoi.GetComponent<Animator>().enabled = false;
                         iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 0.5f);
-                        SoundManager.Sound.actionSound.ZoonIn();
+                        SoundManager.Sound.actionSound.ZoomIn();
                         // Next is locked and checkNext is set so the popups cannot run twice; the
                         // right hand is moved onto binhthuoc1 for the next tap.
                         next.GetComponent<BoxCollider2D>().enabled = false;
@@ -1146,7 +1146,7 @@ public class Level4Manager : MonoBehaviour {
         popupCongChua.GetComponent<BoxCollider2D>().enabled = false;
         congchuanoi.GetComponent<Animator>().enabled = false;
         iTween.ScaleTo(popupCongChua.gameObject, Vector3.zero, 0.5f);
-        SoundManager.Sound.actionSound.ZoonIn();
+        SoundManager.Sound.actionSound.ZoomIn();
         yield return new WaitForSeconds(1f);
         popupTien.SetActive(true);
         iTween.ScaleTo(popupTien.gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1);
@@ -1165,7 +1165,7 @@ public class Level4Manager : MonoBehaviour {
                 popupTien.GetComponent<BoxCollider2D>().enabled = false;
                 tiennoi.GetComponent<Animator>().enabled = false;
                 iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 0.5f);
-                SoundManager.Sound.actionSound.ZoonIn();
+                SoundManager.Sound.actionSound.ZoomIn();
                 next.GetComponent<BoxCollider2D>().enabled = false;
                 checkNext = true;
                 binhthuoc.SetActive(true);
@@ -1188,7 +1188,7 @@ public class Level4Manager : MonoBehaviour {
         popupTien.GetComponent<BoxCollider2D>().enabled = false;
         tiennoi.GetComponent<Animator>().enabled = false;
         iTween.ScaleTo(popupTien.gameObject, Vector3.zero, 0.5f);
-        SoundManager.Sound.actionSound.ZoonIn();
+        SoundManager.Sound.actionSound.ZoomIn();
         yield return new WaitForSeconds(1f);
         next.GetComponent<BoxCollider2D>().enabled = false;
         checkNext = true;

@@ -284,7 +284,7 @@ public class Level5Manager : MonoBehaviour {
 	/// </summary>
 	public IEnumerator MoveBackFoot()
 	{
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		tayhuongdan.SetActive(false);
 		iTween.MoveTo(chonDoAn[countDoAn].gameObject, iTween.Hash("position", chondoPos[countDoAn].transform.position, "time", 0.5f,"easetype", iTween.EaseType.linear));
 		for (int i = 0; i < 6; i++)
@@ -397,7 +397,7 @@ public class Level5Manager : MonoBehaviour {
 
 	public IEnumerator MoveBackHoaQua()
 	{
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		tayhuongdan.SetActive(false);
 		for (int i = 0; i < hoaqua.Length; i++)
 		{
@@ -916,7 +916,7 @@ public class Level5Manager : MonoBehaviour {
 	/// </summary>
 	public IEnumerator MoveBackGapDo()
 	{
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		tayhuongdan.SetActive(false);
 		for (int i = 0; i < dutDoAn.Length; i++)
 		{
@@ -948,7 +948,7 @@ public class Level5Manager : MonoBehaviour {
 			mieng[0].GetComponent<BoxCollider2D>().enabled = false;
 			mieng[1].GetComponent<BoxCollider2D>().enabled = false;
 			dutDoAn[countGapDo].GetComponent<BoxCollider2D>().enabled = false;
-			SoundManager.Sound.actionSound.ZoonIn();
+			SoundManager.Sound.actionSound.ZoomIn();
 			iTween.MoveTo(dutDoAn[countGapDo].gameObject, iTween.Hash("position", mieng[0].transform.position, "time", 0.5f,"easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(dutDoAn[countGapDo].gameObject , iTween.Hash("scale", Vector3.zero, "time", 0.5f,"easetype", iTween.EaseType.linear));
 			yield return new WaitForSeconds(0.5f);
@@ -1348,7 +1348,7 @@ public class Level5Manager : MonoBehaviour {
 
 	public IEnumerator MoveBackRang()
 	{
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		tayhuongdan.SetActive(false);
 		rang[0].GetComponent<BoxCollider2D>().enabled = false;
 		// The tooth returns to a fixed world point, not to a stored Transform. Moving rang[0] in
@@ -1372,7 +1372,7 @@ public class Level5Manager : MonoBehaviour {
 		rang[0].GetComponent<BoxCollider2D>().enabled = false;
 		rang[0].GetComponent<Animator>().SetInteger("state", 1);
 		rang[0].GetComponent<Animator>().enabled = true;
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		iTween.MoveTo(rang[0].gameObject, iTween.Hash("position", hoppos.transform.position, "time", 1,"easetype", iTween.EaseType.linear));
 		iTween.ScaleTo(rang[0].gameObject, iTween.Hash("scale", Vector3.zero, "time", 1, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(1.5f);

@@ -481,7 +481,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		// The tool's collider goes off first, so it cannot be used again during its 0.3 s return.
 		KhayMove [7].GetComponent<BoxCollider2D>().enabled=false;
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		for (int i = 0; i < 3; i++) {
 			vetban [i].GetComponent<BoxCollider2D>().enabled = false;
 			vetbanArrow [i].SetActive (false);
@@ -534,7 +534,7 @@ public class Level6Manager : MonoBehaviour {
 	public IEnumerator MoveBackChoi()
 	{
 		KhayMove [8].GetComponent<BoxCollider2D>().enabled=false;
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		for (int i = 3; i < 6; i++) {
 			vetban [i].GetComponent<BoxCollider2D>().enabled = false;
 			vetbanArrow [i].SetActive (false);
@@ -586,7 +586,7 @@ public class Level6Manager : MonoBehaviour {
 	public IEnumerator MoveBackKeo()
 	{
 		KhayMove [9].GetComponent<BoxCollider2D>().enabled=false;
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		for (int i = 0; i < 3; i++) {
 			vetnut [i].GetComponent<BoxCollider2D>().enabled = false;
 			vetnutArrow [i].SetActive (false);

@@ -187,7 +187,7 @@ public class Level7Manager : MonoBehaviour {
 
 	public IEnumerator MoveBackGayPhep()
 	{
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		tayhuongdan.SetActive (false);
 		gayphep.GetComponent<BoxCollider2D> ().enabled = false;
 		iTween.MoveTo(gayphep.gameObject,iTween.Hash("position",dungcuPos.position,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -206,7 +206,7 @@ public class Level7Manager : MonoBehaviour {
 	{
 		tayhuongdan.SetActive (false);
 		gayphep.GetComponent<BoxCollider2D> ().enabled = false;
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		iTween.MoveTo(gayphep.gameObject,iTween.Hash("position",hoptrangtri.transform.position,"time",1,"easetype",iTween.EaseType.linear));
 		iTween.ScaleTo(gayphep.gameObject,iTween.Hash("scale",Vector3.zero,"time",1,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);
@@ -232,7 +232,7 @@ public class Level7Manager : MonoBehaviour {
 
 	public IEnumerator MoveBackTuiRang()
 	{
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		tayhuongdan.SetActive (false);
 		tuirang.GetComponent<BoxCollider2D> ().enabled = false;
 		iTween.MoveTo(tuirang.gameObject,iTween.Hash("position",dungcuPos.position,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -251,7 +251,7 @@ public class Level7Manager : MonoBehaviour {
 	{
 		tayhuongdan.SetActive (false);
 		tuirang.GetComponent<BoxCollider2D> ().enabled = false;
-		SoundManager.Sound.actionSound.ZoonIn ();
+		SoundManager.Sound.actionSound.ZoomIn ();
 		iTween.MoveTo(tuirang.gameObject,iTween.Hash("position",hoptrangtri.transform.position,"time",1,"easetype",iTween.EaseType.linear));
 		iTween.ScaleTo(tuirang.gameObject,iTween.Hash("scale",Vector3.zero,"time",1,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);

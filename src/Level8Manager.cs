@@ -443,7 +443,7 @@ public class Level8Manager : MonoBehaviour
     }
     public IEnumerator MoveBackRang()
     {
-        SoundManager.Sound.actionSound.ZoonIn();
+        SoundManager.Sound.actionSound.ZoomIn();
         iTween.ScaleTo(manhgheptrai[countManh].gameObject, new Vector3(0.6f, 0.6f, 0.6f), 0.3f);
         manhgheptrai[countManh].GetComponent<BoxCollider2D>().enabled = false;
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = false;
@@ -479,7 +479,7 @@ public class Level8Manager : MonoBehaviour
         }
         next.SetActive(true);
         setting.SetActive(true);
-        SoundManager.Sound.actionSound.ZoonIn();
+        SoundManager.Sound.actionSound.ZoomIn();
         iTween.ScaleTo(gheprang.gameObject, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.easeOutCirc));
         background.SetActive(false);
         kinhlup.GetComponent<BoxCollider2D>().enabled = false;

@@ -99,7 +99,7 @@ public class Rang0 : MonoBehaviour
         if (count == 3)
         {
             yield return new WaitForSeconds(1f);
-            SoundManager.Sound.actionSound.ZoonIn();
+            SoundManager.Sound.actionSound.ZoomIn();
             // GetInt returns 0 for a missing key, so level3 is saved as 3 only when level2 already
             // holds 2.
             if (PlayerPrefs.GetInt("level2") == 2) PlayerPrefs.SetInt("level3", 3);

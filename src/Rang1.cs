@@ -104,7 +104,7 @@ public class Rang1 : MonoBehaviour
         if (count == 3)
         {
             yield return new WaitForSeconds(1f);
-            SoundManager.Sound.actionSound.ZoonIn();
+            SoundManager.Sound.actionSound.ZoomIn();
             // Progress for level3 is written only when level2 reads 2. A missing key reads 0, and
             // nothing is saved.
             if (PlayerPrefs.GetInt("level2") == 2) PlayerPrefs.SetInt("level3", 3);

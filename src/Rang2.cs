@@ -117,7 +117,7 @@ public class Rang2 : MonoBehaviour
 		if( count == 3)
 		{
 			yield return new WaitForSeconds (1.0f);
-			SoundManager.Sound.actionSound.ZoonIn ();
+			SoundManager.Sound.actionSound.ZoomIn ();
 
 			// level3 is unlocked only when "level2" is stored as 2.
 			if( PlayerPrefs.GetInt("level2") == 2)

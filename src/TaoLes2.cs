@@ -110,7 +110,7 @@ public class TaoLes2 : MonoBehaviour
             lesson2.level2Manager.setting.SetActive(true);
             lesson2.level2Manager.next.SetActive(true);
             iTween.ScaleTo(lesson2.popup2.gameObject, Vector3.zero, 0.3f);
-            SoundManager.Sound.actionSound.ZoonIn();
+            SoundManager.Sound.actionSound.ZoomIn();
             lesson2.level2Manager.tienrang.GetComponent<Animator>().SetInteger("state", 3);
             SoundManager.Sound.actionSound.KhenLamDung();
             // Praise animation state 3 lasts 4 s before tienrang returns to state 0.

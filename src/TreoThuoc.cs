@@ -34,7 +34,7 @@ public class TreoThuoc : MonoBehaviour {
 
 	IEnumerator MoveMenu()
 	{
-		SoundManager.Sound.actionSound.ZoonIn();
+		SoundManager.Sound.actionSound.ZoomIn();
 		level1Manager.tayhuongdan.SetActive(false);
 		iTween.MoveTo(level1Manager.objMove[5].gameObject, iTween.Hash("position",new Vector3(0f,9.3f),"time",0.3f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.3f);
