@@ -14,7 +14,7 @@ public class Player
 
 	static readonly Type[] Parts = { typeof(BoxCollider2D), typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource),
 		typeof(UnityEngine.UI.Image), typeof(UnityEngine.UI.ScrollRect), typeof(ParticleSystem), typeof(MeshRenderer) };
-	static readonly Assembly GameCode = typeof(PolycyStart).Assembly;
+	static readonly Assembly GameCode = typeof(PolicyStart).Assembly;
 
 	Scene table;
 	Dictionary<string, GameObject> made;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class OkPolicy : MonoBehaviour {
 
-    public PolycyStart poliStart;
+    public PolicyStart poliStart;
     
     void OnMouseDown()
     {

@@ -3,11 +3,11 @@ using UnityEngine;
 public class OpenPolicy : MonoBehaviour {
 
 	
-	public PolycyStart poliStart;
+	public PolicyStart poliStart;
     
     void OnMouseDown()
     {
-        // Opens the privacy page through PolycyStart; nothing else changes here.
+        // Opens the privacy page through PolicyStart; nothing else changes here.
         poliStart.OpenUrl();
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class QuitYesPoly : MonoBehaviour {
-	public PolycyStart poly;
+	public PolicyStart poly;
 
 	void OnMouseDown()
 	{

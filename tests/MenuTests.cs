@@ -7,7 +7,7 @@ public class MenuTests : PlayTest
 	public void PolicyLinkOpensThePrivacyPage()
 	{
 		player.Load("Policy");
-		Assert.Contains("url http://www.sample-studio.example/privacy/", Play("tap PolycyStart.linkRidirect"));
+		Assert.Contains("url http://www.sample-studio.example/privacy/", Play("tap PolicyStart.linkRidirect"));
 	}
 
 	[Fact]
@@ -16,10 +16,10 @@ public class MenuTests : PlayTest
 		player.Load("Policy");
 		Assert.Contains("miss QuitYes", Play("tap QuitYes"));
 		Play("key Escape\nkey Escape\ntap QuitNo");
-		Assert.False(player.Find("PolycyStart.quitgame").activeSelf);
+		Assert.False(player.Find("PolicyStart.quitgame").activeSelf);
 		Assert.False(player.Quit);
 		Play("key Escape");
-		Assert.True(player.Find("PolycyStart.quitgame").activeSelf);
+		Assert.True(player.Find("PolicyStart.quitgame").activeSelf);
 		Assert.Contains("quit", Play("tap QuitYes"));
 		Assert.True(player.Quit);
 	}

@@ -6,9 +6,9 @@ public class PolicyTests : PlayTest
 	public void TappingOkLoadsStartThreeSecondsLater()
 	{
 		player.Load("Policy");
-		string first = Play("tap PolycyStart.ok\nwait 2.8");
+		string first = Play("tap PolicyStart.ok\nwait 2.8");
 		Assert.DoesNotContain("scene Start", first);
-		Assert.Contains("sound PolycyStart", first);
+		Assert.Contains("sound PolicyStart", first);
 		Assert.Contains("scene Start", Play("wait 0.3"));
 	}
 }

@@ -22,13 +22,13 @@ public static partial class SceneTables
 
 	public static Scene Policy()
 	{
-		return new Scene("Policy", typeof(PolycyStart), typeof(MyAdsManager))
-			.Add(typeof(OkPolicy), "PolycyStart.ok")
-			.Add(typeof(OpenPolicy), "PolycyStart.linkRidirect")
+		return new Scene("Policy", typeof(PolicyStart), typeof(MyAdsManager))
+			.Add(typeof(OkPolicy), "PolicyStart.ok")
+			.Add(typeof(OpenPolicy), "PolicyStart.linkRidirect")
 			.Add(typeof(QuitYesPoly), "QuitYes")
 			.Add(typeof(QuitNoPoly), "QuitNo")
-			.Child("PolycyStart.quitgame", "QuitYes", "QuitNo")
-			.Off("PolycyStart.quitgame");
+			.Child("PolicyStart.quitgame", "QuitYes", "QuitNo")
+			.Off("PolicyStart.quitgame");
 	}
 
 	public static Scene Start()

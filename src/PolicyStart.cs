@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class PolycyStart : MonoBehaviour {
+public class PolicyStart : MonoBehaviour {
     public GameObject linkRidirect;
     public GameObject ok;
     public GameObject bg;
