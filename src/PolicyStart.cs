@@ -6,7 +6,7 @@ public class PolicyStart : MonoBehaviour {
     public GameObject ok;
     public GameObject bg;
 	
-	private AudioSource audioSourse;
+	private AudioSource audioSource;
 	
 	private GameObject quit;
 	public GameObject quitgame;
@@ -15,7 +15,7 @@ public class PolicyStart : MonoBehaviour {
 	
     void Start()
     {
-        audioSourse = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
     public void OpenUrl()
@@ -54,7 +54,7 @@ public class PolicyStart : MonoBehaviour {
         yield return new WaitForSeconds(1);
        
 		
-		 audioSourse.Play();
+		 audioSource.Play();
 		 
 		 yield return new WaitForSeconds(2);
 			 Application.LoadLevel("Start");
