@@ -4,7 +4,4 @@ using UnityEngine;
 /// Declares no fields or methods of its own.
 /// </summary>
 public class IMGCollider : MonoBehaviour {
-	public IMGCollider()
-	{
-	}
 }
