@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine's built-in components and assets: colliders, renderers, Animator, audio, particles, camera, Texture2D.
 // They keep the values the game sets; nothing is drawn. Audio prints the clip's name instead of playing it.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;

@@ -3,7 +3,6 @@
 // A new tween of the same kind on an object replaces the running one.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class iTween : MonoBehaviour

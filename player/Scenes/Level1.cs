@@ -1,5 +1,3 @@
-using System;
-
 public static partial class SceneTables
 {
 	// The fairy's morning: each step's tool is the object carrying its script and fills the manager's slot for it

@@ -1,5 +1,3 @@
-using System;
-
 public static partial class SceneTables
 {
 	// The gift box: four category buttons, five panel items per category (each the object carrying its script),
