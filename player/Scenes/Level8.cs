@@ -36,7 +36,7 @@ public static partial class SceneTables
 				.At(tool, 20, 14 + 4 * i).At(sensor, 20, 14 + 4 * i).ColliderOff(tool);
 		}
 		Type[] pieces = { typeof(Manh0Lv8), typeof(Manh1Lv8), typeof(Manh2Lv8), typeof(Manh3Lv8), typeof(Manh4Lv8),
-			typeof(Manh5Lv8), typeof(Manh6Lv8), typeof(Manh7Lv7), typeof(Manh8Lv8) };
+			typeof(Manh5Lv8), typeof(Manh6Lv8), typeof(Manh7Lv8), typeof(Manh8Lv8) };
 		s.Len("Level8Manager.manhgheptrai", 9).Len("Level8Manager.manhghepphai", 9).Len("Level8Manager.manhgheptraiPos", 9);
 		for (int k = 0; k < 9; k++)
 		{

@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Fragment index 7 of this level's puzzle, even though the class name ends in Lv7.
+/// Fragment index 7 of this level's puzzle.
 /// </summary>
-public class Manh7Lv7 : MonoBehaviour
+public class Manh7Lv8 : MonoBehaviour
 {
     public bool check;
     Level8Manager level8Manager;
