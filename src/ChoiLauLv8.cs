@@ -96,7 +96,7 @@ public class ChoiLauLv8 : MonoBehaviour
 				level8Manager.choi.GetComponent<Animator>().enabled = false;
 				level8Manager.vetban[0].SetActive(false);
 				level8Manager.congchua.GetComponent<Animator>().enabled = true;
-				GameObject done1 = (GameObject)Instantiate(level8Manager.effect,level8Manager.vetban[0].transform.position,Quaternion.identity);
+				GameObject done1 = Instantiate(level8Manager.effect,level8Manager.vetban[0].transform.position,Quaternion.identity);
 				Destroy(done1, 2f);
 				// The stain that finishes second starts ChaiRang. Check also stops ChoiDrag from
 				// moving the tool.
@@ -126,7 +126,7 @@ public class ChoiLauLv8 : MonoBehaviour
 				level8Manager.choi.GetComponent<Animator>().enabled = false;
 				level8Manager.vetban[1].SetActive(false);
 				level8Manager.congchua.GetComponent<Animator>().enabled = true;
-				GameObject done1 = (GameObject)Instantiate(level8Manager.effect,level8Manager.vetban[1].transform.position,Quaternion.identity);
+				GameObject done1 = Instantiate(level8Manager.effect,level8Manager.vetban[1].transform.position,Quaternion.identity);
 				Destroy(done1, 2f);
 				if (time1 > 4f && time2 > 4f)
 				{

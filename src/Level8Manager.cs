@@ -217,7 +217,7 @@ public class Level8Manager : MonoBehaviour
         bongden.GetComponent<BoxCollider2D>().enabled = false;
         tayhuongdan.SetActive(false);
         // The effect copy removes itself after 2 s. Each click adds a new one.
-        GameObject click = (GameObject)Instantiate(effect, bongden.transform.position, Quaternion.identity);
+        GameObject click = Instantiate(effect, bongden.transform.position, Quaternion.identity);
         Destroy(click, 2f);
         bongdenbat.SetActive(true);
         yield return new WaitForSeconds(1f);
@@ -236,7 +236,7 @@ public class Level8Manager : MonoBehaviour
         muitenhuongdan.SetActive(false);
         muitenvetban[0].SetActive(true);
         muitenvetban[1].SetActive(true);
-        GameObject click = (GameObject)Instantiate(clickEffect, choi.transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, choi.transform.position, Quaternion.identity);
         Destroy(click, 2f);
     }
     public IEnumerator MoveBackChoi()
@@ -292,7 +292,7 @@ public class Level8Manager : MonoBehaviour
         voihut.GetComponent<BoxCollider2D>().enabled = false;
         // While the tool is dragged, the arrow moves to the saliva as the target.
         muitenhuongdan.transform.position = nuocmieng.transform.position;
-        GameObject click = (GameObject)Instantiate(clickEffect, voihut.transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, voihut.transform.position, Quaternion.identity);
         Destroy(click, 2f);
     }
     public IEnumerator MoveBackVoiHut()
@@ -311,7 +311,7 @@ public class Level8Manager : MonoBehaviour
     public IEnumerator HutNuoc()
     {
         SoundManager.Sound.actionSound.KhenLamDung();
-        GameObject done = (GameObject)Instantiate(effect, nuocmieng.transform.position, Quaternion.identity);
+        GameObject done = Instantiate(effect, nuocmieng.transform.position, Quaternion.identity);
         Destroy(done, 3f);
         nuocmieng.SetActive(false);
         iTween.MoveTo(voihut.gameObject, iTween.Hash("position", movePos[0].position, "time", 0.5f, "easetype", iTween.EaseType.easeOutCirc));
@@ -336,7 +336,7 @@ public class Level8Manager : MonoBehaviour
         SoundManager.Sound.actionSound.Click();
         muitenhuongdan.SetActive(true);
         muitenhuongdan.transform.position = mieng.transform.position;
-        GameObject click = (GameObject)Instantiate(clickEffect, kinhlup.transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, kinhlup.transform.position, Quaternion.identity);
         Destroy(click, 2f);
     }
     public IEnumerator MoveBackKinh()
@@ -362,7 +362,7 @@ public class Level8Manager : MonoBehaviour
     {
         next.SetActive(false);
         setting.SetActive(false);
-        GameObject ef = (GameObject)Instantiate(effect, mieng.transform.position, Quaternion.identity);
+        GameObject ef = Instantiate(effect, mieng.transform.position, Quaternion.identity);
         Destroy(ef, 2f);
         kinhlup.GetComponent<BoxCollider2D>().enabled = false;
         mieng.GetComponent<BoxCollider2D>().enabled = false;
@@ -383,7 +383,7 @@ public class Level8Manager : MonoBehaviour
         {
             yield return new WaitForSeconds(0.3f);
             manhgheptrai[i].SetActive(true);
-            GameObject hien = (GameObject)Instantiate(clickEffect, manhgheptrai[i].transform.position, Quaternion.identity);
+            GameObject hien = Instantiate(clickEffect, manhgheptrai[i].transform.position, Quaternion.identity);
             SoundManager.Sound.actionSound.SuccessAction();
             yield return new WaitForSeconds(0.3f);
             Destroy(hien);
@@ -438,7 +438,7 @@ public class Level8Manager : MonoBehaviour
         checkGhepRang = true;
         iTween.ScaleTo(manhgheptrai[countManh].gameObject, new Vector3(1, 1, 1), 0.3f);
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity);
         Destroy(click, 2f);
     }
     public IEnumerator MoveBackRang()
@@ -551,7 +551,7 @@ public class Level8Manager : MonoBehaviour
         setting.SetActive(false);
         mieng.GetComponent<BoxCollider2D>().enabled = false;
         background.SetActive(true);
-        GameObject eff = (GameObject)Instantiate(effect, dietkhuan.transform.position, Quaternion.identity);
+        GameObject eff = Instantiate(effect, dietkhuan.transform.position, Quaternion.identity);
         Destroy(eff, 3f);
         dietkhuan.SetActive(true);
         SoundManager.Sound.actionSound.ZoomOut();

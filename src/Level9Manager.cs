@@ -277,7 +277,7 @@ public class Level9Manager : MonoBehaviour {
 					iconBot [i].SetActive (true);
 					iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-					GameObject xh = (GameObject)Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
+					GameObject xh = Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
 					Destroy (xh, 2f);
 
 					yield return new WaitForSeconds (0.3f);
@@ -324,7 +324,7 @@ public class Level9Manager : MonoBehaviour {
 			iconBot [i].SetActive (true);		
 			iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-			GameObject xh = (GameObject)Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
+			GameObject xh = Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
 			Destroy (xh, 2f);
 
 			yield return new WaitForSeconds (0.3f);
@@ -347,7 +347,7 @@ public class Level9Manager : MonoBehaviour {
 		tayhuongdan.SetActive (false);
 		countThay = 0;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [0].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, iconBot [0].transform.position, Quaternion.identity);
 		Destroy (click, 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
@@ -425,7 +425,7 @@ public class Level9Manager : MonoBehaviour {
 
 		checkKhuyenTai = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, khuyentai [countKhuyenTai].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, khuyentai [countKhuyenTai].transform.position, Quaternion.identity);
 
 		khuyentaiThay [countKhuyenTai].SetActive (true);
 		effectKhuyenTai.SetActive (true);
@@ -470,7 +470,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [1].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, iconBot [1].transform.position, Quaternion.identity);
 		Destroy (click, 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
@@ -536,11 +536,11 @@ public class Level9Manager : MonoBehaviour {
 		checkNiengRang = true;
 
 		// Both effect instances here are destroyed explicitly after the 1.5 s reaction.
-		GameObject click = (GameObject)Instantiate (clickEffect, niengrang [countNiengRang].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, niengrang [countNiengRang].transform.position, Quaternion.identity);
 
 		niengrangThay [countNiengRang].SetActive (true);
 
-		GameObject click2 = (GameObject)Instantiate (effect, niengrangThay [countNiengRang].transform.position, Quaternion.identity);
+		GameObject click2 = Instantiate (effect, niengrangThay [countNiengRang].transform.position, Quaternion.identity);
 
 		if (ThayDoCongChuaManager.Thaydo.checkTui) {
 			congchua.GetComponent<Animator> ().SetInteger ("state", 3);
@@ -577,7 +577,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [2].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, iconBot [2].transform.position, Quaternion.identity);
 		Destroy (click, 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
@@ -642,7 +642,7 @@ public class Level9Manager : MonoBehaviour {
 
 		checkPhan = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, phan [countPhan].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, phan [countPhan].transform.position, Quaternion.identity);
 
 		phanThay [countPhan].SetActive (true);
 		effectPhan.SetActive (true);
@@ -681,7 +681,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [3].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, iconBot [3].transform.position, Quaternion.identity);
 		Destroy (click, 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
@@ -755,7 +755,7 @@ public class Level9Manager : MonoBehaviour {
 		
 		checkSon = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, son [countSon].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, son [countSon].transform.position, Quaternion.identity);
 
 		toSon [countSon].SetActive (true);
 		toSon [countSon].GetComponent<Animator> ().enabled = true;
@@ -808,7 +808,7 @@ public class Level9Manager : MonoBehaviour {
 
 
 		// The finish effect appears at the new lipstick and removes itself after 3 s.
-		GameObject done = (GameObject)Instantiate (effect, sonhaThay [countSon].transform.position, Quaternion.identity);
+		GameObject done = Instantiate (effect, sonhaThay [countSon].transform.position, Quaternion.identity);
 		Destroy (done, 3f);
 
 		Destroy (click);
@@ -826,7 +826,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [4].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, iconBot [4].transform.position, Quaternion.identity);
 		Destroy (click, 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
@@ -891,7 +891,7 @@ public class Level9Manager : MonoBehaviour {
 		
 		checkLens = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, lens [countLen].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, lens [countLen].transform.position, Quaternion.identity);
 
 		lensThay [countLen].SetActive (true);
 

@@ -20,7 +20,7 @@ public class Virus1Lv8 : MonoBehaviour
 	{
 		SoundManager.Sound.actionSound.Click();
 		level8Manager.countVirus ++;
-		GameObject clickEffect = (GameObject)Instantiate(level8Manager.clickEffect,gameObject.transform.position,Quaternion.identity);
+		GameObject clickEffect = Instantiate(level8Manager.clickEffect,gameObject.transform.position,Quaternion.identity);
 		Destroy (clickEffect,2f);
 		count = 1;
 		// The collider is turned off so the same germ cannot be counted twice.
