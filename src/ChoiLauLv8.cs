@@ -96,8 +96,7 @@ public class ChoiLauLv8 : MonoBehaviour
 				level8Manager.choi.GetComponent<Animator>().enabled = false;
 				level8Manager.vetban[0].SetActive(false);
 				level8Manager.congchua.GetComponent<Animator>().enabled = true;
-				GameObject done1 = Instantiate(level8Manager.effect,level8Manager.vetban[0].transform.position,Quaternion.identity);
-				Destroy(done1, 2f);
+				Destroy(Instantiate(level8Manager.effect,level8Manager.vetban[0].transform.position,Quaternion.identity), 2f);
 				// The stain that finishes second starts ChaiRang. Check also stops ChoiDrag from
 				// moving the tool.
 				if (time1 > 4f && time2 > 4f)
@@ -126,8 +125,7 @@ public class ChoiLauLv8 : MonoBehaviour
 				level8Manager.choi.GetComponent<Animator>().enabled = false;
 				level8Manager.vetban[1].SetActive(false);
 				level8Manager.congchua.GetComponent<Animator>().enabled = true;
-				GameObject done1 = Instantiate(level8Manager.effect,level8Manager.vetban[1].transform.position,Quaternion.identity);
-				Destroy(done1, 2f);
+				Destroy(Instantiate(level8Manager.effect,level8Manager.vetban[1].transform.position,Quaternion.identity), 2f);
 				if (time1 > 4f && time2 > 4f)
 				{
 					check = true;

@@ -301,13 +301,11 @@ public class Level10Manager : MonoBehaviour
 		iTween.ScaleTo (popupGhephoa[0].gameObject, iTween.Hash ("scale", new Vector3 (1.3f, 1.3f, 1.3f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (0.5f);
 		bohoa1.SetActive (true);
-		GameObject xh1 = GameObject.Instantiate (clickEffect, bohoa1.transform.position, Quaternion.identity);
-		Destroy (xh1, 2f);
+		Destroy (GameObject.Instantiate (clickEffect, bohoa1.transform.position, Quaternion.identity), 2f);
 		for(int i = 0; i < hoa.Length; i++)
 		{
 			yield return new WaitForSeconds (0.3f);
-			GameObject xh = GameObject.Instantiate (clickEffect, hoa[i].transform.position, Quaternion.identity);
-			Destroy(xh, 2f);
+			Destroy(GameObject.Instantiate (clickEffect, hoa[i].transform.position, Quaternion.identity), 2f);
 			SoundManager.Sound.actionSound.SuccessAction ();
 			hoa [i].SetActive (true);		
 			hoa[i].transform.position = hoaPos[i].position;
@@ -331,8 +329,7 @@ public class Level10Manager : MonoBehaviour
 		SoundManager.Sound.actionSound.Click ();
 		iTween.ScaleTo (hoa [countHoa].gameObject, new Vector3 (0.5f, 0.5f, 0.5f), 0.3f);
 		hoa [countHoa].GetComponent<SpriteRenderer> ().sortingOrder += 5;
-		GameObject xh1 = GameObject.Instantiate (clickEffect, hoa[countHoa].transform.position, Quaternion.identity);
-		Destroy (xh1, 2f);
+		Destroy (GameObject.Instantiate (clickEffect, hoa[countHoa].transform.position, Quaternion.identity), 2f);
 		hoaKhay[countHoa].GetComponent<BoxCollider2D>().enabled = true;
 	}
 	
@@ -377,8 +374,7 @@ public class Level10Manager : MonoBehaviour
 		hoa [countHoa].GetComponent<SpriteRenderer> ().enabled = false;
 		bohoa [countHoa].SetActive (true);
 		hoaKhay [countHoa].SetActive (false);
-		GameObject eff = GameObject.Instantiate (effect, hoa[countHoa].transform.position, Quaternion.identity);
-		Destroy (eff, 3f);
+		Destroy (GameObject.Instantiate (effect, hoa[countHoa].transform.position, Quaternion.identity), 3f);
 		yield return new WaitForSeconds (1.0f);
 		// The closing after the eighth drop takes 7 s: the bouquet flies to bohoa1Pos, shrinks
 		// into bohoa2, and the second icon bounces in and becomes tappable.
@@ -390,8 +386,7 @@ public class Level10Manager : MonoBehaviour
 			iTween.ScaleTo (bohoa1.gameObject, iTween.Hash ("scale", new Vector3 (1.0f, 1.0f, 1.0f), "time", 1.0f, "easetype", iTween.EaseType.linear));
 			yield return new WaitForSeconds (1.0f);
 			SoundManager.Sound.actionSound.SuccessAction ();
-			GameObject xh1 = GameObject.Instantiate (effect, bohoa[0].transform.position, Quaternion.identity);
-			Destroy (xh1, 3f);
+			Destroy (GameObject.Instantiate (effect, bohoa[0].transform.position, Quaternion.identity), 3f);
 			yield return new WaitForSeconds (1.0f);
 			SoundManager.Sound.actionSound.ZoomIn();
 			iTween.ScaleTo (popupGhephoa[0].gameObject, Vector3.zero, 0.1f);
@@ -402,8 +397,7 @@ public class Level10Manager : MonoBehaviour
 			yield return new WaitForSeconds (1.0f);
 			bohoa2.SetActive (true);
 			SoundManager.Sound.actionSound.KhenLamDung ();
-			GameObject xh2 = GameObject.Instantiate (effect, bohoa2.transform.position, Quaternion.identity);
-			Destroy (xh2, 3f);
+			Destroy (GameObject.Instantiate (effect, bohoa2.transform.position, Quaternion.identity), 3f);
 			yield return new WaitForSeconds (1.0f);
 			iTween.MoveTo (iconRight [1].gameObject, iTween.Hash ("position", iconRight [2].transform.position, "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
 			yield return new WaitForSeconds (1.0f);
@@ -432,8 +426,7 @@ public class Level10Manager : MonoBehaviour
 		for(int i = 0; i < muKhay.Length; i++)
 		{
 			yield return new WaitForSeconds (0.3f);
-			GameObject xh = GameObject.Instantiate (clickEffect, muKhay[i].transform.position, Quaternion.identity);
-			Destroy(xh, 2f);
+			Destroy(GameObject.Instantiate (clickEffect, muKhay[i].transform.position, Quaternion.identity), 2f);
 			SoundManager.Sound.actionSound.SuccessAction ();
 			muKhay[i].SetActive (true);		
 			muKhay[i].transform.position = manhmuPos[i].position;
@@ -442,8 +435,7 @@ public class Level10Manager : MonoBehaviour
 		for(int i = 0; i < mu.Length; i++)
 		{
 			yield return new WaitForSeconds (0.3f);
-			GameObject xh = GameObject.Instantiate (clickEffect, mu[i].transform.position, Quaternion.identity);
-			Destroy(xh, 2f);
+			Destroy(GameObject.Instantiate (clickEffect, mu[i].transform.position, Quaternion.identity), 2f);
 			SoundManager.Sound.actionSound.SuccessAction ();
 			mu[i].SetActive (true);		
 			yield return new WaitForSeconds (0.2f);
@@ -465,8 +457,7 @@ public class Level10Manager : MonoBehaviour
 		SoundManager.Sound.actionSound.Click ();
 		iTween.ScaleTo (mu [countMu].gameObject, new Vector3 (1f, 1f, 1f), 0.3f);		
 		mu [countMu].GetComponent<SpriteRenderer> ().sortingOrder += 3;
-		GameObject xh1 = GameObject.Instantiate (clickEffect, mu[countMu].transform.position, Quaternion.identity);
-		Destroy (xh1, 2f);
+		Destroy (GameObject.Instantiate (clickEffect, mu[countMu].transform.position, Quaternion.identity), 2f);
 		for(int i = 0; i < muKhay.Length; i++)
 		{
 			muKhay[i].GetComponent<BoxCollider2D>().enabled = true;
@@ -518,8 +509,7 @@ public class Level10Manager : MonoBehaviour
 		mu[countMu].GetComponent<BoxCollider2D>().enabled = false;
 		mu[countMu].transform.rotation = Quaternion.Euler(Vector3.zero);
 		mu[countMu].transform.position = manhmuPos[countMu].position;
-		GameObject eff = GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity);
-		Destroy (eff, 3f);
+		Destroy (GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity), 3f);
 		if (countMuDone < 5) {
 			muKhay [countMu].SetActive (false);
 		}
@@ -544,8 +534,7 @@ public class Level10Manager : MonoBehaviour
 			SoundManager.Sound.actionSound.KhenLamDung();
 			vuongmien1.SetActive(false);
 			vuongmien2.SetActive(true);
-			GameObject eff1 = GameObject.Instantiate(effect, vuongmien2.transform.position, Quaternion.identity);
-			Destroy(eff1, 3f);
+			Destroy(GameObject.Instantiate(effect, vuongmien2.transform.position, Quaternion.identity), 3f);
 			tienrang.GetComponent<Animator>().SetInteger("state", 3);
 			// The else-if re-tests the same flag, so exactly one of the two states is set.
 			if(!ThayDoCongChuaManager.Thaydo.checkTui)
@@ -619,8 +608,7 @@ public class Level10Manager : MonoBehaviour
 		mu[countMu].transform.rotation = Quaternion.Euler(Vector3.zero);
 		// A fixed slot here, not countMu.
 		mu[countMu].transform.position = manhmuPos[3].position;
-		GameObject eff = GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity);
-		Destroy (eff, 3f);
+		Destroy (GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity), 3f);
 		if (countMuDone < 5) {
 			muKhay [3].SetActive (false);
 		}
@@ -643,8 +631,7 @@ public class Level10Manager : MonoBehaviour
 			SoundManager.Sound.actionSound.KhenLamDung();
 			vuongmien1.SetActive(false);
 			vuongmien2.SetActive(true);
-			GameObject eff1 = GameObject.Instantiate(effect, vuongmien2.transform.position, Quaternion.identity);
-			Destroy(eff1, 3f);
+			Destroy(GameObject.Instantiate(effect, vuongmien2.transform.position, Quaternion.identity), 3f);
 			tienrang.GetComponent<Animator>().SetInteger("state", 3);
 			if(!ThayDoCongChuaManager.Thaydo.checkTui)
 			{
@@ -712,8 +699,7 @@ public class Level10Manager : MonoBehaviour
 		mu[countMu].GetComponent<BoxCollider2D>().enabled = false;
 		mu[countMu].transform.rotation = Quaternion.Euler(Vector3.zero);
 		mu[countMu].transform.position = manhmuPos[4].position;
-		GameObject eff = GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity);
-		Destroy (eff, 3f);
+		Destroy (GameObject.Instantiate (effect, mu[countMu].transform.position, Quaternion.identity), 3f);
 		if (countMuDone < 5) {
 			muKhay [4].SetActive (false);
 		}
@@ -736,8 +722,7 @@ public class Level10Manager : MonoBehaviour
 			SoundManager.Sound.actionSound.KhenLamDung();
 			vuongmien1.SetActive(false);
 			vuongmien2.SetActive(true);
-			GameObject eff1 = GameObject.Instantiate(effect, vuongmien2.transform.position, Quaternion.identity);
-			Destroy(eff1, 3f);
+			Destroy(GameObject.Instantiate(effect, vuongmien2.transform.position, Quaternion.identity), 3f);
 			tienrang.GetComponent<Animator>().SetInteger("state", 3);
 			if(!ThayDoCongChuaManager.Thaydo.checkTui)
 			{

@@ -217,8 +217,7 @@ public class Level8Manager : MonoBehaviour
         bongden.GetComponent<BoxCollider2D>().enabled = false;
         tayhuongdan.SetActive(false);
         // The effect copy removes itself after 2 s. Each click adds a new one.
-        GameObject click = Instantiate(effect, bongden.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(effect, bongden.transform.position, Quaternion.identity), 2f);
         bongdenbat.SetActive(true);
         yield return new WaitForSeconds(1f);
         iTween.MoveTo(choi, iTween.Hash("position", movePos[0].position, "time", 1, "easetype", iTween.EaseType.easeOutBack));
@@ -236,8 +235,7 @@ public class Level8Manager : MonoBehaviour
         muitenhuongdan.SetActive(false);
         muitenvetban[0].SetActive(true);
         muitenvetban[1].SetActive(true);
-        GameObject click = Instantiate(clickEffect, choi.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, choi.transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackChoi()
     {
@@ -292,8 +290,7 @@ public class Level8Manager : MonoBehaviour
         voihut.GetComponent<BoxCollider2D>().enabled = false;
         // While the tool is dragged, the arrow moves to the saliva as the target.
         muitenhuongdan.transform.position = nuocmieng.transform.position;
-        GameObject click = Instantiate(clickEffect, voihut.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, voihut.transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackVoiHut()
     {
@@ -311,8 +308,7 @@ public class Level8Manager : MonoBehaviour
     public IEnumerator HutNuoc()
     {
         SoundManager.Sound.actionSound.KhenLamDung();
-        GameObject done = Instantiate(effect, nuocmieng.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(effect, nuocmieng.transform.position, Quaternion.identity), 3f);
         nuocmieng.SetActive(false);
         iTween.MoveTo(voihut.gameObject, iTween.Hash("position", movePos[0].position, "time", 0.5f, "easetype", iTween.EaseType.easeOutCirc));
         iTween.MoveTo(congchua.gameObject, iTween.Hash("position", congchuaPos[1].position, "time", 1, "easetype", iTween.EaseType.easeOutCirc));
@@ -336,8 +332,7 @@ public class Level8Manager : MonoBehaviour
         SoundManager.Sound.actionSound.Click();
         muitenhuongdan.SetActive(true);
         muitenhuongdan.transform.position = mieng.transform.position;
-        GameObject click = Instantiate(clickEffect, kinhlup.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, kinhlup.transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackKinh()
     {
@@ -362,8 +357,7 @@ public class Level8Manager : MonoBehaviour
     {
         next.SetActive(false);
         setting.SetActive(false);
-        GameObject ef = Instantiate(effect, mieng.transform.position, Quaternion.identity);
-        Destroy(ef, 2f);
+        Destroy(Instantiate(effect, mieng.transform.position, Quaternion.identity), 2f);
         kinhlup.GetComponent<BoxCollider2D>().enabled = false;
         mieng.GetComponent<BoxCollider2D>().enabled = false;
         gheprang.SetActive(true);
@@ -438,8 +432,7 @@ public class Level8Manager : MonoBehaviour
         checkGhepRang = true;
         iTween.ScaleTo(manhgheptrai[countManh].gameObject, new Vector3(1, 1, 1), 0.3f);
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = true;
-        GameObject click = Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackRang()
     {
@@ -551,8 +544,7 @@ public class Level8Manager : MonoBehaviour
         setting.SetActive(false);
         mieng.GetComponent<BoxCollider2D>().enabled = false;
         background.SetActive(true);
-        GameObject eff = Instantiate(effect, dietkhuan.transform.position, Quaternion.identity);
-        Destroy(eff, 3f);
+        Destroy(Instantiate(effect, dietkhuan.transform.position, Quaternion.identity), 3f);
         dietkhuan.SetActive(true);
         SoundManager.Sound.actionSound.ZoomOut();
         iTween.ScaleTo(dietkhuan.gameObject, iTween.Hash("scale", new Vector3(1.3f, 1.3f, 1.3f), "time", 1f, "easetype", iTween.EaseType.easeOutCirc));

@@ -277,8 +277,7 @@ public class Level9Manager : MonoBehaviour {
 					iconBot [i].SetActive (true);
 					iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-					GameObject xh = Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
-					Destroy (xh, 2f);
+					Destroy (Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity), 2f);
 
 					yield return new WaitForSeconds (0.3f);
 					iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1f,1f,1f), "time", 0.3f, "easetype", iTween.EaseType.linear));
@@ -324,8 +323,7 @@ public class Level9Manager : MonoBehaviour {
 			iconBot [i].SetActive (true);		
 			iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-			GameObject xh = Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
-			Destroy (xh, 2f);
+			Destroy (Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity), 2f);
 
 			yield return new WaitForSeconds (0.3f);
 			iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1f,1f,1f), "time", 0.3f, "easetype", iTween.EaseType.linear));
@@ -347,8 +345,7 @@ public class Level9Manager : MonoBehaviour {
 		tayhuongdan.SetActive (false);
 		countThay = 0;
 
-		GameObject click = Instantiate (clickEffect, iconBot [0].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [0].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -470,8 +467,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = Instantiate (clickEffect, iconBot [1].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [1].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -577,8 +573,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = Instantiate (clickEffect, iconBot [2].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [2].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -681,8 +676,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = Instantiate (clickEffect, iconBot [3].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [3].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -808,8 +802,7 @@ public class Level9Manager : MonoBehaviour {
 
 
 		// The finish effect appears at the new lipstick and removes itself after 3 s.
-		GameObject done = Instantiate (effect, sonhaThay [countSon].transform.position, Quaternion.identity);
-		Destroy (done, 3f);
+		Destroy (Instantiate (effect, sonhaThay [countSon].transform.position, Quaternion.identity), 3f);
 
 		Destroy (click);
 
@@ -826,8 +819,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = Instantiate (clickEffect, iconBot [4].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [4].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;

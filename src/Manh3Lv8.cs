@@ -49,8 +49,7 @@ public class Manh3Lv8 : MonoBehaviour
             level8Manager.countGhep += 1;
             gameObject.transform.position = level8Manager.manhghepphai[level8Manager.countManh].transform.position;
             gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
-            GameObject clone =Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity);
-            Destroy(clone, 3);
+            Destroy(Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity), 3);
             // Completion fires only when countGhep equals exactly 9.
             if (level8Manager.countGhep==9)
             {

@@ -20,8 +20,7 @@ public class Virus1Lv8 : MonoBehaviour
 	{
 		SoundManager.Sound.actionSound.Click();
 		level8Manager.countVirus ++;
-		GameObject clickEffect = Instantiate(level8Manager.clickEffect,gameObject.transform.position,Quaternion.identity);
-		Destroy (clickEffect,2f);
+		Destroy (Instantiate(level8Manager.clickEffect,gameObject.transform.position,Quaternion.identity),2f);
 		count = 1;
 		// The collider is turned off so the same germ cannot be counted twice.
 		gameObject.GetComponent<BoxCollider2D>().enabled = false;
