@@ -416,8 +416,7 @@ public class Level8Manager : MonoBehaviour
         // countManh selects the grabbed piece and must already be a valid index here. It raises
         // the sorting order so the piece draws above the others while dragged. MoveBackRang lowers
         // it again, so each grab needs exactly one return.
-        SpriteRenderer mr1 = manhgheptrai[countManh].GetComponent<SpriteRenderer>();
-        mr1.sortingOrder++;
+        manhgheptrai[countManh].GetComponent<SpriteRenderer>().sortingOrder++;
         // Only the grabbed piece stays draggable, and only its own right-hand slot accepts it.
         // Pieces pair by index, so manhgheptrai[i] fits manhghepphai[i].
         for (int i = 0; i < manhgheptrai.Length; i++)
@@ -442,8 +441,7 @@ public class Level8Manager : MonoBehaviour
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = false;
         iTween.MoveTo(manhgheptrai[countManh].gameObject, iTween.Hash("position", manhgheptraiPos[countManh].position, "time", 0.3f, "easetype", iTween.EaseType.easeOutCirc));
         yield return new WaitForSeconds(0.3f);
-        SpriteRenderer mr2 = manhgheptrai[countManh].GetComponent<SpriteRenderer>();
-        mr2.sortingOrder--;
+        manhgheptrai[countManh].GetComponent<SpriteRenderer>().sortingOrder--;
         for (int i = 0; i < manhgheptrai.Length; i++)
         {
             // The test is signed, so a piece to the left of its home slot also passes. Only a

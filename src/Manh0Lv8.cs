@@ -37,8 +37,7 @@ public class Manh0Lv8 : MonoBehaviour
             SoundManager.Sound.actionSound.SuccessAction();
             // Lowering the sorting order by one draws the matching manhgheptrai sprite behind the
             // pieces placed later.
-            SpriteRenderer sr = level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>();
-            sr.sortingOrder -= 1;
+            level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>().sortingOrder -= 1;
             for (int i=0;i<level8Manager.manhgheptrai.Length;i++)
             {
                 // Only the signed x difference is tested, so any entry left of its manhgheptraiPos

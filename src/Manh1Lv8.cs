@@ -35,8 +35,7 @@ public class Manh1Lv8 : MonoBehaviour
             SoundManager.Sound.actionSound.SuccessAction();
             // Lowering the sorting order by one draws the matching manhgheptrai sprite behind
             // later pieces.
-            SpriteRenderer sr = level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>();
-            sr.sortingOrder -= 1;
+            level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>().sortingOrder -= 1;
             for (int i=0;i<level8Manager.manhgheptrai.Length;i++)
             {
                 // The x difference is signed, so any entry lying left of its target also

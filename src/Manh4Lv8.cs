@@ -33,8 +33,7 @@ public class Manh4Lv8 : MonoBehaviour
             SoundManager.Sound.actionSound.SuccessAction();
             // Lowering the sorting order draws the matching manhgheptrai sprite behind later
             // pieces.
-            SpriteRenderer sr = level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>();
-            sr.sortingOrder -= 1;
+            level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>().sortingOrder -= 1;
             for (int i=0;i<level8Manager.manhgheptrai.Length;i++)
             {
                 // The signed x test also passes for any entry left of its target.
