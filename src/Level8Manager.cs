@@ -217,8 +217,7 @@ public class Level8Manager : MonoBehaviour
         bongden.GetComponent<BoxCollider2D>().enabled = false;
         tayhuongdan.SetActive(false);
         // The effect copy removes itself after 2 s. Each click adds a new one.
-        GameObject click = (GameObject)Instantiate(effect, bongden.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(effect, bongden.transform.position, Quaternion.identity), 2f);
         bongdenbat.SetActive(true);
         yield return new WaitForSeconds(1f);
         iTween.MoveTo(choi, iTween.Hash("position", movePos[0].position, "time", 1, "easetype", iTween.EaseType.easeOutBack));
@@ -236,8 +235,7 @@ public class Level8Manager : MonoBehaviour
         muitenhuongdan.SetActive(false);
         muitenvetban[0].SetActive(true);
         muitenvetban[1].SetActive(true);
-        GameObject click = (GameObject)Instantiate(clickEffect, choi.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, choi.transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackChoi()
     {
@@ -292,8 +290,7 @@ public class Level8Manager : MonoBehaviour
         voihut.GetComponent<BoxCollider2D>().enabled = false;
         // While the tool is dragged, the arrow moves to the saliva as the target.
         muitenhuongdan.transform.position = nuocmieng.transform.position;
-        GameObject click = (GameObject)Instantiate(clickEffect, voihut.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, voihut.transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackVoiHut()
     {
@@ -311,8 +308,7 @@ public class Level8Manager : MonoBehaviour
     public IEnumerator HutNuoc()
     {
         SoundManager.Sound.actionSound.KhenLamDung();
-        GameObject done = (GameObject)Instantiate(effect, nuocmieng.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(effect, nuocmieng.transform.position, Quaternion.identity), 3f);
         nuocmieng.SetActive(false);
         iTween.MoveTo(voihut.gameObject, iTween.Hash("position", movePos[0].position, "time", 0.5f, "easetype", iTween.EaseType.easeOutCirc));
         iTween.MoveTo(congchua.gameObject, iTween.Hash("position", congchuaPos[1].position, "time", 1, "easetype", iTween.EaseType.easeOutCirc));
@@ -336,8 +332,7 @@ public class Level8Manager : MonoBehaviour
         SoundManager.Sound.actionSound.Click();
         muitenhuongdan.SetActive(true);
         muitenhuongdan.transform.position = mieng.transform.position;
-        GameObject click = (GameObject)Instantiate(clickEffect, kinhlup.transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, kinhlup.transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackKinh()
     {
@@ -362,8 +357,7 @@ public class Level8Manager : MonoBehaviour
     {
         next.SetActive(false);
         setting.SetActive(false);
-        GameObject ef = (GameObject)Instantiate(effect, mieng.transform.position, Quaternion.identity);
-        Destroy(ef, 2f);
+        Destroy(Instantiate(effect, mieng.transform.position, Quaternion.identity), 2f);
         kinhlup.GetComponent<BoxCollider2D>().enabled = false;
         mieng.GetComponent<BoxCollider2D>().enabled = false;
         gheprang.SetActive(true);
@@ -383,7 +377,7 @@ public class Level8Manager : MonoBehaviour
         {
             yield return new WaitForSeconds(0.3f);
             manhgheptrai[i].SetActive(true);
-            GameObject hien = (GameObject)Instantiate(clickEffect, manhgheptrai[i].transform.position, Quaternion.identity);
+            GameObject hien = Instantiate(clickEffect, manhgheptrai[i].transform.position, Quaternion.identity);
             SoundManager.Sound.actionSound.SuccessAction();
             yield return new WaitForSeconds(0.3f);
             Destroy(hien);
@@ -422,8 +416,7 @@ public class Level8Manager : MonoBehaviour
         // countManh selects the grabbed piece and must already be a valid index here. It raises
         // the sorting order so the piece draws above the others while dragged. MoveBackRang lowers
         // it again, so each grab needs exactly one return.
-        SpriteRenderer mr1 = manhgheptrai[countManh].GetComponent<SpriteRenderer>();
-        mr1.sortingOrder++;
+        manhgheptrai[countManh].GetComponent<SpriteRenderer>().sortingOrder++;
         // Only the grabbed piece stays draggable, and only its own right-hand slot accepts it.
         // Pieces pair by index, so manhgheptrai[i] fits manhghepphai[i].
         for (int i = 0; i < manhgheptrai.Length; i++)
@@ -438,8 +431,7 @@ public class Level8Manager : MonoBehaviour
         checkGhepRang = true;
         iTween.ScaleTo(manhgheptrai[countManh].gameObject, new Vector3(1, 1, 1), 0.3f);
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, manhgheptrai[countManh].transform.position, Quaternion.identity), 2f);
     }
     public IEnumerator MoveBackRang()
     {
@@ -449,8 +441,7 @@ public class Level8Manager : MonoBehaviour
         manhghepphai[countManh].GetComponent<BoxCollider2D>().enabled = false;
         iTween.MoveTo(manhgheptrai[countManh].gameObject, iTween.Hash("position", manhgheptraiPos[countManh].position, "time", 0.3f, "easetype", iTween.EaseType.easeOutCirc));
         yield return new WaitForSeconds(0.3f);
-        SpriteRenderer mr2 = manhgheptrai[countManh].GetComponent<SpriteRenderer>();
-        mr2.sortingOrder--;
+        manhgheptrai[countManh].GetComponent<SpriteRenderer>().sortingOrder--;
         for (int i = 0; i < manhgheptrai.Length; i++)
         {
             // The test is signed, so a piece to the left of its home slot also passes. Only a
@@ -551,8 +542,7 @@ public class Level8Manager : MonoBehaviour
         setting.SetActive(false);
         mieng.GetComponent<BoxCollider2D>().enabled = false;
         background.SetActive(true);
-        GameObject eff = (GameObject)Instantiate(effect, dietkhuan.transform.position, Quaternion.identity);
-        Destroy(eff, 3f);
+        Destroy(Instantiate(effect, dietkhuan.transform.position, Quaternion.identity), 3f);
         dietkhuan.SetActive(true);
         SoundManager.Sound.actionSound.ZoomOut();
         iTween.ScaleTo(dietkhuan.gameObject, iTween.Hash("scale", new Vector3(1.3f, 1.3f, 1.3f), "time", 1f, "easetype", iTween.EaseType.easeOutCirc));

@@ -277,8 +277,7 @@ public class Level9Manager : MonoBehaviour {
 					iconBot [i].SetActive (true);
 					iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-					GameObject xh = (GameObject)Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
-					Destroy (xh, 2f);
+					Destroy (Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity), 2f);
 
 					yield return new WaitForSeconds (0.3f);
 					iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1f,1f,1f), "time", 0.3f, "easetype", iTween.EaseType.linear));
@@ -324,8 +323,7 @@ public class Level9Manager : MonoBehaviour {
 			iconBot [i].SetActive (true);		
 			iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-			GameObject xh = (GameObject)Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity);
-			Destroy (xh, 2f);
+			Destroy (Instantiate (clickEffect, iconBot [i].transform.position, Quaternion.identity), 2f);
 
 			yield return new WaitForSeconds (0.3f);
 			iTween.ScaleTo (iconBot [i].gameObject, iTween.Hash ("scale", new Vector3(1f,1f,1f), "time", 0.3f, "easetype", iTween.EaseType.linear));
@@ -347,8 +345,7 @@ public class Level9Manager : MonoBehaviour {
 		tayhuongdan.SetActive (false);
 		countThay = 0;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [0].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [0].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -425,7 +422,7 @@ public class Level9Manager : MonoBehaviour {
 
 		checkKhuyenTai = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, khuyentai [countKhuyenTai].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, khuyentai [countKhuyenTai].transform.position, Quaternion.identity);
 
 		khuyentaiThay [countKhuyenTai].SetActive (true);
 		effectKhuyenTai.SetActive (true);
@@ -470,8 +467,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [1].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [1].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -536,11 +532,11 @@ public class Level9Manager : MonoBehaviour {
 		checkNiengRang = true;
 
 		// Both effect instances here are destroyed explicitly after the 1.5 s reaction.
-		GameObject click = (GameObject)Instantiate (clickEffect, niengrang [countNiengRang].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, niengrang [countNiengRang].transform.position, Quaternion.identity);
 
 		niengrangThay [countNiengRang].SetActive (true);
 
-		GameObject click2 = (GameObject)Instantiate (effect, niengrangThay [countNiengRang].transform.position, Quaternion.identity);
+		GameObject click2 = Instantiate (effect, niengrangThay [countNiengRang].transform.position, Quaternion.identity);
 
 		if (ThayDoCongChuaManager.Thaydo.checkTui) {
 			congchua.GetComponent<Animator> ().SetInteger ("state", 3);
@@ -577,8 +573,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [2].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [2].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -642,7 +637,7 @@ public class Level9Manager : MonoBehaviour {
 
 		checkPhan = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, phan [countPhan].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, phan [countPhan].transform.position, Quaternion.identity);
 
 		phanThay [countPhan].SetActive (true);
 		effectPhan.SetActive (true);
@@ -681,8 +676,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [3].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [3].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -755,7 +749,7 @@ public class Level9Manager : MonoBehaviour {
 		
 		checkSon = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, son [countSon].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, son [countSon].transform.position, Quaternion.identity);
 
 		toSon [countSon].SetActive (true);
 		toSon [countSon].GetComponent<Animator> ().enabled = true;
@@ -808,8 +802,7 @@ public class Level9Manager : MonoBehaviour {
 
 
 		// The finish effect appears at the new lipstick and removes itself after 3 s.
-		GameObject done = (GameObject)Instantiate (effect, sonhaThay [countSon].transform.position, Quaternion.identity);
-		Destroy (done, 3f);
+		Destroy (Instantiate (effect, sonhaThay [countSon].transform.position, Quaternion.identity), 3f);
 
 		Destroy (click);
 
@@ -826,8 +819,7 @@ public class Level9Manager : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click ();
 		tayhuongdan.SetActive (false);
 
-		GameObject click = (GameObject)Instantiate (clickEffect, iconBot [4].transform.position, Quaternion.identity);
-		Destroy (click, 2f);
+		Destroy (Instantiate (clickEffect, iconBot [4].transform.position, Quaternion.identity), 2f);
 
 		for (int i = 0; i < iconBot.Length; i++) {
 			iconBot [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -891,7 +883,7 @@ public class Level9Manager : MonoBehaviour {
 		
 		checkLens = true;
 
-		GameObject click = (GameObject)Instantiate (clickEffect, lens [countLen].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, lens [countLen].transform.position, Quaternion.identity);
 
 		lensThay [countLen].SetActive (true);
 

@@ -37,8 +37,7 @@ public class Manh0Lv8 : MonoBehaviour
             SoundManager.Sound.actionSound.SuccessAction();
             // Lowering the sorting order by one draws the matching manhgheptrai sprite behind the
             // pieces placed later.
-            SpriteRenderer sr = level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>();
-            sr.sortingOrder -= 1;
+            level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>().sortingOrder -= 1;
             for (int i=0;i<level8Manager.manhgheptrai.Length;i++)
             {
                 // Only the signed x difference is tested, so any entry left of its manhgheptraiPos
@@ -56,8 +55,7 @@ public class Manh0Lv8 : MonoBehaviour
             level8Manager.countGhep += 1;
             gameObject.transform.position = level8Manager.manhghepphai[level8Manager.countManh].transform.position;
             gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
-            GameObject clone =(GameObject)Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity);
-            Destroy(clone, 3);
+            Destroy(Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity), 3);
             // The level finishes only when countGhep reaches exactly 9, one increment per placed
             // fragment; an extra increment would skip past 9.
             if (level8Manager.countGhep==9)

@@ -35,8 +35,7 @@ public class Manh1Lv8 : MonoBehaviour
             SoundManager.Sound.actionSound.SuccessAction();
             // Lowering the sorting order by one draws the matching manhgheptrai sprite behind
             // later pieces.
-            SpriteRenderer sr = level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>();
-            sr.sortingOrder -= 1;
+            level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>().sortingOrder -= 1;
             for (int i=0;i<level8Manager.manhgheptrai.Length;i++)
             {
                 // The x difference is signed, so any entry lying left of its target also
@@ -52,8 +51,7 @@ public class Manh1Lv8 : MonoBehaviour
             level8Manager.countGhep += 1;
             gameObject.transform.position = level8Manager.manhghepphai[level8Manager.countManh].transform.position;
             gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
-            GameObject clone =(GameObject)Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity);
-            Destroy(clone, 3);
+            Destroy(Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity), 3);
             // Completion requires countGhep to equal exactly 9, one per placed fragment.
             if (level8Manager.countGhep==9)
             {

@@ -33,8 +33,7 @@ public class Manh4Lv8 : MonoBehaviour
             SoundManager.Sound.actionSound.SuccessAction();
             // Lowering the sorting order draws the matching manhgheptrai sprite behind later
             // pieces.
-            SpriteRenderer sr = level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>();
-            sr.sortingOrder -= 1;
+            level8Manager.manhgheptrai[level8Manager.countManh].GetComponent<SpriteRenderer>().sortingOrder -= 1;
             for (int i=0;i<level8Manager.manhgheptrai.Length;i++)
             {
                 // The signed x test also passes for any entry left of its target.
@@ -49,8 +48,7 @@ public class Manh4Lv8 : MonoBehaviour
             level8Manager.countGhep += 1;
             gameObject.transform.position = level8Manager.manhghepphai[level8Manager.countManh].transform.position;
             gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
-            GameObject clone =(GameObject)Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity);
-            Destroy(clone, 3);
+            Destroy(Instantiate(level8Manager.effect, gameObject.transform.position, Quaternion.identity), 3);
             // Completion fires only when countGhep equals exactly 9.
             if (level8Manager.countGhep==9)
             {
