@@ -6,7 +6,7 @@ public class BackUILV6 : MonoBehaviour {
 	}
 	void OnMouseDown()
 	{
-		// Relies on the static ScollManager.Scroll being assigned before any press.
-		ScollManager.Scroll.BackScroll();
+		// Relies on the static ScrollManager.Scroll being assigned before any press.
+		ScrollManager.Scroll.BackScroll();
 	}
 }

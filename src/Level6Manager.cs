@@ -680,12 +680,12 @@ public class Level6Manager : MonoBehaviour {
 		canvas.SetActive (true);
 		// Marks a picker as open, so NextLevel7 closes it through OKClick.
 		checkChange = true;
-		// The flags are set inside the loop, so with an empty quanao array ScollManager keeps its
+		// The flags are set inside the loop, so with an empty quanao array ScrollManager keeps its
 		// previous flags.
 		for (int i = 0; i < quanao.Length; i++) {
-			ScollManager.Scroll.checkQuanAo = true;
-			ScollManager.Scroll.checkGiay = false;
-			ScollManager.Scroll.checkNo = false;
+			ScrollManager.Scroll.checkQuanAo = true;
+			ScrollManager.Scroll.checkGiay = false;
+			ScrollManager.Scroll.checkNo = false;
 			quanao [i].SetActive (true);
 		}
 	}
@@ -694,7 +694,7 @@ public class Level6Manager : MonoBehaviour {
 	public void QuanThay()
 	{
 		// Ignored while the list is being dragged, so releasing a scroll is not taken as a pick.
-		if (ScollManager.Scroll.dragging == false) {
+		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkQuan = true;
 			// countQuanAo must be a valid index into both quanao and quanaoThay.
@@ -741,9 +741,9 @@ public class Level6Manager : MonoBehaviour {
 		canvas.SetActive (true);
 		checkChange = true;
 		for (int i = 0; i < giay.Length; i++) {
-			ScollManager.Scroll.checkQuanAo = false;
-			ScollManager.Scroll.checkGiay = true;
-			ScollManager.Scroll.checkNo = false;
+			ScrollManager.Scroll.checkQuanAo = false;
+			ScrollManager.Scroll.checkGiay = true;
+			ScrollManager.Scroll.checkNo = false;
 			giay [i].SetActive (true);
 		}
 	}
@@ -752,7 +752,7 @@ public class Level6Manager : MonoBehaviour {
 	public void GiayThay()
 	{
 		// Same rules as QuanThay, with countGiay indexing both giay and giayThay.
-		if (ScollManager.Scroll.dragging == false) {
+		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkGiay = true;
 			GameObject click = (GameObject)Instantiate (clickEffect, giay [countGiay].transform.position, Quaternion.identity);
@@ -795,9 +795,9 @@ public class Level6Manager : MonoBehaviour {
 		canvas.SetActive (true);
 		checkChange = true;
 		for (int i = 0; i < no.Length; i++) {
-			ScollManager.Scroll.checkQuanAo = false;
-			ScollManager.Scroll.checkGiay = false;
-			ScollManager.Scroll.checkNo = true;
+			ScrollManager.Scroll.checkQuanAo = false;
+			ScrollManager.Scroll.checkGiay = false;
+			ScrollManager.Scroll.checkNo = true;
 			no [i].SetActive (true);
 		}
 	}
@@ -806,7 +806,7 @@ public class Level6Manager : MonoBehaviour {
 	public void NoThay()
 	{
 		// Same rules as QuanThay, with countNo indexing both no and noThay.
-		if (ScollManager.Scroll.dragging == false) {
+		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkNo = true;
 			GameObject click = (GameObject)Instantiate (clickEffect, no [countNo].transform.position, Quaternion.identity);
@@ -843,9 +843,9 @@ public class Level6Manager : MonoBehaviour {
 		}
 		canvas.SetActive (false);
 		checkChange = false;
-		ScollManager.Scroll.checkQuanAo = false;
-		ScollManager.Scroll.checkGiay = false;
-		ScollManager.Scroll.checkNo = false;
+		ScrollManager.Scroll.checkQuanAo = false;
+		ScrollManager.Scroll.checkGiay = false;
+		ScrollManager.Scroll.checkNo = false;
 		ok.GetComponent<BoxCollider2D> ().enabled = false;
 		ok.GetComponent<SpriteRenderer> ().enabled = false;
 		for (int i = 0; i < KhayMove.Length; i++) {

@@ -5,6 +5,6 @@ public class NextUILv6 : MonoBehaviour
     void OnMouseDown()
     {
         // Slides the carousel panel 1.5 world units right over 0.3 s.
-        ScollManager.Scroll.NextScroll();
+        ScrollManager.Scroll.NextScroll();
     }
 }

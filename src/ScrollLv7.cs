@@ -60,7 +60,7 @@ public class ScrollLv7 : MonoBehaviour
 			{
 				distance[i] = Mathf.Abs(center.position.x - panelPos[i].position.x);
 			}
-			// On a tie the later slot wins, as in ScollManager.
+			// On a tie the later slot wins, as in ScrollManager.
 			for (int i = 0; i < panelPos.Length; i++)
 			{
 				if (Mathf.Min(distance) == distance[i])

@@ -21,10 +21,10 @@ public class Level6Tests : PlayTest
 		player.Load("Level6");
 		// The rows share one panel: the outfit row opens on item 0, one step on brings item 4 to the centre and leaves
 		// the panel where the shoe row opens on item 0; the bow row then is as the outfit row was.
-		string said = Play(Clean + "\ntap Level6Manager.KhayMove[4]\nwait 0.5\ntap ScollManager.nextScroll\nwait 1\n"
+		string said = Play(Clean + "\ntap Level6Manager.KhayMove[4]\nwait 0.5\ntap ScrollManager.nextScroll\nwait 1\n"
 			+ "tap Level6Manager.quanao[4]\ntap Level6Manager.ok\nwait 1.3\n"
 			+ "tap Level6Manager.KhayMove[5]\nwait 0.5\ntap Level6Manager.giay[0]\ntap Level6Manager.ok\nwait 1.3\n"
-			+ "tap Level6Manager.KhayMove[6]\nwait 0.5\ntap ScollManager.nextScroll\nwait 1\ntap Level6Manager.no[4]\n"
+			+ "tap Level6Manager.KhayMove[6]\nwait 0.5\ntap ScrollManager.nextScroll\nwait 1\ntap Level6Manager.no[4]\n"
 			+ "tap Level6Manager.next\nwait 7.3");
 		Assert.DoesNotContain("miss", said);
 		Assert.Equal(3, Lines(said).Count(l => l == "sound ActionSound.khenDep"));
@@ -42,12 +42,12 @@ public class Level6Tests : PlayTest
 		player.Load("Level6");
 		Play(Clean + "\ntap Level6Manager.KhayMove[4]\nwait 0.5");
 		// The scroll view's drag events (EventTrigger in the scene) call StartDrag and EndDrag.
-		ScollManager.Scroll.StartDrag();
+		ScrollManager.Scroll.StartDrag();
 		string said = Play("tap Level6Manager.quanao[0]");
 		Assert.DoesNotContain("miss", said);
 		Assert.DoesNotContain("khenDep", said);
 		Assert.False(player.Find("Level6Manager.quanaoThay[0]").activeSelf);
-		ScollManager.Scroll.EndDrag();
+		ScrollManager.Scroll.EndDrag();
 		Assert.Contains("sound ActionSound.khenDep", Play("tap Level6Manager.quanao[0]"));
 		Assert.True(player.Find("Level6Manager.quanaoThay[0]").activeSelf);
 	}

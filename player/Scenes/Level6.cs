@@ -7,20 +7,20 @@ public static partial class SceneTables
 	// panel, laid out 2 apart from the centre, and each is the object carrying its pick script.
 	public static Scene Level6()
 	{
-		Scene s = new Scene("Level6", typeof(Level6Manager), typeof(ScollManager), typeof(SkipLv6), typeof(HomeLv4),
+		Scene s = new Scene("Level6", typeof(Level6Manager), typeof(ScrollManager), typeof(SkipLv6), typeof(HomeLv4),
 				typeof(BgSoundManager), typeof(FinishLevel), typeof(CheckList))
 			.WithSound().WithSettings("Level6Manager")
 			.Add(typeof(NextLv6), "Level6Manager.next")
 			.Add(typeof(OkLv6), "Level6Manager.ok")
-			.Add(typeof(NextUILv6), "ScollManager.nextScroll")
-			.Add(typeof(BackUILV6), "ScollManager.backScroll")
+			.Add(typeof(NextUILv6), "ScrollManager.nextScroll")
+			.Add(typeof(BackUILV6), "ScrollManager.backScroll")
 			.Len("Level6Manager.KhayMove", 11).Len("Level6Manager.KhayPos", 11)
 			.Len("Level6Manager.vetban", 6).Len("Level6Manager.vetbanArrow", 6)
 			.Len("Level6Manager.vetnut", 3).Len("Level6Manager.vetnutArrow", 3)
 			.Path("rangbay", new UnityEngine.Vector3(-1, -2, 0), new UnityEngine.Vector3(0, 0, 0))
 			.At("Level6Manager.KhayPos[9]", 0, 10).At("Level6Manager.KhayPos[10]", 20, 10)
-			.At("Level6Manager.canvas", 0, -20).At("ScollManager.panel", 0, -20).At("ScollManager.center", 0, -20)
-			.Child("Level6Manager.canvas", "ScollManager.panel", "ScollManager.nextScroll", "ScollManager.backScroll")
+			.At("Level6Manager.canvas", 0, -20).At("ScrollManager.panel", 0, -20).At("ScrollManager.center", 0, -20)
+			.Child("Level6Manager.canvas", "ScrollManager.panel", "ScrollManager.nextScroll", "ScrollManager.backScroll")
 			.Off("Level6Manager.ok", "Level6Manager.canvas", "Level6Manager.rang", "Level6Manager.tayhuongdan");
 		Type[] trays = { typeof(KhayKhanLv6), typeof(KhayChoiLv6), typeof(KhayKeoLv6),
 			typeof(ClickQuanAoLv6), typeof(GiayClickLv6), typeof(NoClickLv6) };
@@ -52,12 +52,12 @@ public static partial class SceneTables
 		{
 			string items = "Level6Manager." + rows[r];
 			int n = picks[r].Length;
-			s.Len(items, n).Len(items + "Thay", n).Len("ScollManager." + rows[r], n);
+			s.Len(items, n).Len(items + "Thay", n).Len("ScrollManager." + rows[r], n);
 			for (int k = 0; k < n; k++)
 			{
 				string item = items + "[" + k + "]";
-				s.Add(picks[r][k], item).Slot("ScollManager." + rows[r] + "[" + k + "]", item)
-					.At(item, 2 * k, -20).Child("ScollManager.panel", item).ColliderOff(item).Off(item, items + "Thay[" + k + "]");
+				s.Add(picks[r][k], item).Slot("ScrollManager." + rows[r] + "[" + k + "]", item)
+					.At(item, 2 * k, -20).Child("ScrollManager.panel", item).ColliderOff(item).Off(item, items + "Thay[" + k + "]");
 			}
 		}
 		return s;

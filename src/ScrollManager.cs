@@ -5,17 +5,17 @@ using UnityEngine.UI;
 /// Looping horizontal carousels for three item rows; only rows whose check flag is set are wrapped
 /// and snapped each frame.
 /// </summary>
-public class ScollManager : MonoBehaviour
+public class ScrollManager : MonoBehaviour
 {
-    private static ScollManager scroll = null;
-    public static ScollManager Scroll
+    private static ScrollManager scroll = null;
+    public static ScrollManager Scroll
     {
         get
         {
-			// Looked up again on every access until a ScollManager exists, then cached.
+			// Looked up again on every access until a ScrollManager exists, then cached.
 			if(scroll == null)
 			{
-				scroll = FindObjectOfType<ScollManager>();
+				scroll = FindObjectOfType<ScrollManager>();
 			}
 			return scroll;
         }
