@@ -47,7 +47,7 @@ public static partial class SceneTables
 		Type[][] picks = {
 			new[] { typeof(Bo0Lv6), typeof(Bo1Lv6), typeof(Bo2Lv6), typeof(Bo3Lv6), typeof(Bo4Lv6) },
 			new[] { typeof(Giay0Lv6), typeof(Giay1Lv6), typeof(Giay2Lv6), typeof(Giay3Lv6), typeof(Giay4Lv6), typeof(Giay5Lv6) },
-			new[] { typeof(No0Lv6), typeof(No1Lv6), typeof(No2Lv6), typeof(No3Lv6), typeof(No4Lv5) } };
+			new[] { typeof(No0Lv6), typeof(No1Lv6), typeof(No2Lv6), typeof(No3Lv6), typeof(No4Lv6) } };
 		for (int r = 0; r < 3; r++)
 		{
 			string items = "Level6Manager." + rows[r];

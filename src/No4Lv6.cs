@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class No4Lv5 : MonoBehaviour
+public class No4Lv6 : MonoBehaviour
 {
     private Level6Manager level6Manager;
 
