@@ -25,9 +25,6 @@ public class ChaiRangLv6 : MonoBehaviour {
 	// True while a sound loop runs, so touching a stain again before it ends starts no second one.
 	private bool loop, loop1, loop2;
 	private Level6Manager level6Manager;
-	public ChaiRangLv6()
-	{
-	}
 	void Start()
 	{
 		level6Manager = FindObjectOfType<Level6Manager>();

@@ -9,9 +9,6 @@ public class ChoiLv6 : MonoBehaviour {
 	public GameObject chairang;
 	public ChaiRangLv6 chai;
 	private Level6Manager level6Manager;
-	public ChoiLv6()
-	{
-	}
 	void Start()
 	{
 		level6Manager = FindObjectOfType<Level6Manager>();
