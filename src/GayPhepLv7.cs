@@ -16,8 +16,8 @@ public class GayPhepLv7 : MonoBehaviour
         if (!check)
         {
             // z of 20 puts the wand 20 units in front of the main camera.
-            Vector3 mousepost = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-            Vector3 objectPosition = Camera.main.ScreenToWorldPoint(mousepost);
+            Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+            Vector3 objectPosition = Camera.main.ScreenToWorldPoint(mousePos);
             transform.position = objectPosition;
         }
     }
