@@ -370,7 +370,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click ();
 		countKhay = 1;
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [1].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [1].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		tayhuongdan.SetActive(false);
 		iTween.ScaleTo(KhayMove [1].gameObject, iTween.Hash ("scale", new Vector3 (1.2f, 1.2f, 1.2f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
@@ -405,7 +405,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click ();
 		countKhay = 2;
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [2].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [2].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		tayhuongdan.SetActive(false);
 		iTween.ScaleTo(KhayMove [2].gameObject, iTween.Hash ("scale", new Vector3 (1.2f, 1.2f, 1.2f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
@@ -434,7 +434,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click ();
 		countKhay = 3;
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [3].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [3].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		tayhuongdan.SetActive(false);
 		iTween.ScaleTo(KhayMove [3].gameObject, iTween.Hash ("scale", new Vector3 (1.2f, 1.2f, 1.2f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
@@ -462,7 +462,7 @@ public class Level6Manager : MonoBehaviour {
 	public void KhanClick()
 	{
 		SoundManager.Sound.actionSound.Click ();
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [7].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [7].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		tayhuongdan.SetActive(false);
 		for (int i = 0; i < KhayMove.Length; i++) {
@@ -508,7 +508,7 @@ public class Level6Manager : MonoBehaviour {
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = true;
 		}
-		GameObject done = (GameObject)Instantiate (effect, rang.transform.position, Quaternion.identity);
+		GameObject done = Instantiate (effect, rang.transform.position, Quaternion.identity);
 		Destroy (done, 4);
 		yield return new WaitForSeconds (0.1f);
 		// The tool hides after 0.1 s. TayRuaDone then checks whether all three cleaning steps are
@@ -562,7 +562,7 @@ public class Level6Manager : MonoBehaviour {
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = true;
 		}
-		GameObject done = (GameObject)Instantiate (effect, rang.transform.position, Quaternion.identity);
+		GameObject done = Instantiate (effect, rang.transform.position, Quaternion.identity);
 		Destroy (done, 4);
 		yield return new WaitForSeconds (0.1f);
 		KhayMove[8].SetActive(false);
@@ -611,7 +611,7 @@ public class Level6Manager : MonoBehaviour {
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = true;
 		}
-		GameObject done = (GameObject)Instantiate (effect, rang.transform.position, Quaternion.identity);
+		GameObject done = Instantiate (effect, rang.transform.position, Quaternion.identity);
 		Destroy (done, 4);
 		yield return new WaitForSeconds (0.1f);
 		KhayMove[9].SetActive(false);
@@ -626,7 +626,7 @@ public class Level6Manager : MonoBehaviour {
 		// acts. Earlier calls end at once. Trays stay locked for the whole swap: 1 + 0.3 × 4 + 1 =
 		// 3.2 s.
 		if (checkKhan == true && checkChoi == true && checkKeo == true) {
-			GameObject eff = (GameObject)Instantiate (effect, rang.transform.position, Quaternion.identity);
+			GameObject eff = Instantiate (effect, rang.transform.position, Quaternion.identity);
 			Destroy (eff, 3);
 			rang.GetComponent<Animator> ().SetInteger ("state", 1);
 			for (int i = 0; i < KhayMove.Length; i++) {
@@ -663,7 +663,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		// Trays are locked until OKClick re-enables them.
 		tayhuongdan.SetActive (false);
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [4].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [4].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -698,9 +698,9 @@ public class Level6Manager : MonoBehaviour {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkQuan = true;
 			// countQuanAo must be a valid index into both quanao and quanaoThay.
-			GameObject click = (GameObject)Instantiate (clickEffect, quanao [countQuanAo].transform.position, Quaternion.identity);
+			GameObject click = Instantiate (clickEffect, quanao [countQuanAo].transform.position, Quaternion.identity);
 			Destroy (click, 2);
-			GameObject done = (GameObject)Instantiate (effect, quanaoThay [countQuanAo].transform.position, Quaternion.identity);
+			GameObject done = Instantiate (effect, quanaoThay [countQuanAo].transform.position, Quaternion.identity);
 			Destroy (done, 3);
 			// Only the chosen outfit stays shown, so a later pick replaces the earlier one.
 			for (int i = 0; i < quanaoThay.Length; i++) {
@@ -724,7 +724,7 @@ public class Level6Manager : MonoBehaviour {
 	public IEnumerator GiayClick()
 	{
 		tayhuongdan.SetActive (false);
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [5].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [5].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -755,9 +755,9 @@ public class Level6Manager : MonoBehaviour {
 		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkGiay = true;
-			GameObject click = (GameObject)Instantiate (clickEffect, giay [countGiay].transform.position, Quaternion.identity);
+			GameObject click = Instantiate (clickEffect, giay [countGiay].transform.position, Quaternion.identity);
 			Destroy (click, 2);
-			GameObject done = (GameObject)Instantiate (effect, giayThay [countGiay].transform.position, Quaternion.identity);
+			GameObject done = Instantiate (effect, giayThay [countGiay].transform.position, Quaternion.identity);
 			Destroy (done, 3);
 			for (int i = 0; i < giayThay.Length; i++) {
 				giayThay [countGiay].SetActive (true);
@@ -778,7 +778,7 @@ public class Level6Manager : MonoBehaviour {
 	public IEnumerator NoClick()
 	{
 		tayhuongdan.SetActive (false);
-		GameObject click = (GameObject)Instantiate (clickEffect, KhayMove [6].transform.position, Quaternion.identity);
+		GameObject click = Instantiate (clickEffect, KhayMove [6].transform.position, Quaternion.identity);
 		Destroy (click, 2);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -809,9 +809,9 @@ public class Level6Manager : MonoBehaviour {
 		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkNo = true;
-			GameObject click = (GameObject)Instantiate (clickEffect, no [countNo].transform.position, Quaternion.identity);
+			GameObject click = Instantiate (clickEffect, no [countNo].transform.position, Quaternion.identity);
 			Destroy (click, 2);
-			GameObject done = (GameObject)Instantiate (effect, noThay [countNo].transform.position, Quaternion.identity);
+			GameObject done = Instantiate (effect, noThay [countNo].transform.position, Quaternion.identity);
 			Destroy (done, 3);
 			for (int i = 0; i < noThay.Length; i++) {
 				noThay [countNo].SetActive (true);

@@ -211,7 +211,7 @@ public class Level7Manager : MonoBehaviour {
 		iTween.ScaleTo(gayphep.gameObject,iTween.Hash("scale",Vector3.zero,"time",1,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);
 		SoundManager.Sound.actionSound.SuccessAction ();
-		GameObject done = (GameObject)Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity);
+		GameObject done = Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity);
 		Destroy (done, 3);
 		yield return new WaitForSeconds (1);
 		SoundManager.Sound.actionSound.ItemMove ();
@@ -256,7 +256,7 @@ public class Level7Manager : MonoBehaviour {
 		iTween.ScaleTo(tuirang.gameObject,iTween.Hash("scale",Vector3.zero,"time",1,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);
 		SoundManager.Sound.actionSound.KhenLamDung ();
-		GameObject done = (GameObject)Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity);
+		GameObject done = Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity);
 		Destroy (done, 3);
 		yield return new WaitForSeconds (3);
 		if (PlayerPrefs.GetInt ("level7") == 7) {

@@ -53,7 +53,7 @@ public class No3Lv7 : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
         GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity) as GameObject;
+        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
         Destroy(done, 3f);
         // Exactly five slots are assumed; the chosen one is shown and the other four hidden,
         // leaving a single bow on the box.

@@ -52,7 +52,7 @@ public class RuyBang0Lv7 : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
         GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity) as GameObject;
+        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
         Destroy(done, 3f);
         // Five slots are assumed; the chosen ribbon shows and the rest hide, leaving one on the
         // box.

@@ -17,7 +17,7 @@ public class ThayRuyBangLv7 : MonoBehaviour
     {
         GameObject clickEffect;
         // The click effect removes itself after 2 seconds.
-        clickEffect = Instantiate(level7Manager.clickEffect, gameObject.transform.position, Quaternion.identity) as GameObject;
+        clickEffect = Instantiate(level7Manager.clickEffect, gameObject.transform.position, Quaternion.identity);
         Destroy(clickEffect, 2f);
         level7Manager.ClickThayRuyBang();
     }

@@ -56,7 +56,7 @@ public class Thiep4Lv7 : MonoBehaviour
 		yield return new WaitForSeconds(0.2f);
 
 		SoundManager.Sound.actionSound.SuccessAction();
-		GameObject done = (GameObject)Instantiate(level7Manager.effect,level7Manager.hoptrangtri.transform.position,Quaternion.identity);
+		GameObject done = Instantiate(level7Manager.effect,level7Manager.hoptrangtri.transform.position,Quaternion.identity);
 		Destroy(done,3f);
 		// Only thiepthay[4] stays active among entries 0 to 4, so thiepthay needs at least five
 		// entries.
