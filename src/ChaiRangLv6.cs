@@ -117,8 +117,7 @@ public class ChaiRangLv6 : MonoBehaviour {
 				SoundManager.Sound.actionSound.SuccessAction();
 				effect.SetActive(false);
 				level6Manager.vetban[3].SetActive(false);
-				GameObject effe = Instantiate(level6Manager.effect,level6Manager.vetban[3].transform.position,Quaternion.identity);
-				Destroy(effe,2);
+				Destroy(Instantiate(level6Manager.effect,level6Manager.vetban[3].transform.position,Quaternion.identity),2);
 				// Whichever of the three stains passes 4 s last is the one that starts QuetVetBan.
 				if(time2 > 4f && time3 > 4f)
 				{
@@ -138,8 +137,7 @@ public class ChaiRangLv6 : MonoBehaviour {
 				SoundManager.Sound.actionSound.SuccessAction();
 				effect.SetActive(false);
 				level6Manager.vetban[4].SetActive(false);
-				GameObject effe = Instantiate(level6Manager.effect,level6Manager.vetban[4].transform.position,Quaternion.identity);
-				Destroy(effe,2);
+				Destroy(Instantiate(level6Manager.effect,level6Manager.vetban[4].transform.position,Quaternion.identity),2);
 				if(time > 4f && time3 > 4f)
 				{
 					StartCoroutine(level6Manager.QuetVetBan());
@@ -158,8 +156,7 @@ public class ChaiRangLv6 : MonoBehaviour {
 				SoundManager.Sound.actionSound.SuccessAction();
 				effect.SetActive(false);
 				level6Manager.vetban[5].SetActive(false);
-				GameObject effe = Instantiate(level6Manager.effect,level6Manager.vetban[5].transform.position,Quaternion.identity);
-				Destroy(effe,2);
+				Destroy(Instantiate(level6Manager.effect,level6Manager.vetban[5].transform.position,Quaternion.identity),2);
 				if(time2 > 4f && time > 4f)
 				{
 					StartCoroutine(level6Manager.QuetVetBan());

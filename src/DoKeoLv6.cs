@@ -117,8 +117,7 @@ public class DoKeoLv6 : MonoBehaviour {
 				SoundManager.Sound.actionSound.SuccessAction();
 				effect.SetActive(false);
 				level6Manager.vetnut[0].SetActive(false);
-				GameObject effe = Instantiate(level6Manager.effect,level6Manager.vetnut[0].transform.position,Quaternion.identity);
-				Destroy(effe,2);
+				Destroy(Instantiate(level6Manager.effect,level6Manager.vetnut[0].transform.position,Quaternion.identity),2);
 				// Only the last of the three stains to pass 4 s starts DoKeo.
 				if(time2 > 4f && time3 > 4f)
 				{
@@ -138,8 +137,7 @@ public class DoKeoLv6 : MonoBehaviour {
 				SoundManager.Sound.actionSound.SuccessAction();
 				effect.SetActive(false);
 				level6Manager.vetnut[1].SetActive(false);
-				GameObject effe = Instantiate(level6Manager.effect,level6Manager.vetnut[1].transform.position,Quaternion.identity);
-				Destroy(effe,2);
+				Destroy(Instantiate(level6Manager.effect,level6Manager.vetnut[1].transform.position,Quaternion.identity),2);
 				if(time > 4f &&time3 > 4f)
 				{
 					StartCoroutine(level6Manager.DoKeo());
@@ -158,8 +156,7 @@ public class DoKeoLv6 : MonoBehaviour {
 				SoundManager.Sound.actionSound.SuccessAction();
 				effect.SetActive(false);
 				level6Manager.vetnut[2].SetActive(false);
-				GameObject effe = Instantiate(level6Manager.effect,level6Manager.vetnut[2].transform.position,Quaternion.identity);
-				Destroy(effe,2);
+				Destroy(Instantiate(level6Manager.effect,level6Manager.vetnut[2].transform.position,Quaternion.identity),2);
 				if(time > 4f && time2 > 4f)
 				{
 					StartCoroutine(level6Manager.DoKeo());

@@ -28,8 +28,7 @@ public class KhanLauLv6 : MonoBehaviour
                 SoundManager.Sound.actionSound.SuccessAction();
                 // Deactivating the stain removes its collider, so its count stops at 8.
                 level6Manager.vetban[0].SetActive(false);
-                GameObject eff1 = Instantiate(level6Manager.effect, level6Manager.vetban[0].transform.position, Quaternion.identity);
-                Destroy(eff1, 3f);
+                Destroy(Instantiate(level6Manager.effect, level6Manager.vetban[0].transform.position, Quaternion.identity), 3f);
                 // This count is 8 here, so equality means all three are 8. Only the last stain
                 // finished starts LauVetBan, and only once.
                 if(count1 == count2 && count1 == count3)
@@ -47,8 +46,7 @@ public class KhanLauLv6 : MonoBehaviour
             if(count2 == 8)
             {
                 SoundManager.Sound.actionSound.SuccessAction();
-                GameObject eff2 = Instantiate(level6Manager.effect, level6Manager.vetban[1].transform.position, Quaternion.identity);
-                Destroy(eff2, 3f);
+                Destroy(Instantiate(level6Manager.effect, level6Manager.vetban[1].transform.position, Quaternion.identity), 3f);
                 level6Manager.vetban[1].SetActive(false);
                 if(count1 == count2 && count1 == count3)
                 {
@@ -65,8 +63,7 @@ public class KhanLauLv6 : MonoBehaviour
             if(count3 == 8)
             {
                 SoundManager.Sound.actionSound.SuccessAction();
-                GameObject eff3 = Instantiate(level6Manager.effect, level6Manager.vetban[2].transform.position, Quaternion.identity);
-                Destroy(eff3, 3f);
+                Destroy(Instantiate(level6Manager.effect, level6Manager.vetban[2].transform.position, Quaternion.identity), 3f);
                 level6Manager.vetban[2].SetActive(false);
                 if(count1 == count2 && count1 == count3)
                 {

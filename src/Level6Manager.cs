@@ -370,8 +370,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click ();
 		countKhay = 1;
-		GameObject click = Instantiate (clickEffect, KhayMove [1].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [1].transform.position, Quaternion.identity), 2);
 		tayhuongdan.SetActive(false);
 		iTween.ScaleTo(KhayMove [1].gameObject, iTween.Hash ("scale", new Vector3 (1.2f, 1.2f, 1.2f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
 		iTween.ScaleTo(KhayMove [2].gameObject, iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 0.9f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
@@ -405,8 +404,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click ();
 		countKhay = 2;
-		GameObject click = Instantiate (clickEffect, KhayMove [2].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [2].transform.position, Quaternion.identity), 2);
 		tayhuongdan.SetActive(false);
 		iTween.ScaleTo(KhayMove [2].gameObject, iTween.Hash ("scale", new Vector3 (1.2f, 1.2f, 1.2f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
 		iTween.ScaleTo(KhayMove [1].gameObject, iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 0.9f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
@@ -434,8 +432,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click ();
 		countKhay = 3;
-		GameObject click = Instantiate (clickEffect, KhayMove [3].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [3].transform.position, Quaternion.identity), 2);
 		tayhuongdan.SetActive(false);
 		iTween.ScaleTo(KhayMove [3].gameObject, iTween.Hash ("scale", new Vector3 (1.2f, 1.2f, 1.2f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
 		iTween.ScaleTo(KhayMove [1].gameObject, iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 0.9f),"time",0.3f,"easetype",iTween.EaseType.easeOutCirc));
@@ -462,8 +459,7 @@ public class Level6Manager : MonoBehaviour {
 	public void KhanClick()
 	{
 		SoundManager.Sound.actionSound.Click ();
-		GameObject click = Instantiate (clickEffect, KhayMove [7].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [7].transform.position, Quaternion.identity), 2);
 		tayhuongdan.SetActive(false);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -508,8 +504,7 @@ public class Level6Manager : MonoBehaviour {
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = true;
 		}
-		GameObject done = Instantiate (effect, rang.transform.position, Quaternion.identity);
-		Destroy (done, 4);
+		Destroy (Instantiate (effect, rang.transform.position, Quaternion.identity), 4);
 		yield return new WaitForSeconds (0.1f);
 		// The tool hides after 0.1 s. TayRuaDone then checks whether all three cleaning steps are
 		// done.
@@ -562,8 +557,7 @@ public class Level6Manager : MonoBehaviour {
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = true;
 		}
-		GameObject done = Instantiate (effect, rang.transform.position, Quaternion.identity);
-		Destroy (done, 4);
+		Destroy (Instantiate (effect, rang.transform.position, Quaternion.identity), 4);
 		yield return new WaitForSeconds (0.1f);
 		KhayMove[8].SetActive(false);
 		StartCoroutine (TayRuaDone ());
@@ -611,8 +605,7 @@ public class Level6Manager : MonoBehaviour {
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = true;
 		}
-		GameObject done = Instantiate (effect, rang.transform.position, Quaternion.identity);
-		Destroy (done, 4);
+		Destroy (Instantiate (effect, rang.transform.position, Quaternion.identity), 4);
 		yield return new WaitForSeconds (0.1f);
 		KhayMove[9].SetActive(false);
 		StartCoroutine (TayRuaDone ());
@@ -626,8 +619,7 @@ public class Level6Manager : MonoBehaviour {
 		// acts. Earlier calls end at once. Trays stay locked for the whole swap: 1 + 0.3 × 4 + 1 =
 		// 3.2 s.
 		if (checkKhan == true && checkChoi == true && checkKeo == true) {
-			GameObject eff = Instantiate (effect, rang.transform.position, Quaternion.identity);
-			Destroy (eff, 3);
+			Destroy (Instantiate (effect, rang.transform.position, Quaternion.identity), 3);
 			rang.GetComponent<Animator> ().SetInteger ("state", 1);
 			for (int i = 0; i < KhayMove.Length; i++) {
 				KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
@@ -663,8 +655,7 @@ public class Level6Manager : MonoBehaviour {
 	{
 		// Trays are locked until OKClick re-enables them.
 		tayhuongdan.SetActive (false);
-		GameObject click = Instantiate (clickEffect, KhayMove [4].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [4].transform.position, Quaternion.identity), 2);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
 		}
@@ -698,10 +689,8 @@ public class Level6Manager : MonoBehaviour {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkQuan = true;
 			// countQuanAo must be a valid index into both quanao and quanaoThay.
-			GameObject click = Instantiate (clickEffect, quanao [countQuanAo].transform.position, Quaternion.identity);
-			Destroy (click, 2);
-			GameObject done = Instantiate (effect, quanaoThay [countQuanAo].transform.position, Quaternion.identity);
-			Destroy (done, 3);
+			Destroy (Instantiate (clickEffect, quanao [countQuanAo].transform.position, Quaternion.identity), 2);
+			Destroy (Instantiate (effect, quanaoThay [countQuanAo].transform.position, Quaternion.identity), 3);
 			// Only the chosen outfit stays shown, so a later pick replaces the earlier one.
 			for (int i = 0; i < quanaoThay.Length; i++) {
 				quanaoThay [countQuanAo].SetActive (true);
@@ -724,8 +713,7 @@ public class Level6Manager : MonoBehaviour {
 	public IEnumerator GiayClick()
 	{
 		tayhuongdan.SetActive (false);
-		GameObject click = Instantiate (clickEffect, KhayMove [5].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [5].transform.position, Quaternion.identity), 2);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
 		}
@@ -755,10 +743,8 @@ public class Level6Manager : MonoBehaviour {
 		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkGiay = true;
-			GameObject click = Instantiate (clickEffect, giay [countGiay].transform.position, Quaternion.identity);
-			Destroy (click, 2);
-			GameObject done = Instantiate (effect, giayThay [countGiay].transform.position, Quaternion.identity);
-			Destroy (done, 3);
+			Destroy (Instantiate (clickEffect, giay [countGiay].transform.position, Quaternion.identity), 2);
+			Destroy (Instantiate (effect, giayThay [countGiay].transform.position, Quaternion.identity), 3);
 			for (int i = 0; i < giayThay.Length; i++) {
 				giayThay [countGiay].SetActive (true);
 				if (i != countGiay) {
@@ -778,8 +764,7 @@ public class Level6Manager : MonoBehaviour {
 	public IEnumerator NoClick()
 	{
 		tayhuongdan.SetActive (false);
-		GameObject click = Instantiate (clickEffect, KhayMove [6].transform.position, Quaternion.identity);
-		Destroy (click, 2);
+		Destroy (Instantiate (clickEffect, KhayMove [6].transform.position, Quaternion.identity), 2);
 		for (int i = 0; i < KhayMove.Length; i++) {
 			KhayMove [i].GetComponent<BoxCollider2D> ().enabled = false;
 		}
@@ -809,10 +794,8 @@ public class Level6Manager : MonoBehaviour {
 		if (ScrollManager.Scroll.dragging == false) {
 			SoundManager.Sound.actionSound.KhenDep ();
 			checkNo = true;
-			GameObject click = Instantiate (clickEffect, no [countNo].transform.position, Quaternion.identity);
-			Destroy (click, 2);
-			GameObject done = Instantiate (effect, noThay [countNo].transform.position, Quaternion.identity);
-			Destroy (done, 3);
+			Destroy (Instantiate (clickEffect, no [countNo].transform.position, Quaternion.identity), 2);
+			Destroy (Instantiate (effect, noThay [countNo].transform.position, Quaternion.identity), 3);
 			for (int i = 0; i < noThay.Length; i++) {
 				noThay [countNo].SetActive (true);
 				if (i != countNo) {

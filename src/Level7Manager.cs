@@ -211,8 +211,7 @@ public class Level7Manager : MonoBehaviour {
 		iTween.ScaleTo(gayphep.gameObject,iTween.Hash("scale",Vector3.zero,"time",1,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);
 		SoundManager.Sound.actionSound.SuccessAction ();
-		GameObject done = Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity);
-		Destroy (done, 3);
+		Destroy (Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity), 3);
 		yield return new WaitForSeconds (1);
 		SoundManager.Sound.actionSound.ItemMove ();
 		iTween.MoveTo(tuirang.gameObject,iTween.Hash("position",dungcuPos.position,"time",1,"easetype",iTween.EaseType.easeOutCirc));
@@ -256,8 +255,7 @@ public class Level7Manager : MonoBehaviour {
 		iTween.ScaleTo(tuirang.gameObject,iTween.Hash("scale",Vector3.zero,"time",1,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);
 		SoundManager.Sound.actionSound.KhenLamDung ();
-		GameObject done = Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity);
-		Destroy (done, 3);
+		Destroy (Instantiate (effect, hoptrangtri.transform.position, Quaternion.identity), 3);
 		yield return new WaitForSeconds (3);
 		if (PlayerPrefs.GetInt ("level7") == 7) {
 			PlayerPrefs.SetInt ("level8", 8);

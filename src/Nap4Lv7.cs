@@ -39,8 +39,7 @@ public class Nap4Lv7 : MonoBehaviour {
 		iTween.ScaleTo (level7Manager.nap[countHop].gameObject, iTween.Hash ("scale", new Vector3(2, 2, 2), "time", 0.2f, "easetype", iTween.EaseType.easeOutSine));
 		yield return new WaitForSeconds (0.2f);
 		SoundManager.Sound.actionSound.SuccessAction ();
-		GameObject done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-		Destroy (done, 3f);
+		Destroy (Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
 		// With index 4 the loop bound of five covers this last entry; all the other lids are
 		// hidden.
 		for(int i = 0; i < 5; i++){

@@ -40,8 +40,7 @@ public class No2Lv7 : MonoBehaviour {
 		iTween.ScaleTo (level7Manager.no[countHop].gameObject, iTween.Hash ("scale", new Vector3(2, 2, 2), "time", 0.2f, "easetype", iTween.EaseType.easeOutSine));
 		yield return new WaitForSeconds (0.2f);
 		SoundManager.Sound.actionSound.SuccessAction ();
-		GameObject done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-		Destroy (done, 3f);
+		Destroy (Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
 		// Five entries are expected in nothay; all but index 2 are hidden.
 		for(int i = 0; i < 5; i++){
 			level7Manager.nothay [countHop].SetActive (true);

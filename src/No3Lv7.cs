@@ -52,9 +52,7 @@ public class No3Lv7 : MonoBehaviour
         // Waits the same 0.2 seconds as both tweens, so the sparkle starts as the item lands.
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
         // Exactly five slots are assumed; the chosen one is shown and the other four hidden,
         // leaving a single bow on the box.
         for (int i = 0; i < 5; i++)

@@ -50,9 +50,7 @@ public class No4Lv7 : MonoBehaviour
         // Matches the 0.2 second tween time so the sparkle plays on arrival.
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
         // Assumes five slots; index 4 is the last one the arrays must hold.
         for (int i = 0; i < 5; i++)
         {

@@ -51,9 +51,7 @@ public class RuyBang0Lv7 : MonoBehaviour
         // Same 0.2 seconds as both tweens, so the effect starts as the item lands.
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
         // Five slots are assumed; the chosen ribbon shows and the rest hide, leaving one on the
         // box.
         for (int i = 0; i < 5; i++)

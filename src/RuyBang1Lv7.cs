@@ -49,9 +49,7 @@ public class RuyBang1Lv7 : MonoBehaviour
         // Matches the 0.2 second tweens so the sparkle plays on landing.
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
         // Five ribbon slots are assumed; only slot 1 remains visible on the box.
         for (int i = 0; i < 5; i++)
         {

@@ -50,9 +50,7 @@ public class RuyBang4Lv7 : MonoBehaviour
         // Matches the 0.2 second tweens so the sparkle plays on landing.
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
         // Only slot 4 remains visible on the box after this loop.
         for (int i = 0; i < 5; i++)
         {

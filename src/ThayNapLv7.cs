@@ -13,8 +13,7 @@ public class ThayNapLv7 : MonoBehaviour {
 
 	void OnMouseDown(){
 		// The burst copy is removed after 2 s so taps do not leave objects behind.
-		GameObject hoaBay = Instantiate (level7Manager.clickEffect, gameObject.transform.position, Quaternion.identity);
-		Destroy (hoaBay, 2f);
+		Destroy (Instantiate (level7Manager.clickEffect, gameObject.transform.position, Quaternion.identity), 2f);
 		level7Manager.ClickThayNap ();
 	}
 }

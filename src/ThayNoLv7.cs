@@ -15,10 +15,8 @@ public class ThayNoLv7 : MonoBehaviour
 
     void OnMouseDown()
     {
-        GameObject clickEffect;
         // The click effect removes itself after 2 seconds.
-        clickEffect = Instantiate(level7Manager.clickEffect, gameObject.transform.position, Quaternion.identity);
-        Destroy(clickEffect, 2f);
+        Destroy(Instantiate(level7Manager.clickEffect, gameObject.transform.position, Quaternion.identity), 2f);
         level7Manager.ClickThayNo();
     }
 }

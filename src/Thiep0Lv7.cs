@@ -51,9 +51,7 @@ public class Thiep0Lv7 : MonoBehaviour
         // Same 0.2 seconds as the tweens, so the sparkle plays as the card lands.
         yield return new WaitForSeconds(0.2f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject done;
-        done = Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity);
-        Destroy(done, 3f);
+        Destroy(Instantiate(level7Manager.effect, level7Manager.hoptrangtri.transform.position, Quaternion.identity), 3f);
         // Five card slots are assumed; only the chosen card stays shown on the box.
         for (int i = 0; i < 5; i++)
         {

@@ -56,8 +56,7 @@ public class Thiep3Lv7 : MonoBehaviour
 		yield return new WaitForSeconds(0.2f);
 
 		SoundManager.Sound.actionSound.SuccessAction();
-		GameObject done = Instantiate(level7Manager.effect,level7Manager.hoptrangtri.transform.position,Quaternion.identity);
-		Destroy(done,3f);
+		Destroy(Instantiate(level7Manager.effect,level7Manager.hoptrangtri.transform.position,Quaternion.identity),3f);
 		// Only thiepthay[3] stays active among entries 0 to 4, so thiepthay needs at least five
 		// entries.
 		for (int i = 0; i < 5; i ++)
