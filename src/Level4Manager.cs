@@ -96,7 +96,7 @@ public class Level4Manager : MonoBehaviour {
     public int countVuongMien;
     public int countTui;
     /// <summary>
-    /// Set by SkipCLick so that Intro stops before laying out the trays a second time.
+    /// Set by SkipClick so that Intro stops before laying out the trays a second time.
     /// </summary>
     bool checkSkip = false;
     /// <summary>
@@ -181,7 +181,7 @@ public class Level4Manager : MonoBehaviour {
     /// <summary>
     /// Shows khayMove[0] over the background with the intro voice, then lays out the trays.
     /// checkSkip is tested after each wait, so a skip during the voice stops this path and
-    /// SkipCLick does the layout instead.
+    /// SkipClick does the layout instead.
     /// </summary>
     IEnumerator Intro()
     {
@@ -198,7 +198,7 @@ public class Level4Manager : MonoBehaviour {
         if (!checkSkip)
         {
             background.SetActive(false);
-            // Same layout sequence as in SkipCLick. The two must stay in step, since either one
+            // Same layout sequence as in SkipClick. The two must stay in step, since either one
             // may be the path that runs.
             iTween.MoveTo(khayMove[0].gameObject, iTween.Hash("position", new Vector3(0, -7f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
             yield return new WaitForSeconds(0.3f);
@@ -226,12 +226,12 @@ public class Level4Manager : MonoBehaviour {
     
     public void Skip()
     {
-        StartCoroutine(SkipCLick());
+        StartCoroutine(SkipClick());
     }
     /// <summary>
     /// Silences the intro voice, then runs the tray layout at once.
     /// </summary>
-    IEnumerator SkipCLick()
+    IEnumerator SkipClick()
     {
         SoundManager.Sound.actionSound.actionSource.clip = SoundManager.Sound.actionSound.introSound[0];
         // Pausing the action source stops the intro line; the clip assigned just before is not
