@@ -13,14 +13,14 @@ public class NextLv5 : MonoBehaviour
 
     private void OnMouseDown()
     {
-        StartCoroutine(CLick());
+        StartCoroutine(Click());
     }
 
     /// <summary>
     /// Shrinks to 0.8 over 0.3 s, then starts NextLevel6 while the scale-back to 1 is still
     /// running.
     /// </summary>
-    private IEnumerator CLick()
+    private IEnumerator Click()
     {
         iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.3f);
         yield return new WaitForSeconds(0.3f);
