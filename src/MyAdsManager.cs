@@ -12,7 +12,7 @@ public class MyAdsManager : MonoBehaviour {
 		
 	private static string BANNERID = "YOUR_BANNER_AD_UNIT_ID";
 	
-	private static string INTERSTITITALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+	private static string INTERSTITIALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 	
 	public static string myURL = "market://search?q=pub:Sample Studio";
 	
@@ -49,7 +49,7 @@ public class MyAdsManager : MonoBehaviour {
 		bannerView.LoadAd(request);
 		
 		
-		interstitial = new InterstitialAd(INTERSTITITALID);
+		interstitial = new InterstitialAd(INTERSTITIALID);
 		// The close handler swaps in a newly created, freshly loaded interstitial.
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		AdRequest interstitialRequest = new AdRequest.Builder().Build();
@@ -105,7 +105,7 @@ public class MyAdsManager : MonoBehaviour {
 	 public void HandleInterstitialClosed(object sender, EventArgs args)
     {
          interstitial.Destroy();
-         interstitial = new InterstitialAd(INTERSTITITALID);
+         interstitial = new InterstitialAd(INTERSTITIALID);
         interstitial.OnAdClosed += HandleInterstitialClosed;
         AdRequest interstitialRequest = new AdRequest.Builder().Build();
         interstitial.LoadAd(interstitialRequest);
