@@ -346,7 +346,7 @@ public class Level4Manager : MonoBehaviour {
             }
         }
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[2].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, khayMove[2].transform.position, Quaternion.identity);
         Destroy(click, 2f);
         // khayMove[7] slides in only once, on the first tray tap of the level.
         if (!checkKhayClick)
@@ -411,7 +411,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkVay = true;
         ThayDoCongChuaManager.Thaydo.countVay = countVay;
         checkVay = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countVay + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countVay + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(vayMove[countVay].gameObject, iTween.Hash("position", vayThay[countVay].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         // Items of this category grow to 4 while the other categories grow to 2. Scale goes back
         // to 1 once the item is back in its slot.
@@ -427,7 +427,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, vayThay[countVay].transform.position, Quaternion.identity);
+        GameObject eff = Instantiate(effect, vayThay[countVay].transform.position, Quaternion.identity);
         Destroy(eff, 5f);
         // Exactly one vayThay entry stays active, the one at countVay.
         for (int i = 0; i < vayThay.Length; i++)
@@ -489,7 +489,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[3].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, khayMove[3].transform.position, Quaternion.identity);
         Destroy(click, 2f);
         for (int i = 2; i <= 6; i++)
         {
@@ -553,7 +553,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkGiay = true;
         ThayDoCongChuaManager.Thaydo.countGiay = countGiay;
         checkGiay = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countGiay + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countGiay + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(giayMove[countGiay].gameObject, iTween.Hash("position", giayThay[countGiay].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(giayMove[countGiay].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < giayMove.Length; i++)
@@ -566,7 +566,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, giayThay[countGiay].transform.position, Quaternion.identity);
+        GameObject eff = Instantiate(effect, giayThay[countGiay].transform.position, Quaternion.identity);
         Destroy(eff, 5f);
         for (int i = 0; i < giayThay.Length; i++)
         {
@@ -621,7 +621,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[4].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, khayMove[4].transform.position, Quaternion.identity);
         Destroy(click, 2f);
         for (int i = 2; i <= 6; i++)
         {
@@ -688,7 +688,7 @@ public class Level4Manager : MonoBehaviour {
         checkTui = true;
         // Set before the animator branch below, so this path always gives the princess state 3.
         checkThayTui = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countTui + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countTui + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(tuiMove[countTui].gameObject, iTween.Hash("position", tuiThay[countTui].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(tuiMove[countTui].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < tuiMove.Length; i++)
@@ -701,7 +701,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, tuiThay[countTui].transform.position, Quaternion.identity);
+        GameObject eff = Instantiate(effect, tuiThay[countTui].transform.position, Quaternion.identity);
         Destroy(eff, 5f);
         // Unlike the other categories, the bag effect is turned on at once as well as after the
         // reset.
@@ -758,7 +758,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[5].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, khayMove[5].transform.position, Quaternion.identity);
         Destroy(click, 2f);
         for (int i = 2; i <= 6; i++)
         {
@@ -822,7 +822,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkVuongMien = true;
         ThayDoCongChuaManager.Thaydo.countVuongMien = countVuongMien;
         checkVuongMien = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countVuongMien + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countVuongMien + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(vuongmienMove[countVuongMien].gameObject, iTween.Hash("position", vuongmienThay[countVuongMien].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(vuongmienMove[countVuongMien].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < vuongmienMove.Length; i++)
@@ -835,7 +835,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, vuongmienThay[countVuongMien].transform.position, Quaternion.identity);
+        GameObject eff = Instantiate(effect, vuongmienThay[countVuongMien].transform.position, Quaternion.identity);
         Destroy(eff, 5f);
         for (int i = 0; i < vuongmienThay.Length; i++)
         {
@@ -892,7 +892,7 @@ public class Level4Manager : MonoBehaviour {
         SoundManager.Sound.actionSound.Click();
 
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[6].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, khayMove[6].transform.position, Quaternion.identity);
         Destroy(click, 2f);
         for (int i = 2; i <= 6; i++)
         {
@@ -958,7 +958,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkTrangSuc = true;
         ThayDoCongChuaManager.Thaydo.countTrangSuc = countTrangSuc;
         checkTrangSuc = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countTrangSuc + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countTrangSuc + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(trangsucMove[countTrangSuc].gameObject, iTween.Hash("position", trangsucThay[countTrangSuc].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(trangsucMove[countTrangSuc].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < trangsucMove.Length; i++)
@@ -971,7 +971,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, trangsucThay[countTrangSuc].transform.position, Quaternion.identity);
+        GameObject eff = Instantiate(effect, trangsucThay[countTrangSuc].transform.position, Quaternion.identity);
         Destroy(eff, 5f);
         for (int i = 0; i < trangsucThay.Length; i++)
         {

@@ -226,7 +226,7 @@ public class Level5Manager : MonoBehaviour {
 	{
 		SoundManager.Sound.actionSound.Click();
 		objMove[1].GetComponent<BoxCollider2D>().enabled = false;
-		GameObject click = (GameObject)Instantiate(clickEffect, objMove[1].transform.position, Quaternion.identity);
+		GameObject click = Instantiate(clickEffect, objMove[1].transform.position, Quaternion.identity);
 		tayhuongdan.SetActive(false);
 		iTween.MoveTo(objMove[1].gameObject, iTween.Hash("position", pos[3].position, "time", 0.3f,"easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.3f);
@@ -242,7 +242,7 @@ public class Level5Manager : MonoBehaviour {
 			yield return new WaitForSeconds(0.3f);
 			khayDoAn[i].SetActive(true);
 			SoundManager.Sound.actionSound.SuccessAction();
-			GameObject xh = (GameObject)Instantiate(clickEffect, khayDoAn[i].transform.position, Quaternion.identity);
+			GameObject xh = Instantiate(clickEffect, khayDoAn[i].transform.position, Quaternion.identity);
 			Destroy(xh,2f);
 			yield return new WaitForSeconds(0.3f);
 		}
@@ -252,7 +252,7 @@ public class Level5Manager : MonoBehaviour {
 			yield return new WaitForSeconds(0.3f);
 			chonDoAn[i].SetActive(true);
 			SoundManager.Sound.actionSound.SuccessAction();
-			GameObject xh = (GameObject)Instantiate(clickEffect, chonDoAn[i].transform.position, Quaternion.identity);
+			GameObject xh = Instantiate(clickEffect, chonDoAn[i].transform.position, Quaternion.identity);
 			Destroy(xh,2f);
 			yield return new WaitForSeconds(0.3f);
 		}
@@ -269,7 +269,7 @@ public class Level5Manager : MonoBehaviour {
 	public IEnumerator XepDoAn()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = (GameObject)Instantiate(clickEffect, chonDoAn[countDoAn].transform.position, Quaternion.identity);
+		GameObject click = Instantiate(clickEffect, chonDoAn[countDoAn].transform.position, Quaternion.identity);
 		Destroy(click, 2f);
 		tayhuongdan.SetActive(true);
 		tayhuongdan.transform.position = khayDoAn[countDoAn].transform.position;
@@ -315,7 +315,7 @@ public class Level5Manager : MonoBehaviour {
 		khayDoAn[countDoAn].SetActive(false);
 		
 		hienthiDoAn[countDoAn].SetActive(true);
-		GameObject hiendo = (GameObject)Instantiate(effect, hienthiDoAn[countDoAn].transform.position, Quaternion.identity);
+		GameObject hiendo = Instantiate(effect, hienthiDoAn[countDoAn].transform.position, Quaternion.identity);
 		yield return new WaitForSeconds(1f);
 		Destroy(hiendo);
 
@@ -328,7 +328,7 @@ public class Level5Manager : MonoBehaviour {
 			background.SetActive(false);
 			iTween.ScaleTo(objMove[3].gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.5f,"easetype", iTween.EaseType.linear));
 			diathucan.SetActive(true);
-			GameObject thucan = (GameObject)Instantiate(effect, diathucan.transform.position, Quaternion.identity);
+			GameObject thucan = Instantiate(effect, diathucan.transform.position, Quaternion.identity);
 			congchua.GetComponent<Animator>().SetInteger("state", 4);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
 			yield return new WaitForSeconds(2f);
@@ -350,7 +350,7 @@ public class Level5Manager : MonoBehaviour {
 	public IEnumerator IconDoUong()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = (GameObject) Instantiate(clickEffect, objMove[2].transform.position, Quaternion.identity);
+		GameObject click = Instantiate(clickEffect, objMove[2].transform.position, Quaternion.identity);
 		tayhuongdan.SetActive(false);
 		objMove[2].GetComponent<BoxCollider2D>().enabled = false;
 		iTween.MoveTo(objMove[2].gameObject, iTween.Hash("position", pos[3].position, "time", 0.3f,"easetype", iTween.EaseType.linear));
@@ -384,7 +384,7 @@ public class Level5Manager : MonoBehaviour {
 			}
 		}
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = (GameObject)Instantiate(clickEffect, hoaqua[countHoaQua].transform.position, Quaternion.identity);
+		GameObject click = Instantiate(clickEffect, hoaqua[countHoaQua].transform.position, Quaternion.identity);
 		Destroy(click, 2f);
 		if (countHoaQua == slot1 || countHoaQua == slot2 || countHoaQua == slot3)
 		{
@@ -437,7 +437,7 @@ public class Level5Manager : MonoBehaviour {
 		iTween.ScaleTo(hoaqua[countHoaQua].gameObject, iTween.Hash("scale", new Vector3(0.5f,0.5f, 0.5f), "time", 0.3f,"easetype", iTween.EaseType.linear));
 		// Lowers the recipe icon's alpha by 0.6 (1.0 becomes 0.4) to mark the fruit as added.
 		listRandom[countHoaQua].GetComponent<SpriteRenderer>().color -= new Color(0,0,0,0.6f);
-		GameObject vaococ = (GameObject)Instantiate(effect, hoaqua[countHoaQua].transform.position, Quaternion.identity);
+		GameObject vaococ = Instantiate(effect, hoaqua[countHoaQua].transform.position, Quaternion.identity);
 		Destroy(vaococ, 3f);
 		yield return new WaitForSeconds(0.5f);
 		CheckCol();
@@ -461,7 +461,7 @@ public class Level5Manager : MonoBehaviour {
 	/// </summary>
 	public IEnumerator PowerOn()
 	{
-		GameObject click = (GameObject)Instantiate(clickEffect, powerOn.transform.position, Quaternion.identity);
+		GameObject click = Instantiate(clickEffect, powerOn.transform.position, Quaternion.identity);
 		Destroy(click, 2f);
 		SoundManager.Sound.actionSound.OnOff();
 		tayhuongdan.SetActive(false);
@@ -482,7 +482,7 @@ public class Level5Manager : MonoBehaviour {
 		powerOn.GetComponent<Animator>().SetInteger("state", 1);
 		yield return new WaitForSeconds(1f);
 		SoundManager.Sound.actionSound.SuccessAction();
-		GameObject xayxong = (GameObject)Instantiate(effect, cocsinhto.transform.position, Quaternion.identity);
+		GameObject xayxong = Instantiate(effect, cocsinhto.transform.position, Quaternion.identity);
 		Destroy(xayxong, 4f);
 		nuocsinhto.GetComponent<Animator>().enabled = false;
 		tayhuongdan.SetActive(true);
@@ -590,7 +590,7 @@ public class Level5Manager : MonoBehaviour {
 		cocsinhto.transform.rotation = Quaternion.Euler(Vector3.zero);
 		iTween.MoveTo(cocsinhto.gameObject, iTween.Hash("position", pos[4].position, "time", 0.5f,"easetype", iTween.EaseType.linear));
 
-		GameObject daylytrai = (GameObject) Instantiate(effect, sinhtoPos[4].position, Quaternion.identity);
+		GameObject daylytrai = Instantiate(effect, sinhtoPos[4].position, Quaternion.identity);
 		Destroy(daylytrai, 3f);
 		yield return new WaitForSeconds(0.5f);
 		napsinhto.GetComponent<Animator>().SetInteger("state", 1);
@@ -617,9 +617,9 @@ public class Level5Manager : MonoBehaviour {
 			objMove[4].SetActive(false);
 			congchua.GetComponent<Animator>().SetInteger("state",4);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
-			GameObject done1 = (GameObject)Instantiate(effect, diathucan.transform.position, Quaternion.identity);
-			GameObject  done2= (GameObject)Instantiate(effect, lysinhto[0].transform.position, Quaternion.identity);
-			GameObject done3 = (GameObject) Instantiate(effect, lysinhto[1].transform.position, Quaternion.identity);
+			GameObject done1 = Instantiate(effect, diathucan.transform.position, Quaternion.identity);
+			GameObject  done2= Instantiate(effect, lysinhto[0].transform.position, Quaternion.identity);
+			GameObject done3 = Instantiate(effect, lysinhto[1].transform.position, Quaternion.identity);
 			Destroy(done1, 4f);
 			Destroy(done2, 4f);
 			Destroy(done3, 4f);
@@ -690,7 +690,7 @@ public class Level5Manager : MonoBehaviour {
 		cocsinhto.transform.rotation = Quaternion.Euler(Vector3.zero);
 		iTween.MoveTo(cocsinhto.gameObject, iTween.Hash("position", pos[4].position, "time", 0.5f,"easetype", iTween.EaseType.linear));
 
-		GameObject daylytrai = (GameObject) Instantiate(effect, sinhtoPos[3].position, Quaternion.identity);
+		GameObject daylytrai = Instantiate(effect, sinhtoPos[3].position, Quaternion.identity);
 		Destroy(daylytrai, 3f);
 		yield return new WaitForSeconds(0.5f);
 		napsinhto.GetComponent<Animator>().SetInteger("state", 1);
@@ -714,9 +714,9 @@ public class Level5Manager : MonoBehaviour {
 			objMove[4].SetActive(false);
 			congchua.GetComponent<Animator>().SetInteger("state",4);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
-			GameObject done1 = (GameObject)Instantiate(effect, diathucan.transform.position, Quaternion.identity);
-			GameObject  done2= (GameObject)Instantiate(effect, lysinhto[0].transform.position, Quaternion.identity);
-			GameObject done3 = (GameObject) Instantiate(effect, lysinhto[1].transform.position, Quaternion.identity);
+			GameObject done1 = Instantiate(effect, diathucan.transform.position, Quaternion.identity);
+			GameObject  done2= Instantiate(effect, lysinhto[0].transform.position, Quaternion.identity);
+			GameObject done3 = Instantiate(effect, lysinhto[1].transform.position, Quaternion.identity);
 			Destroy(done1, 4f);
 			Destroy(done2, 4f);
 			Destroy(done3, 4f);
@@ -843,7 +843,7 @@ public class Level5Manager : MonoBehaviour {
 		// same 10, so the two must stay paired or the order drifts with each failed drop.
 		spr.sortingOrder = spr.sortingOrder + 10;
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = (GameObject) Instantiate(clickEffect, dutDoAn[countGapDo].transform.position, Quaternion.identity);
+		GameObject click = Instantiate(clickEffect, dutDoAn[countGapDo].transform.position, Quaternion.identity);
 		Destroy(click, 2f);
 		// Each character takes three bites. While both counts are under three, the hint goes to
 		// the mouth picked by the flags, and to both mouths when neither flag is set. Once both
@@ -956,7 +956,7 @@ public class Level5Manager : MonoBehaviour {
 			dutDoAn[countGapDo].GetComponent<SpriteRenderer>().enabled = false;
 			ducvua.GetComponent<Animator>().SetInteger("state", 2);
 			iTween.MoveTo(dutDoAn[countGapDo].gameObject, iTween.Hash("position", new Vector3(10,-1), "time", 0.2f,"easetype", iTween.EaseType.linear));
-			GameObject effan0 = (GameObject)Instantiate( effect, mieng[0].transform.position, Quaternion.identity);
+			GameObject effan0 = Instantiate( effect, mieng[0].transform.position, Quaternion.identity);
 			Destroy(effan0, 3f);
 			for (int i = 0; i < dutDoAn.Length; i++)
 			{
@@ -993,7 +993,7 @@ public class Level5Manager : MonoBehaviour {
 			dutDoAn[countGapDo].GetComponent<SpriteRenderer>().enabled = false;
 			congchua.GetComponent<Animator>().SetInteger("state", 1);
 			iTween.MoveTo(dutDoAn[countGapDo].gameObject, iTween.Hash("position", new Vector3(10,-1), "time", 0.2f,"easetype", iTween.EaseType.linear));
-			GameObject effan1 = (GameObject)Instantiate( effect, mieng[1].transform.position, Quaternion.identity);
+			GameObject effan1 = Instantiate( effect, mieng[1].transform.position, Quaternion.identity);
 			Destroy(effan1, 3f);
 			for (int i = 0; i < dutDoAn.Length; i++)
 			{
@@ -1021,8 +1021,8 @@ public class Level5Manager : MonoBehaviour {
 			SoundManager.Sound.actionSound.KhenLamDung();
 			congchua.GetComponent<Animator>().SetInteger("state", 4);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
-			GameObject ketthucan = (GameObject)Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
-			GameObject ketthucan1 = (GameObject)Instantiate(effect, mieng[1].transform.position, Quaternion.identity);
+			GameObject ketthucan = Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
+			GameObject ketthucan1 = Instantiate(effect, mieng[1].transform.position, Quaternion.identity);
 			Destroy(ketthucan, 3f);
 			Destroy(ketthucan1, 3f);
 			yield return new WaitForSeconds(3f);
@@ -1038,7 +1038,7 @@ public class Level5Manager : MonoBehaviour {
 	public IEnumerator UongST()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject uongst = (GameObject) Instantiate(clickEffect, lysinhto[countLy].transform.position, Quaternion.identity);
+		GameObject uongst = Instantiate(clickEffect, lysinhto[countLy].transform.position, Quaternion.identity);
 		Destroy(uongst, 2f);
 		// checkPhai and checkTrai take 0, 1 or 2. Value 1 sends a glass to the king (ducvua
 		// animates at sinhtoPos[7]), and 2 sends it to the princess at sinhtoPos[8]. While both
@@ -1149,7 +1149,7 @@ public class Level5Manager : MonoBehaviour {
 			iTween.ScaleTo(lysinhto[0].gameObject, Vector3.zero, 0.1f);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
 			SoundManager.Sound.actionSound.KhenLamDung();
-			GameObject stdone = (GameObject) Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
+			GameObject stdone = Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(3f);
 			Destroy(stdone);
 			ducvua.GetComponent<Animator>().SetInteger("state", 0);
@@ -1194,7 +1194,7 @@ public class Level5Manager : MonoBehaviour {
 			SoundManager.Sound.actionSound.KhenLamDung();
 			iTween.ScaleTo(lysinhto[0].gameObject, Vector3.zero, 0.1f);
 			congchua.GetComponent<Animator>().SetInteger("state", 4);
-			GameObject stdone = (GameObject) Instantiate(effect, mieng[1].transform.position, Quaternion.identity);
+			GameObject stdone = Instantiate(effect, mieng[1].transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(3f);
 			Destroy(stdone);
 			congchua.GetComponent<Animator>().SetInteger("state", 0);
@@ -1243,7 +1243,7 @@ public class Level5Manager : MonoBehaviour {
 			SoundManager.Sound.actionSound.KhenLamDung();
 			iTween.ScaleTo(lysinhto[1].gameObject, Vector3.zero, 0.1f);
 			congchua.GetComponent<Animator>().SetInteger("state", 4);
-			GameObject stdone = (GameObject) Instantiate(effect, mieng[countLy].transform.position, Quaternion.identity);
+			GameObject stdone = Instantiate(effect, mieng[countLy].transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(3f);
 			Destroy(stdone);
 			congchua.GetComponent<Animator>().SetInteger("state", 0);
@@ -1285,7 +1285,7 @@ public class Level5Manager : MonoBehaviour {
 			iTween.ScaleTo(lysinhto[1].gameObject, Vector3.zero, 0.1f);
 			ducvua.GetComponent<Animator>().SetInteger("state", 1);
 			SoundManager.Sound.actionSound.KhenLamDung();
-			GameObject stdone = (GameObject) Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
+			GameObject stdone = Instantiate(effect, mieng[0].transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(3f);
 			Destroy(stdone);
 			ducvua.GetComponent<Animator>().SetInteger("state", 0);
