@@ -346,8 +346,7 @@ public class Level4Manager : MonoBehaviour {
             }
         }
         tayhuongdantrai.SetActive(false);
-        GameObject click = Instantiate(clickEffect, khayMove[2].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[2].transform.position, Quaternion.identity), 2f);
         // khayMove[7] slides in only once, on the first tray tap of the level.
         if (!checkKhayClick)
         {
@@ -427,8 +426,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = Instantiate(effect, vayThay[countVay].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, vayThay[countVay].transform.position, Quaternion.identity), 5f);
         // Exactly one vayThay entry stays active, the one at countVay.
         for (int i = 0; i < vayThay.Length; i++)
         {
@@ -489,8 +487,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = Instantiate(clickEffect, khayMove[3].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[3].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -566,8 +563,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = Instantiate(effect, giayThay[countGiay].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, giayThay[countGiay].transform.position, Quaternion.identity), 5f);
         for (int i = 0; i < giayThay.Length; i++)
         {
             giayThay[countGiay].SetActive(true);
@@ -621,8 +617,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = Instantiate(clickEffect, khayMove[4].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[4].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -701,8 +696,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = Instantiate(effect, tuiThay[countTui].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, tuiThay[countTui].transform.position, Quaternion.identity), 5f);
         // Unlike the other categories, the bag effect is turned on at once as well as after the
         // reset.
         effectTui.SetActive(true);
@@ -758,8 +752,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = Instantiate(clickEffect, khayMove[5].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[5].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -835,8 +828,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = Instantiate(effect, vuongmienThay[countVuongMien].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, vuongmienThay[countVuongMien].transform.position, Quaternion.identity), 5f);
         for (int i = 0; i < vuongmienThay.Length; i++)
         {
             vuongmienThay[countVuongMien].SetActive(true);
@@ -892,8 +884,7 @@ public class Level4Manager : MonoBehaviour {
         SoundManager.Sound.actionSound.Click();
 
         tayhuongdantrai.SetActive(false);
-        GameObject click = Instantiate(clickEffect, khayMove[6].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[6].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -971,8 +962,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = Instantiate(effect, trangsucThay[countTrangSuc].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, trangsucThay[countTrangSuc].transform.position, Quaternion.identity), 5f);
         for (int i = 0; i < trangsucThay.Length; i++)
         {
             trangsucThay[countTrangSuc].SetActive(true);

@@ -242,8 +242,7 @@ public class Level5Manager : MonoBehaviour {
 			yield return new WaitForSeconds(0.3f);
 			khayDoAn[i].SetActive(true);
 			SoundManager.Sound.actionSound.SuccessAction();
-			GameObject xh = Instantiate(clickEffect, khayDoAn[i].transform.position, Quaternion.identity);
-			Destroy(xh,2f);
+			Destroy(Instantiate(clickEffect, khayDoAn[i].transform.position, Quaternion.identity),2f);
 			yield return new WaitForSeconds(0.3f);
 		}
 
@@ -252,8 +251,7 @@ public class Level5Manager : MonoBehaviour {
 			yield return new WaitForSeconds(0.3f);
 			chonDoAn[i].SetActive(true);
 			SoundManager.Sound.actionSound.SuccessAction();
-			GameObject xh = Instantiate(clickEffect, chonDoAn[i].transform.position, Quaternion.identity);
-			Destroy(xh,2f);
+			Destroy(Instantiate(clickEffect, chonDoAn[i].transform.position, Quaternion.identity),2f);
 			yield return new WaitForSeconds(0.3f);
 		}
 		
@@ -269,8 +267,7 @@ public class Level5Manager : MonoBehaviour {
 	public IEnumerator XepDoAn()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = Instantiate(clickEffect, chonDoAn[countDoAn].transform.position, Quaternion.identity);
-		Destroy(click, 2f);
+		Destroy(Instantiate(clickEffect, chonDoAn[countDoAn].transform.position, Quaternion.identity), 2f);
 		tayhuongdan.SetActive(true);
 		tayhuongdan.transform.position = khayDoAn[countDoAn].transform.position;
 		yield return new WaitForSeconds(0.1f);
@@ -384,8 +381,7 @@ public class Level5Manager : MonoBehaviour {
 			}
 		}
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = Instantiate(clickEffect, hoaqua[countHoaQua].transform.position, Quaternion.identity);
-		Destroy(click, 2f);
+		Destroy(Instantiate(clickEffect, hoaqua[countHoaQua].transform.position, Quaternion.identity), 2f);
 		if (countHoaQua == slot1 || countHoaQua == slot2 || countHoaQua == slot3)
 		{
 			tayhuongdan.SetActive(true);
@@ -437,8 +433,7 @@ public class Level5Manager : MonoBehaviour {
 		iTween.ScaleTo(hoaqua[countHoaQua].gameObject, iTween.Hash("scale", new Vector3(0.5f,0.5f, 0.5f), "time", 0.3f,"easetype", iTween.EaseType.linear));
 		// Lowers the recipe icon's alpha by 0.6 (1.0 becomes 0.4) to mark the fruit as added.
 		listRandom[countHoaQua].GetComponent<SpriteRenderer>().color -= new Color(0,0,0,0.6f);
-		GameObject vaococ = Instantiate(effect, hoaqua[countHoaQua].transform.position, Quaternion.identity);
-		Destroy(vaococ, 3f);
+		Destroy(Instantiate(effect, hoaqua[countHoaQua].transform.position, Quaternion.identity), 3f);
 		yield return new WaitForSeconds(0.5f);
 		CheckCol();
 
@@ -461,8 +456,7 @@ public class Level5Manager : MonoBehaviour {
 	/// </summary>
 	public IEnumerator PowerOn()
 	{
-		GameObject click = Instantiate(clickEffect, powerOn.transform.position, Quaternion.identity);
-		Destroy(click, 2f);
+		Destroy(Instantiate(clickEffect, powerOn.transform.position, Quaternion.identity), 2f);
 		SoundManager.Sound.actionSound.OnOff();
 		tayhuongdan.SetActive(false);
 		powerOn.GetComponent<BoxCollider2D>().enabled = false;
@@ -482,8 +476,7 @@ public class Level5Manager : MonoBehaviour {
 		powerOn.GetComponent<Animator>().SetInteger("state", 1);
 		yield return new WaitForSeconds(1f);
 		SoundManager.Sound.actionSound.SuccessAction();
-		GameObject xayxong = Instantiate(effect, cocsinhto.transform.position, Quaternion.identity);
-		Destroy(xayxong, 4f);
+		Destroy(Instantiate(effect, cocsinhto.transform.position, Quaternion.identity), 4f);
 		nuocsinhto.GetComponent<Animator>().enabled = false;
 		tayhuongdan.SetActive(true);
 		tayhuongdan.transform.position = pos[4].position;
@@ -590,8 +583,7 @@ public class Level5Manager : MonoBehaviour {
 		cocsinhto.transform.rotation = Quaternion.Euler(Vector3.zero);
 		iTween.MoveTo(cocsinhto.gameObject, iTween.Hash("position", pos[4].position, "time", 0.5f,"easetype", iTween.EaseType.linear));
 
-		GameObject daylytrai = Instantiate(effect, sinhtoPos[4].position, Quaternion.identity);
-		Destroy(daylytrai, 3f);
+		Destroy(Instantiate(effect, sinhtoPos[4].position, Quaternion.identity), 3f);
 		yield return new WaitForSeconds(0.5f);
 		napsinhto.GetComponent<Animator>().SetInteger("state", 1);
 		yield return new WaitForSeconds(0.5f);
@@ -690,8 +682,7 @@ public class Level5Manager : MonoBehaviour {
 		cocsinhto.transform.rotation = Quaternion.Euler(Vector3.zero);
 		iTween.MoveTo(cocsinhto.gameObject, iTween.Hash("position", pos[4].position, "time", 0.5f,"easetype", iTween.EaseType.linear));
 
-		GameObject daylytrai = Instantiate(effect, sinhtoPos[3].position, Quaternion.identity);
-		Destroy(daylytrai, 3f);
+		Destroy(Instantiate(effect, sinhtoPos[3].position, Quaternion.identity), 3f);
 		yield return new WaitForSeconds(0.5f);
 		napsinhto.GetComponent<Animator>().SetInteger("state", 1);
 		yield return new WaitForSeconds(1f);
@@ -843,8 +834,7 @@ public class Level5Manager : MonoBehaviour {
 		// same 10, so the two must stay paired or the order drifts with each failed drop.
 		spr.sortingOrder = spr.sortingOrder + 10;
 		SoundManager.Sound.actionSound.Click();
-		GameObject click = Instantiate(clickEffect, dutDoAn[countGapDo].transform.position, Quaternion.identity);
-		Destroy(click, 2f);
+		Destroy(Instantiate(clickEffect, dutDoAn[countGapDo].transform.position, Quaternion.identity), 2f);
 		// Each character takes three bites. While both counts are under three, the hint goes to
 		// the mouth picked by the flags, and to both mouths when neither flag is set. Once both
 		// counts reach three no branch runs, and the pick only plays the click effect.
@@ -956,8 +946,7 @@ public class Level5Manager : MonoBehaviour {
 			dutDoAn[countGapDo].GetComponent<SpriteRenderer>().enabled = false;
 			ducvua.GetComponent<Animator>().SetInteger("state", 2);
 			iTween.MoveTo(dutDoAn[countGapDo].gameObject, iTween.Hash("position", new Vector3(10,-1), "time", 0.2f,"easetype", iTween.EaseType.linear));
-			GameObject effan0 = Instantiate( effect, mieng[0].transform.position, Quaternion.identity);
-			Destroy(effan0, 3f);
+			Destroy(Instantiate( effect, mieng[0].transform.position, Quaternion.identity), 3f);
 			for (int i = 0; i < dutDoAn.Length; i++)
 			{
 				dutDoAn[i].GetComponent<BoxCollider2D>().enabled = true;
@@ -993,8 +982,7 @@ public class Level5Manager : MonoBehaviour {
 			dutDoAn[countGapDo].GetComponent<SpriteRenderer>().enabled = false;
 			congchua.GetComponent<Animator>().SetInteger("state", 1);
 			iTween.MoveTo(dutDoAn[countGapDo].gameObject, iTween.Hash("position", new Vector3(10,-1), "time", 0.2f,"easetype", iTween.EaseType.linear));
-			GameObject effan1 = Instantiate( effect, mieng[1].transform.position, Quaternion.identity);
-			Destroy(effan1, 3f);
+			Destroy(Instantiate( effect, mieng[1].transform.position, Quaternion.identity), 3f);
 			for (int i = 0; i < dutDoAn.Length; i++)
 			{
 				dutDoAn[i].GetComponent<BoxCollider2D>().enabled = true;
@@ -1038,8 +1026,7 @@ public class Level5Manager : MonoBehaviour {
 	public IEnumerator UongST()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject uongst = Instantiate(clickEffect, lysinhto[countLy].transform.position, Quaternion.identity);
-		Destroy(uongst, 2f);
+		Destroy(Instantiate(clickEffect, lysinhto[countLy].transform.position, Quaternion.identity), 2f);
 		// checkPhai and checkTrai take 0, 1 or 2. Value 1 sends a glass to the king (ducvua
 		// animates at sinhtoPos[7]), and 2 sends it to the princess at sinhtoPos[8]. While both
 		// are 0, both mouths accept the glass.
