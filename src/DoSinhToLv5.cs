@@ -15,8 +15,8 @@ public class DoSinhToLv5 : MonoBehaviour
         // the pointer.
         if (!level5Manager.checkLy)
         {
-            Vector3 a = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-            Vector3 position = Camera.main.ScreenToWorldPoint(a);
+            Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
+            Vector3 position = Camera.main.ScreenToWorldPoint(mousePos);
             transform.position = position;
         }
     }

@@ -19,8 +19,8 @@ public class Qua3Lv5 : MonoBehaviour
     {
         if (!checkMove)
         {
-            Vector3 a = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-            Vector3 position = Camera.main.ScreenToWorldPoint(a);
+            Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
+            Vector3 position = Camera.main.ScreenToWorldPoint(mousePos);
             transform.position = position;
         }
     }
