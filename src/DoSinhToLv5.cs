@@ -16,8 +16,7 @@ public class DoSinhToLv5 : MonoBehaviour
         if (!level5Manager.checkLy)
         {
             Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-            Vector3 position = Camera.main.ScreenToWorldPoint(mousePos);
-            transform.position = position;
+            transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         }
     }
 

@@ -7,7 +7,6 @@ public class MouseDragLv5 : MonoBehaviour
         // z is the distance in front of Camera.main, so the object follows the pointer 20 units
         // from the camera.
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-        Vector3 position = Camera.main.ScreenToWorldPoint(mousePos);
-        transform.position = position;
+        transform.position = Camera.main.ScreenToWorldPoint(mousePos);
     }
 }

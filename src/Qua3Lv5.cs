@@ -20,8 +20,7 @@ public class Qua3Lv5 : MonoBehaviour
         if (!checkMove)
         {
             Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-            Vector3 position = Camera.main.ScreenToWorldPoint(mousePos);
-            transform.position = position;
+            transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         }
     }
 

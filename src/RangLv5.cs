@@ -20,8 +20,7 @@ public class RangLv5 : MonoBehaviour
         if (!check)
         {
             Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-            Vector3 position = Camera.main.ScreenToWorldPoint(mousePos);
-            transform.position = position;
+            transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         }
     }
 

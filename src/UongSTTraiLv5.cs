@@ -17,8 +17,7 @@ public class UongSTTraiLv5 : MonoBehaviour
             // A z of 20 is the distance from the camera at which the screen point is placed in the
             // world.
             Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-            Vector3 mousePos2D = Camera.main.ScreenToWorldPoint(mousePos);
-            transform.position = mousePos2D;
+            transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         }
     }
     void OnMouseDown()
