@@ -3,7 +3,7 @@ using UnityEngine;
 public class Khay0Lv5 : MonoBehaviour
 {
     /// <summary>
-    /// Latches on touching "thucan"; afterwards mouse-up no longer calls MoveBackFoot.
+    /// Latches on touching "thucan"; afterwards mouse-up no longer calls MoveBackFood.
     /// </summary>
     private bool checkCol;
 
@@ -25,7 +25,7 @@ public class Khay0Lv5 : MonoBehaviour
     {
         if (!checkCol)
         {
-            StartCoroutine(level5Manager.MoveBackFoot());
+            StartCoroutine(level5Manager.MoveBackFood());
         }
     }
 

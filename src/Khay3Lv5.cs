@@ -3,7 +3,7 @@ using UnityEngine;
 public class Khay3Lv5 : MonoBehaviour
 {
     /// <summary>
-    /// Latches on touching "thucan"; afterwards mouse-up no longer calls MoveBackFoot.
+    /// Latches on touching "thucan"; afterwards mouse-up no longer calls MoveBackFood.
     /// </summary>
     private bool checkCol;
     private Level5Manager level5Manager;
@@ -24,7 +24,7 @@ public class Khay3Lv5 : MonoBehaviour
     {
         if (!checkCol)
         {
-            StartCoroutine(level5Manager.MoveBackFoot());
+            StartCoroutine(level5Manager.MoveBackFood());
         }
     }
 

@@ -279,7 +279,7 @@ public class Level5Manager : MonoBehaviour {
 	/// starts mid-flight. Afterwards the foods reopen, but trays stay off until the next pick. Both
 	/// loops assume at least six foods and six trays.
 	/// </summary>
-	public IEnumerator MoveBackFoot()
+	public IEnumerator MoveBackFood()
 	{
 		SoundManager.Sound.actionSound.ZoomIn();
 		tayhuongdan.SetActive(false);
