@@ -96,7 +96,7 @@ public class Level4Manager : MonoBehaviour {
     public int countVuongMien;
     public int countTui;
     /// <summary>
-    /// Set by SkipCLick so that Intro stops before laying out the trays a second time.
+    /// Set by SkipClick so that Intro stops before laying out the trays a second time.
     /// </summary>
     bool checkSkip = false;
     /// <summary>
@@ -181,7 +181,7 @@ public class Level4Manager : MonoBehaviour {
     /// <summary>
     /// Shows khayMove[0] over the background with the intro voice, then lays out the trays.
     /// checkSkip is tested after each wait, so a skip during the voice stops this path and
-    /// SkipCLick does the layout instead.
+    /// SkipClick does the layout instead.
     /// </summary>
     IEnumerator Intro()
     {
@@ -198,7 +198,7 @@ public class Level4Manager : MonoBehaviour {
         if (!checkSkip)
         {
             background.SetActive(false);
-            // Same layout sequence as in SkipCLick. The two must stay in step, since either one
+            // Same layout sequence as in SkipClick. The two must stay in step, since either one
             // may be the path that runs.
             iTween.MoveTo(khayMove[0].gameObject, iTween.Hash("position", new Vector3(0, -7f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
             yield return new WaitForSeconds(0.3f);
@@ -226,12 +226,12 @@ public class Level4Manager : MonoBehaviour {
     
     public void Skip()
     {
-        StartCoroutine(SkipCLick());
+        StartCoroutine(SkipClick());
     }
     /// <summary>
     /// Silences the intro voice, then runs the tray layout at once.
     /// </summary>
-    IEnumerator SkipCLick()
+    IEnumerator SkipClick()
     {
         SoundManager.Sound.actionSound.actionSource.clip = SoundManager.Sound.actionSound.introSound[0];
         // Pausing the action source stops the intro line; the clip assigned just before is not
@@ -346,8 +346,7 @@ public class Level4Manager : MonoBehaviour {
             }
         }
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[2].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[2].transform.position, Quaternion.identity), 2f);
         // khayMove[7] slides in only once, on the first tray tap of the level.
         if (!checkKhayClick)
         {
@@ -411,7 +410,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkVay = true;
         ThayDoCongChuaManager.Thaydo.countVay = countVay;
         checkVay = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countVay + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countVay + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(vayMove[countVay].gameObject, iTween.Hash("position", vayThay[countVay].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         // Items of this category grow to 4 while the other categories grow to 2. Scale goes back
         // to 1 once the item is back in its slot.
@@ -427,8 +426,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, vayThay[countVay].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, vayThay[countVay].transform.position, Quaternion.identity), 5f);
         // Exactly one vayThay entry stays active, the one at countVay.
         for (int i = 0; i < vayThay.Length; i++)
         {
@@ -489,8 +487,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[3].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[3].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -553,7 +550,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkGiay = true;
         ThayDoCongChuaManager.Thaydo.countGiay = countGiay;
         checkGiay = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countGiay + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countGiay + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(giayMove[countGiay].gameObject, iTween.Hash("position", giayThay[countGiay].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(giayMove[countGiay].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < giayMove.Length; i++)
@@ -566,8 +563,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, giayThay[countGiay].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, giayThay[countGiay].transform.position, Quaternion.identity), 5f);
         for (int i = 0; i < giayThay.Length; i++)
         {
             giayThay[countGiay].SetActive(true);
@@ -621,8 +617,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[4].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[4].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -688,7 +683,7 @@ public class Level4Manager : MonoBehaviour {
         checkTui = true;
         // Set before the animator branch below, so this path always gives the princess state 3.
         checkThayTui = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countTui + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countTui + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(tuiMove[countTui].gameObject, iTween.Hash("position", tuiThay[countTui].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(tuiMove[countTui].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < tuiMove.Length; i++)
@@ -701,8 +696,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, tuiThay[countTui].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, tuiThay[countTui].transform.position, Quaternion.identity), 5f);
         // Unlike the other categories, the bag effect is turned on at once as well as after the
         // reset.
         effectTui.SetActive(true);
@@ -758,8 +752,7 @@ public class Level4Manager : MonoBehaviour {
 
         SoundManager.Sound.actionSound.Click();
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[5].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[5].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -822,7 +815,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkVuongMien = true;
         ThayDoCongChuaManager.Thaydo.countVuongMien = countVuongMien;
         checkVuongMien = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countVuongMien + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countVuongMien + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(vuongmienMove[countVuongMien].gameObject, iTween.Hash("position", vuongmienThay[countVuongMien].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(vuongmienMove[countVuongMien].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < vuongmienMove.Length; i++)
@@ -835,8 +828,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, vuongmienThay[countVuongMien].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, vuongmienThay[countVuongMien].transform.position, Quaternion.identity), 5f);
         for (int i = 0; i < vuongmienThay.Length; i++)
         {
             vuongmienThay[countVuongMien].SetActive(true);
@@ -892,8 +884,7 @@ public class Level4Manager : MonoBehaviour {
         SoundManager.Sound.actionSound.Click();
 
         tayhuongdantrai.SetActive(false);
-        GameObject click = (GameObject)Instantiate(clickEffect, khayMove[6].transform.position, Quaternion.identity);
-        Destroy(click, 2f);
+        Destroy(Instantiate(clickEffect, khayMove[6].transform.position, Quaternion.identity), 2f);
         for (int i = 2; i <= 6; i++)
         {
             khayMove[i].GetComponent<BoxCollider2D>().enabled = false;
@@ -958,7 +949,7 @@ public class Level4Manager : MonoBehaviour {
         ThayDoCongChuaManager.Thaydo.checkTrangSuc = true;
         ThayDoCongChuaManager.Thaydo.countTrangSuc = countTrangSuc;
         checkTrangSuc = true;
-        GameObject click = (GameObject)Instantiate(clickEffect, posMove[countTrangSuc + 15].transform.position, Quaternion.identity);
+        GameObject click = Instantiate(clickEffect, posMove[countTrangSuc + 15].transform.position, Quaternion.identity);
         iTween.MoveTo(trangsucMove[countTrangSuc].gameObject, iTween.Hash("position", trangsucThay[countTrangSuc].transform.position, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.ScaleTo(trangsucMove[countTrangSuc].gameObject, iTween.Hash("scale", new Vector3(2f, 2f, 2f), "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce));
         for (int i = 0; i < trangsucMove.Length; i++)
@@ -971,8 +962,7 @@ public class Level4Manager : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         SoundManager.Sound.actionSound.KhenDep();
         Destroy(click);
-        GameObject eff = (GameObject)Instantiate(effect, trangsucThay[countTrangSuc].transform.position, Quaternion.identity);
-        Destroy(eff, 5f);
+        Destroy(Instantiate(effect, trangsucThay[countTrangSuc].transform.position, Quaternion.identity), 5f);
         for (int i = 0; i < trangsucThay.Length; i++)
         {
             trangsucThay[countTrangSuc].SetActive(true);
