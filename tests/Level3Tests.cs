@@ -14,7 +14,7 @@ public class Level3Tests : PlayTest
 		PlayerPrefs.SetInt("level3", level3);
 		Application.LoadLevel("Level3");
 		Assert.Contains("sound BgSoundManager.audioClip[1]", Play("wait 0.1"));
-		string said = Play(ToBrush + Times(20, "drag DanhrRangLvl3 mieng\nwait 1.1\n") + "wait 3.5\n"
+		string said = Play(ToBrush + Times(20, "drag DanhRangLvl3 mieng\nwait 1.1\n") + "wait 3.5\n"
 			+ "drag CocNuoc voinuoc\nwait 4.1\ntap MoVan\nwait 3.1\ndrag CocNuoc mieng\nwait 13.1\n"
 			+ Times(10, "drag KhanLvl3 vungnuoc\nwait 0.6\n") + "wait 5.1\n"
 			+ "drag ChiNhaKhoa vetban1\nwait 4.6\ndrag ChiNhaKhoa vetban2\nwait 4.6\ndrag ChiNhaKhoa vetban3\nwait 6.6\n"
@@ -31,8 +31,8 @@ public class Level3Tests : PlayTest
 	public void BrushReleasedAfterTenStrokesCanBeDraggedAgain()
 	{
 		player.Load("Level3");
-		Play(ToBrush + Times(10, "drag DanhrRangLvl3 mieng\nwait 1.1\n"));
-		Assert.Contains("sound ActionSound.danhRang", Play("drag DanhrRangLvl3 mieng"));
+		Play(ToBrush + Times(10, "drag DanhRangLvl3 mieng\nwait 1.1\n"));
+		Assert.Contains("sound ActionSound.danhRang", Play("drag DanhRangLvl3 mieng"));
 	}
 
 	[Fact]

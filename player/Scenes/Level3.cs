@@ -6,20 +6,20 @@ public static partial class SceneTables
 	public static Scene Level3()
 	{
 		Scene s = new Scene("Level3", typeof(Level3Manager), typeof(BgSoundManager), typeof(FinishLevel), typeof(CheckList),
-				typeof(HomeLvl3), typeof(NextLvl3), typeof(SkipLevel3), typeof(BoikemLvl3), typeof(DanhrRangLvl3), typeof(CocNuoc),
+				typeof(HomeLvl3), typeof(NextLvl3), typeof(SkipLevel3), typeof(BoikemLvl3), typeof(DanhRangLvl3), typeof(CocNuoc),
 				typeof(MoVan), typeof(KhanLvl3), typeof(ChiNhaKhoa), typeof(NuocSucMieng))
 			.WithSound().WithSettings("Level3Manager")
 			// The finish panel and the checklist show at the end; the stickers sit on the checklist.
 			.Off("FinishLevel.finish", "CheckList.checkList")
 			.Slot("Level3Manager.objMove[1]", "NextLvl3").Slot("Level3Manager.objMove[2]", "BoikemLvl3")
 			.Slot("Level3Manager.objMove[4]", "CocNuoc").Slot("Level3Manager.objMove[6]", "SkipLevel3")
-			.Slot("Level3Manager.objMove[7]", "DanhrRangLvl3").Slot("Level3Manager.objMove[9]", "KhanLvl3")
+			.Slot("Level3Manager.objMove[7]", "DanhRangLvl3").Slot("Level3Manager.objMove[9]", "KhanLvl3")
 			.Slot("Level3Manager.objMove[10]", "ChiNhaKhoa").Slot("Level3Manager.objMove[12]", "NuocSucMieng")
 			.Len("Level3Manager.objMove", 13).Len("Level3Manager.posMove", 21)
-			.ColliderOff("NextLvl3", "BoikemLvl3", "CocNuoc", "SkipLevel3", "DanhrRangLvl3", "KhanLvl3", "NuocSucMieng", "MoVan")
+			.ColliderOff("NextLvl3", "BoikemLvl3", "CocNuoc", "SkipLevel3", "DanhRangLvl3", "KhanLvl3", "NuocSucMieng", "MoVan")
 			.Off("Level3Manager.objMove[8]", "CocNuoc.nhonuoc")
 			// The brush takes the paste; the tap handle is the cup's vannuoc; the puddle left by the rinse is wiped.
-			.Tag("banchai", "DanhrRangLvl3").Slot("CocNuoc.vannuoc", "MoVan").Tag("voinuoc", "voinuoc")
+			.Tag("banchai", "DanhRangLvl3").Slot("CocNuoc.vannuoc", "MoVan").Tag("voinuoc", "voinuoc")
 			.Tag("vungnuoc", "CocNuoc.nhonuoc").Slot("KhanLvl3.vungnuoc", "CocNuoc.nhonuoc")
 			// The rinse hides CocNuoc.mieng; the mouthwash goes to the mouth of the princess after she moves.
 			.Tag("mieng", "CocNuoc.mieng", "congchua.mieng").Child("Level3Manager.congchua", "congchua.mieng")

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Each entry into a "mieng" trigger counts one stroke. The finish sequence runs only on the stroke
 /// where count reaches exactly 20.
 /// </summary>
-public class DanhrRangLvl3 : MonoBehaviour {
+public class DanhRangLvl3 : MonoBehaviour {
     public GameObject clickEffec;
     public Level3Manager level3Manager;
     public GameObject miengdong;
