@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 /// <summary>
 /// Drag item for catdo slot 5. It scores only in the bin tagged thung2; otherwise it returns to

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 /// <summary>
 /// Drag item for catdo slot 6. It scores only in the bin tagged thung3; otherwise it returns to

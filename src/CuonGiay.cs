@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using static FinishLevel;
 using UnityEngine;
-using Object = System.Object;
 
 /// <summary>
 /// Draggable item for backpack slot 2. Packing it counts toward the five needed to finish the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using static SoundManager;
 public class Keongotles2 : MonoBehaviour {
 	public GameObject clickEffec;
 	public Lesson1 lesson1;

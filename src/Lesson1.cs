@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 /// <summary>
 /// Question popup. The right picks switch chondung in order 0, 1, 2; luachon are the answer

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 public class banhmy : MonoBehaviour {
 	public GameObject effect1;

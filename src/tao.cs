@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 public class tao : MonoBehaviour {
 	public GameObject clickEffec;
