@@ -90,7 +90,7 @@ public class Level1Manager : MonoBehaviour
 		objMove [6].GetComponent<BoxCollider2D> ().enabled = true;
 
 		// checkSkip is tested before and after the 8 s narration, so a skip during either wait
-		// stops the intro from repeating what SkipCLick does.
+		// stops the intro from repeating what SkipClick does.
 		if( !checkSkip)
 		{
 			SoundManager.Sound.actionSound.actionSource.clip = SoundManager.Sound.actionSound.introSound [3];
@@ -128,13 +128,13 @@ public class Level1Manager : MonoBehaviour
 
 	public void Skip()
 	{
-		StartCoroutine (SkipCLick ());
+		StartCoroutine (SkipClick ());
 	}
 
 	/// <summary>
 	/// Cuts the narration and ends as Intro does. The comb takes taps after 1 s.
 	/// </summary>
-	IEnumerator SkipCLick()
+	IEnumerator SkipClick()
 	{
 		setting.SetActive (true);
 		next.SetActive (true);

@@ -86,7 +86,7 @@ public class Level2Manager : MonoBehaviour
 		yield return new WaitForSeconds (1.0f);
 
 		// checkSkip is tested before and after the 8 s narration, so a skip during either wait
-		// stops the intro from repeating the moves SkipCLick makes.
+		// stops the intro from repeating the moves SkipClick makes.
 		if( !checkSkip)
 		{
 			SoundManager.Sound.actionSound.ItemMove ();
@@ -106,7 +106,7 @@ public class Level2Manager : MonoBehaviour
 				
 				iTween.MoveTo (tienrang.gameObject, iTween.Hash ("position", posMove [5].position, 
 					"time", 2.0f, "easetype", iTween.EaseType.easeOutBounce));
-				// Covers the 2 s move plus a 1 s pause. SkipCLick waits 4 s at the same point.
+				// Covers the 2 s move plus a 1 s pause. SkipClick waits 4 s at the same point.
 				yield return new WaitForSeconds (3.0f);
 				objMove [7].SetActive (true);
 				tayhuongdan.transform.position = posHuongDan[0].position;
@@ -117,10 +117,10 @@ public class Level2Manager : MonoBehaviour
 
 	public void Skip()
 	{
-		StartCoroutine (SkipCLick ());
+		StartCoroutine (SkipClick ());
 	}
 
-	IEnumerator SkipCLick()
+	IEnumerator SkipClick()
 	{
 		setting.SetActive (true);
 		next.SetActive (true);

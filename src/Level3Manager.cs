@@ -60,7 +60,7 @@ public class Level3Manager : MonoBehaviour
     /// <summary>
     /// objMove[6] becomes clickable after 1 s whether or not the intro was skipped. checkSkip is
     /// tested before and after the 8 s narration, so a skip at either point keeps Intro from
-    /// repeating the layout that SkipCLick performs.
+    /// repeating the layout that SkipClick performs.
     /// </summary>
     IEnumerator Intro()
     {
@@ -122,13 +122,13 @@ public class Level3Manager : MonoBehaviour
 
     public void Skip()
     {
-        StartCoroutine(SkipCLick());
+        StartCoroutine(SkipClick());
     }
     /// <summary>
     /// The steps after the first wait mirror Intro's post-narration block, so positions and timing
     /// must be changed in both. objMove[2] becomes draggable after 4 s.
     /// </summary>
-    IEnumerator SkipCLick()
+    IEnumerator SkipClick()
     {
         setting.SetActive(true);
         next.SetActive(true);
