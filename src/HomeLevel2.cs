@@ -7,10 +7,10 @@ public class HomeLevel2 : MonoBehaviour
 	void OnMouseDown()
 	{
 		Destroy(BgSoundManager.BgSound.gameObject);
-		StartCoroutine(CLick());
+		StartCoroutine(Click());
 	}
 
-	IEnumerator CLick()
+	IEnumerator Click()
 	{
 		// Press feedback: shrink to 0.7 over 0.5 s, restore over 0.5 s, then load.
 		iTween.ScaleTo(gameObject,new Vector3(0.7f,0.7f,0.7f),0.5f);

@@ -9,9 +9,9 @@ public class HomeLvl3 : MonoBehaviour
         // The music object is destroyed before the 1 s press animation, so the music stops at the
         // press, not at the scene switch.
         Destroy(BgSoundManager.BgSound.gameObject);
-        StartCoroutine(CLick());
+        StartCoroutine(Click());
     }
-    IEnumerator CLick()
+    IEnumerator Click()
     {
 
         iTween.ScaleTo(gameObject, new Vector3(0.7f, 0.7f, 0.7f), 0.5f);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Each click starts a new CLick coroutine, so repeated clicks overlap their tweens and each one
+/// Each click starts a new Click coroutine, so repeated clicks overlap their tweens and each one
 /// advances the level again.
 /// </summary>
 public class NextLevel2 : MonoBehaviour {
@@ -11,9 +11,9 @@ public class NextLevel2 : MonoBehaviour {
     private void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        StartCoroutine(CLick());
+        StartCoroutine(Click());
     }
-    IEnumerator CLick()
+    IEnumerator Click()
     {
         iTween.ScaleTo(gameObject, new Vector3(0.7f, 0.7f, 0.7f), 0.5f);
         yield return new WaitForSeconds(0.5f);

@@ -7,13 +7,13 @@ public class NextLvl3 : MonoBehaviour
     public Level3Manager level3Manager;
     private void OnMouseDown()
     {
-        StartCoroutine(CLick());
+        StartCoroutine(Click());
     }
     /// <summary>
     /// The same 0.5 s shrink and 0.5 s restore as the home button. Level3Manager.NextLevel4 then
     /// loads "LoadLevel".
     /// </summary>
-    IEnumerator CLick()
+    IEnumerator Click()
     {
 
         iTween.ScaleTo(gameObject, new Vector3(0.7f, 0.7f, 0.7f), 0.5f);
