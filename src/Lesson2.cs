@@ -30,9 +30,9 @@ public class Lesson2 : MonoBehaviour {
 		// Counters are reset on every tap, so a repeated tap restarts them at 3 and 6.
 		countThung2 = 3;
 		countThung3 = 6;
-		StartCoroutine (ActicePopup ());
+		StartCoroutine (ActivePopup ());
 	}
-	IEnumerator ActicePopup()
+	IEnumerator ActivePopup()
 	{
 		
 		iTween.MoveTo (gameObject,iTween.Hash("position",new Vector3(4,0),
