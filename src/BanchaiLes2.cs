@@ -34,7 +34,7 @@ public class BanchaiLes2 : MonoBehaviour
 
 		lesson2.huondanxepdo.SetActive(false);
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
 		Destroy(effect,0.5f);
 
 		// Every other item is locked while this one is held, so two cannot be dragged at once.
@@ -97,7 +97,7 @@ public class BanchaiLes2 : MonoBehaviour
 		gameObject.GetComponent<BoxCollider2D>().enabled=false;
 		iTween.ScaleTo(gameObject,Vector3.zero,0.5f);
 		iTween.ScaleTo(lesson2.star[lesson2.countThung1-1].gameObject,new Vector3(1,1,1),0.5f);
-		GameObject effect=Instantiate(clickEffec,lesson2.star[lesson2.countThung1-1].transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(clickEffec,lesson2.star[lesson2.countThung1-1].transform.position,Quaternion.identity);
 
 		yield return new WaitForSeconds(0.2f);
 		for(int i=0;i<lesson2.catdo.Length;i++)
@@ -118,8 +118,8 @@ public class BanchaiLes2 : MonoBehaviour
 		if(count==9)
 		{
 			yield return new WaitForSeconds(1);
-			GameObject effect1=Instantiate(this.effect,lesson2.level2Manager.congchua.transform.position,Quaternion.identity)as GameObject;
-			GameObject effect2=Instantiate(this.effect,lesson2.level2Manager.tienrang.transform.position,Quaternion.identity)as GameObject;
+			GameObject effect1=Instantiate(this.effect,lesson2.level2Manager.congchua.transform.position,Quaternion.identity);
+			GameObject effect2=Instantiate(this.effect,lesson2.level2Manager.tienrang.transform.position,Quaternion.identity);
 			Destroy(effect1,5);
 			Destroy(effect2,5);
 			lesson2.level2Manager.background.SetActive(false);

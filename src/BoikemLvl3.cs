@@ -26,7 +26,7 @@ public class BoikemLvl3 : MonoBehaviour
 	void OnMouseDown()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity) as GameObject;
+		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity);
 		Destroy (destroy, 0.5f);
 		// Straightened while held. MoveBack and BoiKem tilt it back to 230 degrees when it rests.
 		gameObject.transform.rotation = Quaternion.Euler (0,0,0);

@@ -35,7 +35,7 @@ public class ChuoiLes2 : MonoBehaviour
 		lesson2.huondanxepdo.SetActive(false);
 
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
 		Destroy(effect,0.5f);
 		
 		// All items but slot 6 are locked while this one is held.
@@ -99,7 +99,7 @@ public class ChuoiLes2 : MonoBehaviour
 		gameObject.GetComponent<BoxCollider2D>().enabled=false;
 		iTween.ScaleTo(gameObject,Vector3.zero,0.5f);
 		iTween.ScaleTo(lesson2.star[lesson2.countThung3-1].gameObject,new Vector3(1,1,1),0.5f);
-		GameObject effect=Instantiate(clickEffec,lesson2.star[lesson2.countThung3-1].transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(clickEffec,lesson2.star[lesson2.countThung3-1].transform.position,Quaternion.identity);
 		
 		yield return new WaitForSeconds(0.2f);
 		for(int i=0;i<lesson2.catdo.Length;i++)
@@ -125,8 +125,8 @@ public class ChuoiLes2 : MonoBehaviour
 			{
 				lesson2.catdo[i].GetComponent<BoxCollider2D>().enabled=false;
 			}
-			GameObject effect1=Instantiate(this.effect,lesson2.level2Manager.congchua.transform.position,Quaternion.identity)as GameObject;
-			GameObject effect2=Instantiate(this.effect,lesson2.level2Manager.tienrang.transform.position,Quaternion.identity)as GameObject;
+			GameObject effect1=Instantiate(this.effect,lesson2.level2Manager.congchua.transform.position,Quaternion.identity);
+			GameObject effect2=Instantiate(this.effect,lesson2.level2Manager.tienrang.transform.position,Quaternion.identity);
 			Destroy(effect1,5);
 			Destroy(effect2,5);
 			lesson2.level2Manager.background.SetActive(false);

@@ -30,7 +30,7 @@ public class KeoMutLes2 : MonoBehaviour
     {
         SoundManager.Sound.actionSound.Click();
         lesson2.huondanxepdo.SetActive(false);
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
         Destroy(destroy, 0.5f);
         // Turns off the colliders of every other catdo item so only the one being held gets mouse
         // and trigger events.
@@ -90,7 +90,7 @@ public class KeoMutLes2 : MonoBehaviour
         iTween.ScaleTo(this.gameObject, Vector3.zero, 0.5f);
         // countThung2 was just incremented, so the first item in this bin lights star[0].
         iTween.ScaleTo(lesson2.star[lesson2.countThung2 - 1].gameObject, new Vector3(1, 1, 1), 0.5f);
-        GameObject destroy = Instantiate(clickEffec, lesson2.star[lesson2.countThung2 - 1].transform.position, Quaternion.identity) as GameObject;
+        GameObject destroy = Instantiate(clickEffec, lesson2.star[lesson2.countThung2 - 1].transform.position, Quaternion.identity);
         yield return new WaitForSeconds(0.2f);
         for (int i = 0; i < lesson2.catdo.Length; i++)
         {
@@ -112,8 +112,8 @@ public class KeoMutLes2 : MonoBehaviour
         if (count == 9)
         {
             yield return new WaitForSeconds(1);
-            GameObject destroyEf1 = Instantiate(effect, lesson2.level2Manager.congchua.transform.position, Quaternion.identity) as GameObject;
-            GameObject destroyEf2 = Instantiate(effect, lesson2.level2Manager.tienrang.transform.position, Quaternion.identity) as GameObject;
+            GameObject destroyEf1 = Instantiate(effect, lesson2.level2Manager.congchua.transform.position, Quaternion.identity);
+            GameObject destroyEf2 = Instantiate(effect, lesson2.level2Manager.tienrang.transform.position, Quaternion.identity);
             Destroy(destroyEf1, 5);
             Destroy(destroyEf2, 5);
             lesson2.level2Manager.background.SetActive(false);

@@ -8,7 +8,7 @@ public class Keongotles2 : MonoBehaviour {
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiSai();
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
 		Destroy(effect,0.5f);
 
 

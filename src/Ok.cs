@@ -15,7 +15,7 @@ public class Ok : MonoBehaviour
     void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject destroy = (GameObject)Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
+        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
         Destroy(destroy, 0.5f);
         StartCoroutine(ClickDelay());
     }
@@ -26,7 +26,7 @@ public class Ok : MonoBehaviour
         level1Manager.khay[3].GetComponent<BoxCollider2D>().enabled = false;
         level1Manager.khayquanao[5].GetComponent<Animator>().enabled = true;
         // This effect stays alive through the 3-second praise wait and is destroyed afterwards.
-        GameObject destroy = (GameObject)Instantiate(effect, pos.transform.position, Quaternion.identity); 
+        GameObject destroy = Instantiate(effect, pos.transform.position, Quaternion.identity); 
         yield return new WaitForSeconds(0.5f);
         level1Manager.khayquanao[5].GetComponent<Animator>().enabled = false;
         // objMove[2] goes to the origin first, then objMove[1] moves to x 1.71. QuanAo.MoveMenu

@@ -34,7 +34,7 @@ public class Rang2 : MonoBehaviour
 		SoundManager.Sound.actionSound.Click();
 		lesson3.level2Manager.tayhuongdan.SetActive(false);
 
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity) as GameObject;
+		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity);
 		Destroy (destroy, 0.5f);
 
 		// Only index 2 keeps its collider while held, so no other tooth can be grabbed at the same
@@ -97,7 +97,7 @@ public class Rang2 : MonoBehaviour
 		// star[2]. star must hold at least three entries.
 		iTween.ScaleTo (lesson3.star[lesson3.countStar - 1].gameObject, new Vector3(1,1,1), 0.5f);
 
-		GameObject destroy = Instantiate (clickEffec,lesson3.star[lesson3.countStar - 1].transform.position,Quaternion.identity) as GameObject;
+		GameObject destroy = Instantiate (clickEffec,lesson3.star[lesson3.countStar - 1].transform.position,Quaternion.identity);
 		yield return new WaitForSeconds (0.2f);
 		for( int i = 0; i < lesson3.rang.Length; i ++)
 		{
@@ -124,8 +124,8 @@ public class Rang2 : MonoBehaviour
 			{
 				PlayerPrefs.SetInt ("level3",3);
 			}
-			GameObject destroy1 = Instantiate (effect, lesson3.level2Manager.congchua.transform.position, Quaternion.identity) as GameObject;
-			GameObject destroy2 = Instantiate (effect, lesson3.level2Manager.tienrang.transform.position, Quaternion.identity) as GameObject;
+			GameObject destroy1 = Instantiate (effect, lesson3.level2Manager.congchua.transform.position, Quaternion.identity);
+			GameObject destroy2 = Instantiate (effect, lesson3.level2Manager.tienrang.transform.position, Quaternion.identity);
 			Destroy (destroy1, 5.0f);
 			Destroy (destroy2, 5.0f);
 			lesson3.level2Manager.background.SetActive(false);

@@ -24,7 +24,7 @@ public class TreoThuoc : MonoBehaviour {
 		level1Manager.next.SetActive(true);
 		level1Manager.setting.SetActive(true);
 		level1Manager.background.SetActive(false);
-		var fxPos = (GameObject)Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
+		var fxPos = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
 		Destroy(fxPos, 0.5f);
 		// The animator is switched off here and turned back on only after its state is set to 2,
 		// so the praise animation starts clean.
@@ -60,7 +60,7 @@ public class TreoThuoc : MonoBehaviour {
 		SoundManager.Sound.actionSound.KhenLamDung();
 		tienrang.GetComponent<Animator>().SetInteger("state", 2);
 		tienrang.GetComponent<Animator>().enabled = true;
-		var destroy = (GameObject)Instantiate(effect1, level1Manager.tienrang.transform.position, Quaternion.identity);
+		var destroy = Instantiate(effect1, level1Manager.tienrang.transform.position, Quaternion.identity);
 		// The effect is kept for 3 seconds, matching the praise animation, before the next tool
 		// and the hand appear.
 		yield return new WaitForSeconds(3f);

@@ -11,7 +11,7 @@ public class banhmy : MonoBehaviour {
 	{
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiDung();
-		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity);
 		Destroy(effect,0.5f);
 		StartCoroutine(Click());
 

@@ -23,7 +23,7 @@ public class bo1 : MonoBehaviour {
     void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject destroy = (GameObject)Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
+        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
         Destroy(destroy, 0.5f);
         level1Manager.countChange = 0;
         // Every clothing item is locked during the 0.5 s fly-in, so a second item can't be picked
@@ -65,7 +65,7 @@ public class bo1 : MonoBehaviour {
         this.gameObject.GetComponent<SpriteRenderer>().enabled = false;
         iTween.MoveTo(this.gameObject, iTween.Hash("position", currentPos.transform.position, "time", 0.1f, "easetype", iTween.EaseType.linear));
         iTween.ScaleTo(this.gameObject, iTween.Hash("scale", new Vector3(0.5f, 0.5f, 0.5f), "time", 0.1f, "easetype", iTween.EaseType.linear));
-        GameObject destroy = (GameObject)Instantiate(effect, pos.transform.position, Quaternion.identity);
+        GameObject destroy = Instantiate(effect, pos.transform.position, Quaternion.identity);
         SoundManager.Sound.actionSound.SuccessAction();
         
         // checkThayDo lets only the first tap in the 2-second window play praise. Quick picks of

@@ -11,7 +11,7 @@ public class tao : MonoBehaviour {
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiDung();
 
-		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity)as GameObject;
+		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity);
 		Destroy(effect,0.5f);
 		StartCoroutine(Click());
 	}
@@ -28,8 +28,8 @@ public class tao : MonoBehaviour {
 		SoundManager.Sound.actionSound.ItemMove();
 		// Slides the popup to (0, 10, 0) over 0.3 s.
 		iTween.MoveTo(lesson1.popup.gameObject,iTween.Hash("position",new Vector3(0,10),"time",0.3f,"easetype",iTween.EaseType.linear));
-		GameObject effectTienrang=Instantiate(effect1,lesson1.level2Manager.tienrang.transform.position,Quaternion.identity) as GameObject;
-		GameObject effectCongchua=Instantiate(effect1,lesson1.level2Manager.congchua.transform.position,Quaternion.identity) as GameObject;
+		GameObject effectTienrang=Instantiate(effect1,lesson1.level2Manager.tienrang.transform.position,Quaternion.identity);
+		GameObject effectCongchua=Instantiate(effect1,lesson1.level2Manager.congchua.transform.position,Quaternion.identity);
 		Destroy(effectTienrang,5f);
 		Destroy(effectCongchua,5f);
 
