@@ -34,8 +34,7 @@ public class BanchaiLes2 : MonoBehaviour
 
 		lesson2.huondanxepdo.SetActive(false);
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity),0.5f);
 
 		// Every other item is locked while this one is held, so two cannot be dragged at once.
 		for(int i=0;i<lesson2.catdo.Length;i++)

@@ -35,8 +35,7 @@ public class BanhKemLes2 : MonoBehaviour
 		lesson2.huondanxepdo.SetActive(false);
 
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity),0.5f);
 		
 		// All items but slot 5 are locked while this one is held.
 		for(int i=0;i<lesson2.catdo.Length;i++)

@@ -54,8 +54,7 @@ public class Boikem : MonoBehaviour
 		// Pressing freezes banchai[3] upright. QuayVe turns its animator back on after a release.
 		banchai.banchai [3].GetComponent<Animator> ().enabled = false;
 		banchai.banchai [3].transform.rotation = Quaternion.Euler (Vector3.zero);
-		GameObject prefab = Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity);
-		Destroy (prefab, 0.5f);
+		Destroy (Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
 		banchai1.GetComponent<BoxCollider2D> ().enabled = true;
 		banchai1.GetComponent<Animator> ().enabled = false;
 		level1Manager.tayhuongdan.transform.position = level1Manager.posHuongDan [7].position;

@@ -26,8 +26,7 @@ public class BoikemLvl3 : MonoBehaviour
 	void OnMouseDown()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy (destroy, 0.5f);
+		Destroy (Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity), 0.5f);
 		// Straightened while held. MoveBack and BoiKem tilt it back to 230 degrees when it rests.
 		gameObject.transform.rotation = Quaternion.Euler (0,0,0);
 		// objMove[7] is clickable only while this object is held. MoveBack turns it off again on

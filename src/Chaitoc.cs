@@ -27,8 +27,7 @@ public class Chaitoc : MonoBehaviour
 		level1Manager.tayhuongdan.SetActive (true);
 		level1Manager.tayhuongdan.transform.position = level1Manager.posHuongDan [5].position;
 
-		GameObject prefab = Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity);
-		Destroy (prefab, 0.5f);
+		Destroy (Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
 	}
 
 	void OnMouseUp ()
@@ -96,8 +95,7 @@ public class Chaitoc : MonoBehaviour
 	IEnumerator ChangeState ()
 	{
 		// The effect lives 4 s, outlasting the 2 s before the state returns to 0.
-		GameObject destroy = Instantiate (effect, effectPos.transform.position, Quaternion.identity);
-		Destroy (destroy, 4f);
+		Destroy (Instantiate (effect, effectPos.transform.position, Quaternion.identity), 4f);
 		SoundManager.Sound.actionSound.KhenLamDung ();
 		tienrang.tienAnimator.SetInteger ("state", 2);
 		yield return new WaitForSeconds (2f);

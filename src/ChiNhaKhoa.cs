@@ -35,8 +35,7 @@ public class ChiNhaKhoa : MonoBehaviour
 		// The Animator is off while the tool is held. It comes back on only after the tool settles
 		// at posMove[8].
 		gameObject.GetComponent<Animator> ().enabled = false;
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy (destroy, 0.5f);
+		Destroy (Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity), 0.5f);
 		level3Manager.tayhuongdantrai.SetActive (false);
 		level3Manager.congchua.GetComponent<Animator> ().enabled = false;
 	}

@@ -38,8 +38,7 @@ public class CocNuoc : MonoBehaviour
     private void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject effect = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(effect, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
 
         // Before the first stage is done, the right hint hand points at posMove[16]. Once the
         // second stage is armed, the left hand takes over at posMove[15].

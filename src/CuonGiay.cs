@@ -44,8 +44,7 @@ public class CuonGiay : MonoBehaviour
         // subtracts the same 10.
         tem.sortingOrder = tem.sortingOrder + 10;
         balo.level1Manager.tayhuongdan.SetActive(false);
-        var temp = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(temp, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Only picker 2 stays grabbable, and only drop slot 2 accepts the item.
         for (int i = 0; i < balo.chondo.Length; i++)
         {
@@ -101,8 +100,7 @@ public class CuonGiay : MonoBehaviour
     IEnumerator XepDo()
     {
         SoundManager.Sound.actionSound.SuccessAction();
-        var destroy= Instantiate(effect, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(effect, gameObject.transform.position, Quaternion.identity), 0.5f);
         gameObject.GetComponent<SpriteRenderer>().enabled = false;
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         balo.datdo[2].GetComponent<BoxCollider2D>().enabled = false;

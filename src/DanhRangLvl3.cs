@@ -26,8 +26,7 @@ public class DanhRangLvl3 : MonoBehaviour {
     private void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject effect = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(effect, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // The sprite stays hidden until the first grab. Grabbing also hides objMove[3]'s sprite
         // and objMove[8], and freezes congchua's Animator.
         gameObject.GetComponent<SpriteRenderer>().enabled = true;

@@ -41,8 +41,7 @@ public class Hop : MonoBehaviour
         // Draws the item 10 orders higher while held. MoveBack takes the 10 off again.
         tem.sortingOrder = tem.sortingOrder + 10;
         balo.level1Manager.tayhuongdan.SetActive(false);
-        var temp = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(temp, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Only picker 4 stays grabbable during the drag, and drop slot 4 is opened for it.
         for (int i = 0; i < balo.chondo.Length; i++)
         {
@@ -98,8 +97,7 @@ public class Hop : MonoBehaviour
     IEnumerator XepDo()
     {
         SoundManager.Sound.actionSound.SuccessAction();
-        var destroy = Instantiate(effect, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(effect, gameObject.transform.position, Quaternion.identity), 0.5f);
         gameObject.GetComponent<SpriteRenderer>().enabled = false;
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         balo.datdo[4].GetComponent<BoxCollider2D>().enabled = false;

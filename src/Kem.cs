@@ -50,8 +50,7 @@ public class Kem : MonoBehaviour
         spriteRenderer.sortingOrder = spriteRenderer.sortingOrder + 10;
 
         balo.level1Manager.tayhuongdan.SetActive(false);
-        var destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
 
         // Only one item can be handled at a time. Every other item's collider goes off, and only
         // this item's slot datdo[3] becomes hittable.
@@ -111,8 +110,7 @@ public class Kem : MonoBehaviour
     private IEnumerator XepDo()
     {
         SoundManager.Sound.actionSound.SuccessAction();
-        var destroy = Instantiate(effect, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(effect, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Hidden rather than destroyed, because destroying this object would stop the coroutine it
         // is running.
         gameObject.GetComponent<SpriteRenderer>().enabled = false;

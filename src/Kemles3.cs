@@ -11,8 +11,7 @@ public class Kemles3 : MonoBehaviour {
 		SoundManager.Sound.actionSound.NoiSai();
 
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity),0.5f);
 
 		// Wrong pick shows tick[2]; nuochoaqua and tao hide it on a right pick.
 		lesson1.tick[2].SetActive(true);

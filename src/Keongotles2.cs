@@ -8,8 +8,7 @@ public class Keongotles2 : MonoBehaviour {
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiSai();
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity),0.5f);
 
 
 		// Wrong pick shows tick[3]; banhmy hides it when the right item is picked.

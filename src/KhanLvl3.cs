@@ -31,8 +31,7 @@ public class KhanLvl3 : MonoBehaviour {
         level3Manager.tayhuongdantrai.SetActive(true);
         level3Manager.tayhuongdantrai.transform.position = new Vector3(0,-2);
         cocnuoc.huongdanlauban.SetActive(false);
-        GameObject effect = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(effect, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
     }
 
     private void OnMouseUp()

@@ -29,8 +29,7 @@ public class Khangiay : MonoBehaviour
     {
         SoundManager.Sound.actionSound.Click();
         lesson2.huondanxepdo.SetActive(false);
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
         // Turns off the colliders of every other catdo item so only the one being held gets mouse
         // and trigger events.
         for (int i = 0; i < lesson2.catdo.Length; i++)

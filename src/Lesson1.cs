@@ -28,8 +28,7 @@ public class Lesson1 : MonoBehaviour {
 		level2Manager.setting.SetActive(false);
 		level2Manager.next.SetActive(false);
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity),0.5f);
 
 		StartCoroutine(ActivePopup());
 

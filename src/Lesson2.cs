@@ -25,8 +25,7 @@ public class Lesson2 : MonoBehaviour {
 		SoundManager.Sound.actionSound.Click();
 		level2Manager.setting.SetActive (false);
 		level2Manager.next.SetActive (false);
-		GameObject clickObj = Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity);
-		GameObject.Destroy (clickObj, 0.5f);
+		GameObject.Destroy (Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
 		// Counters are reset on every tap, so a repeated tap restarts them at 3 and 6.
 		countThung2 = 3;
 		countThung3 = 6;

@@ -17,8 +17,7 @@ public class Lesson3 : MonoBehaviour
         SoundManager.Sound.actionSound.Click();
         level2Manager.setting.SetActive(false);
         level2Manager.next.SetActive(false);
-        GameObject click = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(click, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         StartCoroutine(ActivePopup());
     }
     IEnumerator ActivePopup()

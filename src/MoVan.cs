@@ -10,8 +10,7 @@ public class MoVan : MonoBehaviour {
     /// </summary>
     private void OnMouseDown()
     {
-        GameObject effect = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(effect, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         StartCoroutine(cocnuoc.MoVan());
     }
 }

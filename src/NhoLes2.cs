@@ -30,8 +30,7 @@ public class NhoLes2 : MonoBehaviour
     {
         SoundManager.Sound.actionSound.Click();
         lesson2.huondanxepdo.SetActive(false);
-        var destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Every other catdo collider is switched off while this one is held, so a second piece
         // can't be picked up mid-drag.
         for (var i = 0; i < lesson2.catdo.Length; i++)

@@ -34,8 +34,7 @@ public class NuocSucMieng : MonoBehaviour
         // The Animator is turned off while the cup is held, so its clips do not move the cup away
         // from the pointer.
         this.gameObject.GetComponent<Animator>().enabled = false;
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
 
         // The guide hand appears at posMove[15] while the cup is held. Both a drop and a
         // successful rinse hide it again.

@@ -15,8 +15,7 @@ public class Ok : MonoBehaviour
     void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
         StartCoroutine(ClickDelay());
     }
 

@@ -29,8 +29,7 @@ public class PhaThuoc : MonoBehaviour {
 		level1Manager.setting.SetActive(false);
 		level1Manager.background.SetActive(true);
 
-		var fxPos = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-		Destroy(fxPos, 0.5f);
+		Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
 		// The slots are chosen before the coroutine starts, because the hand is placed on
 		// listThuoc[slot1] once the panel has moved in.
 		RandomThuoc();

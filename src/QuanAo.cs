@@ -9,8 +9,7 @@ public class QuanAo : MonoBehaviour
 
     void OnMouseDown()
     {
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
         level1Manager.tayhuongdan.SetActive(false);
         SoundManager.Sound.actionSound.Click();
         StartCoroutine(MoveMenu());

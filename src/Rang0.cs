@@ -31,8 +31,7 @@ public class Rang0 : MonoBehaviour
         sprite.sortingOrder = sprite.sortingOrder + 10;
         SoundManager.Sound.actionSound.Click();
         lesson3.level2Manager.tayhuongdan.SetActive(false);
-        var destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Other teeth lose their colliders while this one is held.
         for (var i = 0; i < lesson3.rang.Length; i++)
             if (i != 0)

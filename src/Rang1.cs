@@ -34,8 +34,7 @@ public class Rang1 : MonoBehaviour
         sprite.sortingOrder = sprite.sortingOrder + 10;
         SoundManager.Sound.actionSound.Click();
         lesson3.level2Manager.tayhuongdan.SetActive(false);
-        var destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Every tooth except slot 1 is made unclickable until the drop is resolved.
         for (var i = 0; i < lesson3.rang.Length; i++)
             if (i != 1)

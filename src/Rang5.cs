@@ -27,8 +27,7 @@ public class Rang5 : MonoBehaviour
 		SoundManager.Sound.actionSound.Click();
 		lesson3.level2Manager.tayhuongdan.SetActive(false);
 
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity);
-		Destroy (destroy, 0.5f);
+		Destroy (Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity), 0.5f);
 		
 		// Only index 5 keeps its collider while held, so no other tooth can be grabbed at the same
 		// time.

@@ -29,8 +29,7 @@ public class TaoLes2 : MonoBehaviour
     {
         SoundManager.Sound.actionSound.Click();
         lesson2.huondanxepdo.SetActive(false);
-        var destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Only slot 7 keeps its collider while held, so one piece moves at a time.
         for (var i = 0; i < lesson2.catdo.Length; i++)
             if (i != 7)

@@ -24,8 +24,7 @@ public class TreoThuoc : MonoBehaviour {
 		level1Manager.next.SetActive(true);
 		level1Manager.setting.SetActive(true);
 		level1Manager.background.SetActive(false);
-		var fxPos = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-		Destroy(fxPos, 0.5f);
+		Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
 		// The animator is switched off here and turned back on only after its state is set to 2,
 		// so the praise animation starts clean.
 		tienrang.GetComponent<Animator>().enabled = false;

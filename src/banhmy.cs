@@ -11,8 +11,7 @@ public class banhmy : MonoBehaviour {
 	{
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiDung();
-		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(effect1,gameObject.transform.position,Quaternion.identity),0.5f);
 		StartCoroutine(Click());
 
 

@@ -52,8 +52,7 @@ public class binh1 : MonoBehaviour {
             }
 
 
-            GameObject clickEff = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-            Destroy(clickEff, 0.5f);
+            Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
             // Switches off every other bottle's collider so only this one takes mouse events while
             // held.
             for(int i=0;i< phathuoc.listThuoc.Length; i++)
@@ -154,8 +153,7 @@ public class binh1 : MonoBehaviour {
         gameObject.GetComponent<Animator>().SetInteger("state", 1);
         yield return new WaitForSeconds(1);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // With the Animator off, the sprite holds the pose reached in state 1.
         gameObject.GetComponent<Animator>().enabled = false;
         yield return new WaitForSeconds(0.1f);

@@ -46,8 +46,7 @@ public class binh2 : MonoBehaviour {
             }
 
 
-            GameObject clickEff = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-            Destroy(clickEff, 0.5f);
+            Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
             // Every collider but this bottle's is turned off during the drag.
             for (int i = 0; i < phathuoc.listThuoc.Length; i++)
 			{
@@ -144,8 +143,7 @@ public class binh2 : MonoBehaviour {
 		gameObject.GetComponent<Animator>().SetInteger("state", 1);
 		yield return new WaitForSeconds(1);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Stopping the Animator freezes the sprite in state 1.
         gameObject.GetComponent<Animator>().enabled = false;
         yield return new WaitForSeconds(0.1f);

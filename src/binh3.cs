@@ -47,8 +47,7 @@ public class binh3 : MonoBehaviour {
             }
 
 
-            GameObject clickEff = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-            Destroy(clickEff, 0.5f);
+            Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
             // Only this bottle keeps a live collider while it is held.
             for (int i = 0; i < phathuoc.listThuoc.Length; i++)
 			{
@@ -145,8 +144,7 @@ public class binh3 : MonoBehaviour {
 		gameObject.GetComponent<Animator>().SetInteger("state", 1);
 		yield return new WaitForSeconds(1);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // The sprite stays at the pose reached in state 1.
         gameObject.GetComponent<Animator>().enabled = false;
         yield return new WaitForSeconds(0.1f);

@@ -40,8 +40,7 @@ public class binh4 : MonoBehaviour {
                 level1Manager.tayhuongdan.SetActive(true);
                 level1Manager.tayhuongdan.transform.position = phathuoc.pos[3].position;
             }
-            GameObject tesst = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-            Destroy(tesst, 0.5f);
+            Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
             // Every other bottle loses its collider, so only this one can be held.
             for (int i = 0; i < phathuoc.listThuoc.Length; i++)
             {
@@ -157,8 +156,7 @@ public class binh4 : MonoBehaviour {
 
         yield return new WaitForSeconds(1f);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject destroy = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         gameObject.GetComponent<Animator>().enabled = false;
 
         yield return new WaitForSeconds(0.1f);

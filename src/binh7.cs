@@ -47,8 +47,7 @@ public class binh7 : MonoBehaviour {
                 level1Manager.tayhuongdan.SetActive(true);
                 level1Manager.tayhuongdan.transform.position = phathuoc.pos[3].position;
             }
-            GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-            Destroy(destroy, 0.5f);
+            Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
             // Every other bottle is locked while this one is held, so only one can be dragged at a
             // time.
             for (int i = 0; i < phathuoc.listThuoc.Length; i++)
@@ -168,8 +167,7 @@ public class binh7 : MonoBehaviour {
         this.gameObject.GetComponent<Animator>().SetInteger("state", 1);
         yield return new WaitForSeconds(1);
         SoundManager.Sound.actionSound.SuccessAction();
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
         this.gameObject.GetComponent<Animator>().enabled = false;
         yield return new WaitForSeconds(0.1f);
         iTween.MoveTo(this.gameObject, iTween.Hash("position", pos.position, "time", 0.5f, "easetype", iTween.EaseType.linear));

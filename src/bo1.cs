@@ -23,8 +23,7 @@ public class bo1 : MonoBehaviour {
     void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
         level1Manager.countChange = 0;
         // Every clothing item is locked during the 0.5 s fly-in, so a second item can't be picked
         // mid-animation.

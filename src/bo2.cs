@@ -17,8 +17,7 @@ public class bo2 : MonoBehaviour
    
     void OnMouseDown()
     {
-        var temp = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(temp, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Records which outfit was picked. bo3 to bo5 set 2 to 4.
         level1Manager.countChange = 1;
         // Locks every tray item during the 0.5 s tween so a second outfit can't start a swap over

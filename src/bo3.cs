@@ -17,8 +17,7 @@ public class bo3 : MonoBehaviour
    
     void OnMouseDown()
     {
-        var temp = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(temp, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Marks outfit 2 as the current pick.
         level1Manager.countChange = 2;
         // Blocks all tray taps until the 0.5 s move-and-grow finishes. This keeps two swaps from

@@ -16,8 +16,7 @@ public class bo4 : MonoBehaviour
 
     void OnMouseDown()
     {
-        var temp = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(temp, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Marks outfit 3 as the current pick.
         level1Manager.countChange = 3;
         // Tray colliders stay off for the first 0.5 s so no other outfit can be tapped mid-swap.

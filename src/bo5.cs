@@ -16,8 +16,7 @@ public class bo5 : MonoBehaviour
    
     void OnMouseDown()
     {
-        var temp = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(temp, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // Marks outfit 4 as the current pick.
         level1Manager.countChange = 4;
         // Every tray collider is off during the 0.5 s tween so taps can't overlap swaps.

@@ -9,8 +9,7 @@ public class nuochoaqua : MonoBehaviour {
 	{
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiDung();
-		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity);
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(effect1,gameObject.transform.position,Quaternion.identity),0.5f);
 		StartCoroutine(Click());
 	}
 	IEnumerator Click()
