@@ -20,9 +20,9 @@ public class binh6 : MonoBehaviour {
         {
             // ScreenToWorldPoint uses z 20 as the distance from the camera. With 0 the point would
             // lie on the camera plane.
-            Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-            Vector3 positionTest = Camera.main.ScreenToWorldPoint(pos);
-            transform.position = positionTest;
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+            Vector3 objectPosition = Camera.main.ScreenToWorldPoint(mousePosition);
+            transform.position = objectPosition;
         }
     }
 
