@@ -23,9 +23,9 @@ public class Banchai : MonoBehaviour
 	void OnMouseDrag ()
 	{
 		Vector3 mousePosition = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20);
-		Vector3 mousePosition2 = Camera.main.ScreenToWorldPoint (mousePosition);
+		Vector3 objectPosition = Camera.main.ScreenToWorldPoint (mousePosition);
 
-		transform.position = mousePosition2;
+		transform.position = objectPosition;
 	}
 
 	void OnMouseDown ()

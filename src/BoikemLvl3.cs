@@ -17,8 +17,8 @@ public class BoikemLvl3 : MonoBehaviour
 	{
 		if (!check)
 		{
-			Vector3 temp = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20);
-			Vector3 p = Camera.main.ScreenToWorldPoint (temp);
+			Vector3 mousePosition = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20);
+			Vector3 p = Camera.main.ScreenToWorldPoint (mousePosition);
 			gameObject.transform.position = p;
 		}
 	}

@@ -20,8 +20,8 @@ public class Khangiay : MonoBehaviour
         {
             // z is the distance from the camera that ScreenToWorldPoint needs; a depth of 0 would
             // map every point onto a perspective camera's own position.
-            Vector3 fakeTarget = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-            Vector3 posNew = Camera.main.ScreenToWorldPoint(fakeTarget);
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+            Vector3 posNew = Camera.main.ScreenToWorldPoint(mousePosition);
             this.transform.position = posNew;
         }
     }

@@ -23,8 +23,8 @@ public class NuocSucMieng : MonoBehaviour
         {
             // The z of 20 is the distance in front of the camera that ScreenToWorldPoint uses for
             // the drag point.
-            Vector3 mouseWorldPos = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
-            Vector3 target = Camera.main.ScreenToWorldPoint(mouseWorldPos);
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
+            Vector3 target = Camera.main.ScreenToWorldPoint(mousePosition);
             this.transform.position = target;
         }
     }

@@ -21,8 +21,8 @@ public class Rang2 : MonoBehaviour
 		{
 			// A z of 20 is the distance from the camera that ScreenToWorldPoint uses, so the tooth
 			// follows the cursor at that depth.
-			Vector3 temp = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
-			Vector3 p = Camera.main.ScreenToWorldPoint(temp);
+			Vector3 mousePosition = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
+			Vector3 p = Camera.main.ScreenToWorldPoint(mousePosition);
 			gameObject.transform.position = p;
 		}
 	}

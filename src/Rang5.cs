@@ -15,8 +15,8 @@ public class Rang5 : MonoBehaviour
 
 	void OnMouseDrag()
 	{
-		Vector3 temp = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
-		Vector3 p = Camera.main.ScreenToWorldPoint(temp);
+		Vector3 mousePosition = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
+		Vector3 p = Camera.main.ScreenToWorldPoint(mousePosition);
 		gameObject.transform.position = p;
 	}
 	
