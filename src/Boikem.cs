@@ -17,9 +17,9 @@ public class Boikem : MonoBehaviour
 		if (!checkBoikem)
 		{
 			Vector3 mousePosition = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20);
-			Vector3 mousePosition2 = Camera.main.ScreenToWorldPoint (mousePosition);
+			Vector3 objectPosition = Camera.main.ScreenToWorldPoint (mousePosition);
 
-  			transform.position = mousePosition2;
+  			transform.position = objectPosition;
 		}
 	}
 
@@ -54,8 +54,7 @@ public class Boikem : MonoBehaviour
 		// Pressing freezes banchai[3] upright. QuayVe turns its animator back on after a release.
 		banchai.banchai [3].GetComponent<Animator> ().enabled = false;
 		banchai.banchai [3].transform.rotation = Quaternion.Euler (Vector3.zero);
-		GameObject prefab = Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity) as GameObject;
-		Destroy (prefab, 0.5f);
+		Destroy (Instantiate (clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
 		banchai1.GetComponent<BoxCollider2D> ().enabled = true;
 		banchai1.GetComponent<Animator> ().enabled = false;
 		level1Manager.tayhuongdan.transform.position = level1Manager.posHuongDan [7].position;

@@ -17,8 +17,8 @@ public class BoikemLvl3 : MonoBehaviour
 	{
 		if (!check)
 		{
-			Vector3 temp = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20);
-			Vector3 p = Camera.main.ScreenToWorldPoint (temp);
+			Vector3 mousePosition = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20);
+			Vector3 p = Camera.main.ScreenToWorldPoint (mousePosition);
 			gameObject.transform.position = p;
 		}
 	}
@@ -26,8 +26,7 @@ public class BoikemLvl3 : MonoBehaviour
 	void OnMouseDown()
 	{
 		SoundManager.Sound.actionSound.Click();
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity) as GameObject;
-		Destroy (destroy, 0.5f);
+		Destroy (Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity), 0.5f);
 		// Straightened while held. MoveBack and BoiKem tilt it back to 230 degrees when it rests.
 		gameObject.transform.rotation = Quaternion.Euler (0,0,0);
 		// objMove[7] is clickable only while this object is held. MoveBack turns it off again on

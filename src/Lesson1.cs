@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 /// <summary>
 /// Question popup. The right picks switch chondung in order 0, 1, 2; luachon are the answer
@@ -29,8 +28,7 @@ public class Lesson1 : MonoBehaviour {
 		level2Manager.setting.SetActive(false);
 		level2Manager.next.SetActive(false);
 		// Hieu ung click
-		GameObject effect=Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity)as GameObject;
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(clickEffec,gameObject.transform.position,Quaternion.identity),0.5f);
 
 		StartCoroutine(ActivePopup());
 

@@ -23,8 +23,8 @@ public class NuocSucMieng : MonoBehaviour
         {
             // The z of 20 is the distance in front of the camera that ScreenToWorldPoint uses for
             // the drag point.
-            Vector3 mouseWorldPos = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
-            Vector3 target = Camera.main.ScreenToWorldPoint(mouseWorldPos);
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
+            Vector3 target = Camera.main.ScreenToWorldPoint(mousePosition);
             this.transform.position = target;
         }
     }
@@ -34,8 +34,7 @@ public class NuocSucMieng : MonoBehaviour
         // The Animator is turned off while the cup is held, so its clips do not move the cup away
         // from the pointer.
         this.gameObject.GetComponent<Animator>().enabled = false;
-        GameObject destroy = Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity);
-        Destroy(destroy, 0.5f);
+        Destroy(Instantiate(clickEffec, this.gameObject.transform.position, Quaternion.identity), 0.5f);
 
         // The guide hand appears at posMove[15] while the cup is held. Both a drop and a
         // successful rinse hide it again.

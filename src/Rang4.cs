@@ -15,8 +15,8 @@ public class Rang4 : MonoBehaviour
 
 	void OnMouseDrag()
 	{
-		Vector3 temp = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
-		Vector3 p = Camera.main.ScreenToWorldPoint(temp);
+		Vector3 mousePosition = new Vector3(Input.mousePosition.x,Input.mousePosition.y,20);
+		Vector3 p = Camera.main.ScreenToWorldPoint(mousePosition);
 		gameObject.transform.position = p;
 	}
 	
@@ -27,8 +27,7 @@ public class Rang4 : MonoBehaviour
 		SoundManager.Sound.actionSound.Click();
 		lesson3.level2Manager.tayhuongdan.SetActive(false);
 
-		GameObject destroy = Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity) as GameObject;
-		Destroy (destroy, 0.5f);
+		Destroy (Instantiate (clickEffec,gameObject.transform.position,Quaternion.identity), 0.5f);
 		
 		// Only index 4 keeps its collider while held, so no other tooth can be grabbed at the same
 		// time.

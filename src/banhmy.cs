@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using static SoundManager;
 
 public class banhmy : MonoBehaviour {
 	public GameObject effect1;
@@ -12,8 +11,7 @@ public class banhmy : MonoBehaviour {
 	{
 		// Am thanh
 		SoundManager.Sound.actionSound.NoiDung();
-		GameObject effect=Instantiate(effect1,gameObject.transform.position,Quaternion.identity)as GameObject;
-		Destroy(effect,0.5f);
+		Destroy(Instantiate(effect1,gameObject.transform.position,Quaternion.identity),0.5f);
 		StartCoroutine(Click());
 
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Each entry into a "mieng" trigger counts one stroke. The finish sequence runs only on the stroke
 /// where count reaches exactly 20.
 /// </summary>
-public class DanhrRangLvl3 : MonoBehaviour {
+public class DanhRangLvl3 : MonoBehaviour {
     public GameObject clickEffec;
     public Level3Manager level3Manager;
     public GameObject miengdong;
@@ -26,8 +26,7 @@ public class DanhrRangLvl3 : MonoBehaviour {
     private void OnMouseDown()
     {
         SoundManager.Sound.actionSound.Click();
-        GameObject effect = Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity);
-        Destroy(effect, 0.5f);
+        Destroy(Instantiate(clickEffec, gameObject.transform.position, Quaternion.identity), 0.5f);
         // The sprite stays hidden until the first grab. Grabbing also hides objMove[3]'s sprite
         // and objMove[8], and freezes congchua's Animator.
         gameObject.GetComponent<SpriteRenderer>().enabled = true;
